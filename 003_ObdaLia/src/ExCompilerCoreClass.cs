@@ -276,5 +276,6 @@ namespace ObdaLia
         [DispId(67)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetPredefinedLabel([In] int PredefinedID);
+        public virtual extern event _IExCompilerCoreEvents_OnCompilerMessageEventHandler OnCompilerMessage;
     }
 }

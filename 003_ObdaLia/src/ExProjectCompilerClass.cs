@@ -69,5 +69,6 @@ namespace ObdaLia
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(13)]
         public virtual extern int ProjectOufOfDate([Out, MarshalAs(UnmanagedType.BStr)] out string ListOfModules);
+        public virtual extern event _IExProjectCompilerEvents_OnCompilerMessageEventHandler OnCompilerMessage;
     }
 }
