@@ -1,4 +1,3 @@
-using ObdaLia;
 using System;
 
 namespace DeviceCtrlLibrary

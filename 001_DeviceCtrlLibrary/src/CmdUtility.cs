@@ -89,9 +89,9 @@ namespace DeviceCtrlLibrary
     /// <param name="respData"></param>
     /// <param name="cmdName"></param>
     /// <returns></returns>
-    public static String ParseParams(RespEntry respData, CmdName cmdName)
+    public static String[] ParseParams(RespEntry respData, CmdName cmdName)
     {
-      String responseParam = null;
+      String[] responseParam = null;
       try
       {
         if (respData != null && respData.IsValidResponse(cmdName))
@@ -103,7 +103,7 @@ namespace DeviceCtrlLibrary
 
             if (Regex.IsMatch(tempString[0], pattern))
             {
-              responseParam = Regex.Match(tempString[0], pattern).Value;
+              responseParam = new String[] { Regex.Match(tempString[0], pattern).Value };
             }
           }
         }

@@ -109,7 +109,7 @@ namespace DeviceCtrlLibrary
         {
             // Only an exact match with the ADMIN level counts. Any other stored value, including
             // the default 0, is not admin unless ADMIN itself is 0.
-            return (SecurityLevel == (int)ESecurityLevels.ADMIN);
+            return (SecurityLevel == (int)EnumSecurityLevel.Admin);
         }
 
 

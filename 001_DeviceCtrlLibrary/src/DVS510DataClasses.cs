@@ -1,6 +1,4 @@
 using System.Drawing;
-using LanterexCorLib;
-using LanterexDriverCatalog;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

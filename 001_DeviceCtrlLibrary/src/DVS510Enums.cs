@@ -84,6 +84,7 @@ namespace DeviceCtrlLibrary
         DVI_RGB   = 8,
         DVI_YUV   = 9,
         YUV_Auto  = 10,
+        DVS510Roll = 11,
     }
 
     /// <summary>
@@ -115,6 +116,8 @@ namespace DeviceCtrlLibrary
         PAL       = 2,
         NTSC_4d43 = 3,
         SECAM     = 4,
+        No_Auto_Mode = 5,
+        PAL_M     = 6,
     }
 
     /// <summary>

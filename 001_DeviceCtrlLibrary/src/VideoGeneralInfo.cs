@@ -1,5 +1,4 @@
 using System;
-using LanterexCorLib;
 
 namespace DeviceCtrlLibrary
 {
@@ -136,19 +135,19 @@ namespace DeviceCtrlLibrary
             string strVideoStandard = String.Empty;
             switch (nVidStandard)
             {
-                case (int)InputVideoStandard.NoVideo:
+                case (int)DVS510VideoStandard.No_Signal:
                     strVideoStandard = "No Signal";
                     break;
-                case (int)InputVideoStandard.NTSC3_58:
+                case (int)DVS510VideoStandard.NTSC_3d85:
                     strVideoStandard = "NTSC 3.85";
                     break;
-                case (int)InputVideoStandard.PAL:
+                case (int)DVS510VideoStandard.PAL:
                     strVideoStandard = "PAL";
                     break;
-                case (int)InputVideoStandard.NTSC4_43:
+                case (int)DVS510VideoStandard.NTSC_4d43:
                     strVideoStandard = "NTSC 4.43";
                     break;
-                case (int)InputVideoStandard.SECAM:
+                case (int)DVS510VideoStandard.SECAM:
                     strVideoStandard = "SECAM";
                     break;
 

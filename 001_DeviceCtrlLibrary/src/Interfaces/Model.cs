@@ -1,9 +1,5 @@
 using System;
 
-using Lanterex.Communication;
-using Lanterex.Communication.TransportProtocols;
-using Lanterex.CoreUtility;
-
 using DeviceCtrlLibrary.FoxBox_PowerCageDevices;
 
 namespace DeviceCtrlLibrary.Interfaces
