@@ -40,7 +40,7 @@ namespace DeviceCtrlLibrary
 
         public ViewPortSettings settings = new ViewPortSettings();
 
-        private readonly bool showInputStandard;
+        private bool showInputStandard;
         private string inputFormat = string.Empty;
         private string inputStandard = string.Empty;
         private Control selected;
@@ -64,6 +64,7 @@ namespace DeviceCtrlLibrary
         public bool ShowInputStandard
         {
             get { return showInputStandard; }
+            set { showInputStandard = value; Invalidate(); }
         }
 
         public string InputFormat
