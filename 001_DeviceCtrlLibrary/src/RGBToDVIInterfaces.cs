@@ -31,8 +31,16 @@ namespace DeviceCtrlLibrary
         _1080p = 24,
         _2048x1080 = 25,
         _1600x900 = 26,
+        _1920x1080 = 27,    // upper end of the sizes read from their names
+        _1440x1152 = 28,
+        _RGB_with_Embedded_Sync = 29,
         AUTO = 30,       // always try to match the input
         LOCK = 31,       // always on whatever
+        _RGB_with_Composite_Sync = 32,
+        CUSTOM = 33,
+        _2160x2160 = 34,
+        _3840x1080 = 35,
+        _4096x2160 = 36,
     }
 
     public enum RGBToDVI_HDMI300RefreshRate

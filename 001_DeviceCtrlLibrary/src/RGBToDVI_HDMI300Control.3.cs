@@ -472,7 +472,7 @@ namespace DeviceCtrlLibrary {
                         // the device state does not send a new freeze command back.
                         int nCheckState = Convert.ToInt32(checkFreeze.Checked);
                         if (nCheckState != nFreeze) {
-                            checkFreeze.Checked = nFreeze == (int) RGB300_TOGGLE.ON;
+                            checkFreeze.Checked = nFreeze == (int) OnOff.On;
                         }
                         // Picture controls and read-only states are updated for every valid reply,
                         // changed or not.
@@ -538,7 +538,7 @@ namespace DeviceCtrlLibrary {
                     if (mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryDeviceResettings ||
                         mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryPosSize ||
                         mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryResetPicImgPosSize ||
-                        mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryNone) {
+                        mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryDone) {
                         mReconfigTimer.Start();
                     }
                 }
@@ -554,7 +554,7 @@ namespace DeviceCtrlLibrary {
         /// timer stops and the settings are read again after 1000 ms.
         /// </summary>
         private void mReconfigTimer_Tick(object sender, EventArgs e) {
-            if (mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryNone) {
+            if (mRgbDviHdmiData.QueryDeviceStatus == QueryStatus.QueryDone) {
                 if (mRegconfigCounter >= MAX_RECONFIG_COUNTER) {
                     mReconfigTimer.Stop();
                     mRegconfigCounter = 0;

@@ -7,9 +7,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using LanterexCorLib;
-using LanterexDriverCatalog;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {

@@ -15,11 +15,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace DeviceCtrlLibrary
 {
-    using MRG.Controls.UI;
     using DeviceCtrlLibrary.RGB300;
-    using LanterexDevCatalog;
-    using LanterexDriverLib;
-    using GlobalControlLib;
 
     /// <summary>
     /// Interface for Lanterex RGB to DVI/HDMI 300 Control

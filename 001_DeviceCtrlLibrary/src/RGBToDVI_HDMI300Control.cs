@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Interop.ObdaLia;
 
 using DeviceCtrlLibrary.RGB300;
-
-using VxConstants = LanterexDriverCatalog.Constants;
 
 namespace DeviceCtrlLibrary
 {
@@ -114,7 +111,6 @@ namespace DeviceCtrlLibrary
 
         #region TabControl1
         #region Designer generated code
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabControl tabControlMain;
         private System.Windows.Forms.TabPage tabControl;
         private System.Windows.Forms.GroupBox grpUserPresets;
@@ -238,7 +234,7 @@ namespace DeviceCtrlLibrary
             try
             {
                 // Create  Refresh Rate List
-                OutputRefreshRate objOutRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1);
+                OutputRefreshRate objOutRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1);
 
                 // Create Output Resolution List
                 OutputResolution objOutRes;
@@ -366,7 +362,7 @@ namespace DeviceCtrlLibrary
                 dicOutputResLoc.Add((int)RGBToDVI_HDMI300Resolutions._480p, objOutRes);
 
                 // Default for 576p
-                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions._576p, "576p", 720, 576, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
+                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions._576p, "576p", 720, 576, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
                 arrRefreshRateList = SetSupportedRefreshRatesForResolution(objOutRes.ResolutionId);
                 objOutRes.RefreshRateList = arrRefreshRateList;
                 dicOutputResLoc.Add((int)RGBToDVI_HDMI300Resolutions._576p, objOutRes);
@@ -402,13 +398,13 @@ namespace DeviceCtrlLibrary
                 dicOutputResLoc.Add((int)RGBToDVI_HDMI300Resolutions._1600x900, objOutRes);
 
                 // Default for AUTO
-                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions.AUTO, "AUTO", 0, 0, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._AUTO_DEFAULT, "Auto, Lock", 64, 1));
+                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions.AUTO, "AUTO", 0, 0, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._Auto_Lock_OutputRate, "Auto, Lock", 64, 1));
                 arrRefreshRateList = SetSupportedRefreshRatesForResolution(objOutRes.ResolutionId);
                 objOutRes.RefreshRateList = arrRefreshRateList;
                 dicOutputResLoc.Add((int)RGBToDVI_HDMI300Resolutions.AUTO, objOutRes);
 
                 // Default for LOCK
-                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions.LOCK, "LOCK", 0, 0, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._AUTO_DEFAULT, "Auto, Lock", 64, 1));
+                objOutRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions.LOCK, "LOCK", 0, 0, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._Auto_Lock_OutputRate, "Auto, Lock", 64, 1));
                 arrRefreshRateList = SetSupportedRefreshRatesForResolution(objOutRes.ResolutionId);
                 objOutRes.RefreshRateList = arrRefreshRateList;
                 dicOutputResLoc.Add((int)RGBToDVI_HDMI300Resolutions.LOCK, objOutRes);
@@ -455,7 +451,7 @@ namespace DeviceCtrlLibrary
             try
             {
                 // Create  Refresh Rate List
-                OutputRefreshRate objEdidRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1);
+                OutputRefreshRate objEdidRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1);
 
                 // Create Output Resolution List
                 OutputResolution objEdidRes;
@@ -584,7 +580,7 @@ namespace DeviceCtrlLibrary
                 dicEdidResolutionsLoc.Add((int)RGBToDVI_HDMI300Resolutions._480p, objEdidRes);
 
                 // Default for 720x576
-                objEdidRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions._576p, "576p", 720, 576, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
+                objEdidRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions._576p, "576p", 720, 576, 64, 1, new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
                 arrEdidRefreshRateList = SetSupportedRefreshRatesForEdidResolution(objEdidRes.ResolutionId);
                 objEdidRes.RefreshRateList = arrEdidRefreshRateList;
                 dicEdidResolutionsLoc.Add((int)RGBToDVI_HDMI300Resolutions._576p, objEdidRes);
@@ -620,14 +616,14 @@ namespace DeviceCtrlLibrary
                 dicEdidResolutionsLoc.Add((int)RGBToDVI_HDMI300Resolutions._1600x900, objEdidRes);
 
                 // Default for Output Rate
-                OutputRefreshRate objOutRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._AUTO_DEFAULT, "Output Rate", 64, 1);
+                OutputRefreshRate objOutRefRateDefault = new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._Auto_Lock_OutputRate, "Output Rate", 64, 1);
 
                 // "Output Rate" has no size (0 x 0), and it is the one key in this table that the
                 // output table does not have. AUTO and LOCK appear only in the output table.
-                objEdidRes = new OutputResolution((int)RGBToDVI_HDMI300Resolutions._OUTPUT_RATE, "Output Rate", 0, 0, 64, 1, objOutRefRateDefault);
+                objEdidRes = new OutputResolution((int)RGBToDVI_HDMI300EdidResolutions.Output_Rate, "Output Rate", 0, 0, 64, 1, objOutRefRateDefault);
                 arrEdidRefreshRateList = SetSupportedRefreshRatesForEdidResolution(objEdidRes.ResolutionId);
                 objEdidRes.RefreshRateList = arrEdidRefreshRateList;
-                dicEdidResolutionsLoc.Add((int)RGBToDVI_HDMI300Resolutions._OUTPUT_RATE, objEdidRes);
+                dicEdidResolutionsLoc.Add((int)RGBToDVI_HDMI300EdidResolutions.Output_Rate, objEdidRes);
             }
             catch (Exception e)
             {
@@ -666,64 +662,64 @@ namespace DeviceCtrlLibrary
                     case (int)RGBToDVI_HDMI300Resolutions._1440x900:
                         // Every case builds new objects, so two resolutions with the same rates
                         // still hold separate instances.
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._75Hz, "75 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._75Hz, "75 Hz", 64, 1));
                         break;
                     case (int)RGBToDVI_HDMI300Resolutions._1365x1024:
                     case (int)RGBToDVI_HDMI300Resolutions._1400x1050:
                     case (int)RGBToDVI_HDMI300Resolutions._1680x1050:
                     case (int)RGBToDVI_HDMI300Resolutions._1600x1200:
                     case (int)RGBToDVI_HDMI300Resolutions._1920x1200:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
                         break;
                     // The same 50/60 Hz pair as the group above, but built with 1.15 to match the
                     // 1600x900 resolution entry.
                     case (int)RGBToDVI_HDMI300Resolutions._1600x900:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1.15));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1.15));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1.15));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1.15));
                         break;
 
                     case (int)RGBToDVI_HDMI300Resolutions._480p:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._59_94Hz, "59.94 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._59_94Hz, "59.94 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
                         break;
                     // A single rate only; the 576p resolution default of 50 Hz must stay in this
                     // list.
                     case (int)RGBToDVI_HDMI300Resolutions._576p:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
                         break;
                     case (int)RGBToDVI_HDMI300Resolutions._720p:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._25Hz, "25 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._29_97Hz, "29.97 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._30Hz, "30 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._59_94Hz, "59.94 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._25Hz, "25 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._29_97Hz, "29.97 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._30Hz, "30 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._59_94Hz, "59.94 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
                         break;
                     case (int)RGBToDVI_HDMI300Resolutions._1080i:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._59_94Hz, "59.94 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._59_94Hz, "59.94 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
                         break;
                     // 1080p and 2048x1080 share the widest list, from 23.98 Hz up to 60 Hz.
                     case (int)RGBToDVI_HDMI300Resolutions._1080p:
                     case (int)RGBToDVI_HDMI300Resolutions._2048x1080:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._23_98Hz, "23.98 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._24Hz, "24 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._25Hz, "25 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._29_97Hz, "29.97 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._30Hz, "30 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._50Hz, "50 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._59_94Hz, "59.94 Hz", 64, 1));
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._60Hz, "60 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._23_98Hz, "23.98 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._24Hz, "24 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._25Hz, "25 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._29_97Hz, "29.97 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._30Hz, "30 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._50Hz, "50 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._59_94Hz, "59.94 Hz", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._60Hz, "60 Hz", 64, 1));
                         break;
                     // AUTO and LOCK offer only the "Auto, Lock" entry, which is the same id as
                     // their resolution defaults.
                     case (int)RGBToDVI_HDMI300Resolutions.AUTO:
                     case (int)RGBToDVI_HDMI300Resolutions.LOCK:
-                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefRates._AUTO_DEFAULT, "Auto, Lock", 64, 1));
+                        lstRefreshRateVal.Add(new OutputRefreshRate((int)RGBToDVI_HDMI300RefreshRate._Auto_Lock_OutputRate, "Auto, Lock", 64, 1));
                         break;
                     default:
                         break;
