@@ -1,9 +1,5 @@
 namespace DeviceCtrlLibrary
 {
-    using ObdaLia;
-    using LanterexCorLib;
-    using LanterexDriverCatalog;
-    using MRG.Controls.UI;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -12,7 +8,6 @@ namespace DeviceCtrlLibrary
     using System.Text;
     using System.Windows.Forms;
 
-    using InterruptArgsTypes = CCOInterruptArgsTypes;
     using Timer = System.Windows.Forms.Timer;
     using TrackEvent = System.Windows.Forms.ScrollEventArgs;
 

@@ -967,7 +967,7 @@ namespace DeviceCtrlLibrary
                                     this.EnableDisableInpWindows();
                                     // Saving a PIP preset requires the preset security level and
                                     // an active inset. With PIP off the button is always disabled.
-                                    if (this.securityLevel == (int)SecurityLevel.PresetPipLevel && this.psaData.PipMode != (int)PipMode.Off)
+                                    if (this.securityLevel == (int)EnumSecurityLevel.Admin && this.psaData.PipMode != (int)PsaInput.InputType.INPUT_PIP_OFF)
                                     {
                                         this.btnPipPresetSave.Enabled = true;
                                     }
@@ -978,7 +978,7 @@ namespace DeviceCtrlLibrary
                                 }
 
                                 // Query the current active window.
-                                if (this.psaData.PipMode == (int)PipMode.Off)
+                                if (this.psaData.PipMode == (int)PsaInput.InputType.INPUT_PIP_OFF)
                                 {
                                     this.QueryInpDependentData(selInp);
                                 }

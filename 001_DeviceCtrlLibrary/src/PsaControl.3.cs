@@ -29,16 +29,16 @@ namespace DeviceCtrlLibrary
                 // lookup fail.
                 Hashtable htblRate = new Hashtable()
                 {
-                      {DeviceStrings.RateNone, (int)RateValue.RateNone},
-                      {DeviceStrings.Rate23P98, (int)RateValue.Rate23P98},
-                      {DeviceStrings.Rate24, (int)RateValue.Rate24},
-                      {DeviceStrings.Rate25, (int)RateValue.Rate25},
-                      {DeviceStrings.Rate29P97, (int)RateValue.Rate29P97},
-                      {DeviceStrings.Rate30, (int)RateValue.Rate30},
-                      {DeviceStrings.Rate50, (int)RateValue.Rate50},
-                      {DeviceStrings.Rate59P94, (int)RateValue.Rate59P94},
-                      {DeviceStrings.Rate60, (int)RateValue.Rate60},
-                      {DeviceStrings.Rate75, (int)RateValue.Rate75},
+                      {DeviceStrings.RateNone, (int)PsaRate.None},
+                      {DeviceStrings.Rate23P98, (int)PsaRate.Rate23P98Hz},
+                      {DeviceStrings.Rate24, (int)PsaRate.Rate24Hz},
+                      {DeviceStrings.Rate25, (int)PsaRate.Rate25Hz},
+                      {DeviceStrings.Rate29P97, (int)PsaRate.Rate29P97Hz},
+                      {DeviceStrings.Rate30, (int)PsaRate.Rate30Hz},
+                      {DeviceStrings.Rate50, (int)PsaRate.Rate50Hz},
+                      {DeviceStrings.Rate59P94, (int)PsaRate.Rate59P94Hz},
+                      {DeviceStrings.Rate60, (int)PsaRate.Rate60Hz},
+                      {DeviceStrings.Rate75, (int)PsaRate.Rate75Hz},
                 };
 
                 // Hashtable returns null for an unknown key, and unboxing null to int throws

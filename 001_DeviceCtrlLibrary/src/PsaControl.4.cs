@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Drawing;
-using LanterexCorLib;
 
 
 namespace DeviceCtrlLibrary
@@ -251,19 +250,19 @@ namespace DeviceCtrlLibrary
 							// Each range is shown as "min/max". For example, 800 and 2000 display
 							// as "800/2000".
 							string minMaxRange = minTotalPixel.ToString() + "/" + maxTotalPixel.ToString();
-							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)LsvInpSettings.LsvInpSettingItem.LSV_INP_ITEM_TOTAL_PIXEL], minMaxRange);
+							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)InpSettingItem.TotalPixel], minMaxRange);
 
 							minMaxRange = minActivePixel.ToString() + "/" + maxActivePixel.ToString();
-							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)LsvInpSettings.LsvInpSettingItem.LSV_INP_ITEM_ACTIVE_PIXEL], minMaxRange);
+							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)InpSettingItem.ActivePixel], minMaxRange);
 
 							minMaxRange = minActiveLine.ToString() + "/" + maxActiveLine.ToString();
-							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)LsvInpSettings.LsvInpSettingItem.LSV_INP_ITEM_ACTIVE_LINE], minMaxRange);
+							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)InpSettingItem.ActiveLine], minMaxRange);
 
 							minMaxRange = minHorzStart.ToString() + "/" + maxHorzStart.ToString();
-							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)LsvInpSettings.LsvInpSettingItem.LSV_INP_ITEM_HORZ_START], minMaxRange);
+							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)InpSettingItem.HorzStart], minMaxRange);
 
 							minMaxRange = minVertStart.ToString() + "/" + maxVertStart.ToString();
-							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)LsvInpSettings.LsvInpSettingItem.LSV_INP_ITEM_VERT_START], minMaxRange);
+							UpdateLsvInpSettingRange(lsvInpSettings.Items[(int)InpSettingItem.VertStart], minMaxRange);
 						}
 					}
 
@@ -1484,16 +1483,16 @@ namespace DeviceCtrlLibrary
 			switch (cmdName)
 			{
 				case CmdName.ScanHorzPosition:
-					lsvScanImageControls.Items[(int)LsvScanImageControls.LsvScanImageControlsItem.LSV_SCAN_IMG_ITEM_HORZ_POS].SubItems[1].Text = updateValue;
+					lsvScanImageControls.Items[(int)ScanPictItem.HorzPosition].SubItems[1].Text = updateValue;
 					break;
 				case CmdName.ScanVertPosition:
-					lsvScanImageControls.Items[(int)LsvScanImageControls.LsvScanImageControlsItem.LSV_SCAN_IMG_ITEM_VERT_POS].SubItems[1].Text = updateValue;
+					lsvScanImageControls.Items[(int)ScanPictItem.VertPositon].SubItems[1].Text = updateValue;
 					break;
 				case CmdName.ScanHorzSize:
-					lsvScanImageControls.Items[(int)LsvScanImageControls.LsvScanImageControlsItem.LSV_SCAN_IMG_ITEM_HORZ_SIZE].SubItems[1].Text = updateValue;
+					lsvScanImageControls.Items[(int)ScanPictItem.HorzSize].SubItems[1].Text = updateValue;
 					break;
 				case CmdName.ScanVertSize:
-					lsvScanImageControls.Items[(int)LsvScanImageControls.LsvScanImageControlsItem.LSV_SCAN_IMG_ITEM_VERT_SIZE].SubItems[1].Text = updateValue;
+					lsvScanImageControls.Items[(int)ScanPictItem.VertSize].SubItems[1].Text = updateValue;
 					break;
 				default:
 					break;

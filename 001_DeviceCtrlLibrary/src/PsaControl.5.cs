@@ -3,7 +3,6 @@ using System.Threading;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {
@@ -739,7 +738,7 @@ namespace DeviceCtrlLibrary
 				switch (cmbBox.Name)
 				{
 				case "cmbInp1VidType":
-					currentInput = (int)InputNum.One;
+					currentInput = (int)InpNum.One;
 
 					// Each input's combo box index is mapped to a video type code. Indices past
 					// the last listed type map to 11. For example, input 1 with index 2 sends 3,
@@ -752,7 +751,7 @@ namespace DeviceCtrlLibrary
 					break;
 
 				case "cmbInp2VidType":
-					currentInput = (int)InputNum.Two;
+					currentInput = (int)InpNum.Two;
 
 					if (selectedIndex <= 2)
 						nextInput = selectedIndex + 1;
@@ -762,7 +761,7 @@ namespace DeviceCtrlLibrary
 					break;
 
 				case "cmbInp3VidType":
-					currentInput = (int)InputNum.Three;
+					currentInput = (int)InpNum.Three;
 
 					if (selectedIndex <= 6)
 						nextInput = selectedIndex + 1;
@@ -772,7 +771,7 @@ namespace DeviceCtrlLibrary
 					break;
 
 				case "cmbInp4VidType":
-					currentInput = (int)InputNum.Four;
+					currentInput = (int)InpNum.Four;
 
 					// Input 4 starts its codes at 5, so index 0 sends 5 and index 2 sends 7.
 					if (selectedIndex <= 2)
@@ -783,7 +782,7 @@ namespace DeviceCtrlLibrary
 					break;
 
 				case "cmbInp5VidType":
-					currentInput = (int)InputNum.Five;
+					currentInput = (int)InpNum.Five;
 
 					if (selectedIndex <= 1)
 						nextInput = selectedIndex + 6;
@@ -793,14 +792,14 @@ namespace DeviceCtrlLibrary
 					break;
 
 				case "cmbInp6VidType":
-					currentInput = (int)InputNum.Six;
+					currentInput = (int)InpNum.Six;
 					// Input 6 always sends type 10, whatever is selected.
 					nextInput = 10;
 
 					break;
 
 				case "cmbInp7VidType":
-					currentInput = (int)InputNum.Seven;
+					currentInput = (int)InpNum.Seven;
 
 					if (selectedIndex <= 1)
 						nextInput = selectedIndex + 8;
@@ -917,9 +916,9 @@ namespace DeviceCtrlLibrary
 			int state = -1;
 
 			if (chbAutoMemory.Checked)
-				state = (int)OnOffToggle.On;
+				state = (int)OnOff.On;
 			else
-				state = (int)OnOffToggle.Off;
+				state = (int)OnOff.Off;
 
 			SetAutoMemory(state);
 		}
@@ -929,9 +928,9 @@ namespace DeviceCtrlLibrary
 			int state = -1;
 
 			if (chbSwitchEffect.Checked)
-				state = (int)OnOffToggle.On;
+				state = (int)OnOff.On;
 			else
-				state = (int)OnOffToggle.Off;
+				state = (int)OnOff.Off;
 
 			SetSwitchEffect(state);
 		}
@@ -941,9 +940,9 @@ namespace DeviceCtrlLibrary
 			int state = -1;
 
 			if (chbMtpPrePeaking.Checked)
-				state = (int)OnOffToggle.On;
+				state = (int)OnOff.On;
 			else
-				state = (int)OnOffToggle.Off;
+				state = (int)OnOff.Off;
 
 			SetMtpPrePeaking(state);
 		}
@@ -1000,31 +999,31 @@ namespace DeviceCtrlLibrary
 				{
 
 				case "radBtnInput1":
-					selectedInput = (int)InputNum.One;
+					selectedInput = (int)InpNum.One;
 					break;
 
 				case "radBtnInput2":
-					selectedInput = (int)InputNum.Two;
+					selectedInput = (int)InpNum.Two;
 					break;
 
 				case "radBtnInput3":
-					selectedInput = (int)InputNum.Three;
+					selectedInput = (int)InpNum.Three;
 					break;
 
 				case "radBtnInput4":
-					selectedInput = (int)InputNum.Four;
+					selectedInput = (int)InpNum.Four;
 					break;
 
 				case "radBtnInput5":
-					selectedInput = (int)InputNum.Five;
+					selectedInput = (int)InpNum.Five;
 					break;
 
 				case "radBtnInput6":
-					selectedInput = (int)InputNum.Six;
+					selectedInput = (int)InpNum.Six;
 					break;
 
 				case "radBtnInput7":
-					selectedInput = (int)InputNum.Seven;
+					selectedInput = (int)InpNum.Seven;
 					break;
 				}
 
@@ -1299,9 +1298,9 @@ namespace DeviceCtrlLibrary
 			int state = -1;
 
 			if (chbFreeze.Checked)
-				state = (int)OnOffToggle.On;
+				state = (int)OnOff.On;
 			else
-				state = (int)OnOffToggle.Off;
+				state = (int)OnOff.Off;
 
             SetFreeze(state);
 		}
@@ -1311,9 +1310,9 @@ namespace DeviceCtrlLibrary
 			int state = -1;
 
 			if (chbVidMute.Checked)
-				state = (int)OnOffToggle.On;
+				state = (int)OnOff.On;
 			else
-				state = (int)OnOffToggle.Off;
+				state = (int)OnOff.Off;
 
             SetVidMute(state);
 		}
@@ -1323,7 +1322,7 @@ namespace DeviceCtrlLibrary
             // Freeze is turned off first, then the method waits defaultInterval before auto image
             // runs, so that auto image works on the live picture.
             if (chbFreeze.Checked)
-				SetFreeze((int)OnOffToggle.Off);
+				SetFreeze((int)OnOff.Off);
 
 			// This sleep blocks the UI thread for defaultInterval.
 			Thread.Sleep(defaultInterval);

@@ -7,7 +7,6 @@ using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Reflection;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {

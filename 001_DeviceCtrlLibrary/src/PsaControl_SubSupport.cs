@@ -1,5 +1,3 @@
-using Lanterex.DeviceSupport;
-using LanterexCCO;
 
 namespace DeviceCtrlLibrary
 {

@@ -2,6 +2,21 @@ namespace DeviceCtrlLibrary
 {
     internal class PsaInput : DeviceInput
     {
+        /// <summary>
+        /// PIP input numbers; INPUT_PIP_OFF is PIP off.
+        /// </summary>
+        public enum InputType
+        {
+            INPUT_PIP_OFF = 0,
+            INPUT_1,
+            INPUT_2,
+            INPUT_3,
+            INPUT_4,
+            INPUT_5,
+            INPUT_6,
+            INPUT_7,
+        }
+
         private int inpRealVidType = 0;
         /// <summary>
         /// Setting the signal type also decides which picture adjustments the input offers: types
