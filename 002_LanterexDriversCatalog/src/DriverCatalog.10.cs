@@ -14,51 +14,9 @@ namespace Lanterex.Drivers.Catalog
     /// driver name, model id, manufacturer id and device type. Serial and Ethernet loads both take
     /// listSerialDriverLock while touching their driver lists and name maps.
     /// </summary>
-    [Serializable]
-    public class DriverCatalog
+    public partial class DriverCatalog
 	{
-        /// <summary>
-        /// Fallback device type id used when a device type id is missing or out of range.
-        /// </summary>
-        public const int DEVICETYPE_OTHER = 31; // 'Other' device type may be unnecessary because SerialDriver.dev_type_id should not be missing
-        /// <summary>
-        /// Attribute names read from each driver element to fill the descriptor's version
-        /// requirements and user-driver flag.
-        /// </summary>
-        internal const string schema_version = "schema_version";
-        internal const string min_library_version = "min_library_version";
-        internal const string min_compiler_version = "min_compiler_version";
-        internal const string min_gcpro_version = "min_gcpro_version";
-        internal const string is_userdriver = "is_userdriver";
         private MessageHandler n;
-        private string mSearchDirectory;
-        /// <summary>
-        /// Static, so manufacturers gathered here are shared by every DriverCatalog instance and
-        /// grow across loads.
-        /// </summary>
-        private static List<Data_Objects.Manufacturer> listManufacturer;
-        private SerialDriverList listSerialDriver;
-        private SerialModelList listSerialModel;
-        private EthernetDriverList listEthernetDriver;
-        private EthernetModelList listEthernetModel;
-        private List<Data_Objects.Manufacturer> listSerialManufacturer;
-        private List<Data_Objects.Manufacturer> listEthernetManufacturer;
-        private List<Data_Objects.DeviceType> listSerialDeviceType;
-        private List<Data_Objects.DeviceType> listEthernetDeviceType;
-        private Dictionary<string, DriverFileInfo> mDriverFileInfoMap;
-        private Dictionary<int, Collection<EthernetModel>> mDevTypeToEthernetModelsMap;
-        private Dictionary<int, Collection<EthernetModel>> mManfIdToEthernetModelsMap;
-        private Dictionary<string, EthernetDriver> mDrivernameToEthernetDriverMap;
-        private Dictionary<int, Dictionary<int, Collection<EthernetModel>>> mManfAndTypeEthernetModelMapMap;
-        private Dictionary<int, Collection<EthernetDriver>> mModelIdAndEthernetDriverMap;
-        private Dictionary<int, Collection<SerialModel>> mDevTypeToSerialModelsMap;
-        private Dictionary<int, Collection<SerialModel>> mManfIdToSerialModelsMap;
-        private Dictionary<string, SerialDriver> mDrivernameToSerialDriverMap;
-        private Dictionary<int, Dictionary<int, Collection<SerialModel>>> mManfAndTypeSerialModelMapMap;
-        private Dictionary<int, Collection<SerialDriver>> mModelIdAndSerialDriverMap;
-        private DataTracerForm dataTracerForm;
-        private XmlDocument xmlDocSerialXML;
-        private object listSerialDriverLock;
         private string serialxml;
         private string m_model_name;
         private string m_model_id;

@@ -1,9 +1,6 @@
 namespace Lanterex.Drivers.Catalog
 {
     using Lanterex.Drivers.Catalog.Data_Objects;
-    using Lanterex.Drivers.Catalog.Data_Objects.Properties;
-    using Lanterex.Drivers.Catalog.Data_Provider;
-    using Lanterex.Drivers.Catalog.Data_Provider.Properties;
     using Lanterex.Drivers.Catalog.Properties;
     using System;
     using System.Collections.Generic;
@@ -357,7 +354,7 @@ namespace Lanterex.Drivers.Catalog
 
                     int driverVersion = -1;
                     int driverMinorVersion = -1;
-                    int driverLocation = (int)DriverLocation.Lanterex;
+                    int driverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_PKG;
 
                     string tempAttr = element4.GetAttribute(this.m_driver_version);
                     if (tempAttr.Length > 0)
@@ -392,7 +389,7 @@ namespace Lanterex.Drivers.Catalog
                         driverFileTimeStamp = driverFileInfo.TimeStamp;
                         long driverFileSize = driverFileInfo.FileSize;
                     }
-                    else if (driverLocation == (int)DriverLocation.User)
+                    else if (driverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                     {
                         continue;
                     }
@@ -868,7 +865,7 @@ namespace Lanterex.Drivers.Catalog
 
                     int driverVersion = -1;
                     int driverMinorVersion = -1;
-                    int driverLocation = (int)DriverLocation.Lanterex;
+                    int driverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_PKG;
 
                     string tempAttr = element4.GetAttribute(this.m_driver_version);
                     if (tempAttr.Length > 0)
@@ -901,7 +898,7 @@ namespace Lanterex.Drivers.Catalog
                         driverFileTimeStamp = driverFileInfo.TimeStamp;
                         driverFileSize = driverFileInfo.FileSize;
                     }
-                    else if (driverLocation == (int)DriverLocation.User)
+                    else if (driverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                     {
                         continue;
                     }

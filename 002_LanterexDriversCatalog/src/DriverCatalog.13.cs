@@ -6,7 +6,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using LogHandling;
 using Microsoft.Win32;
 
 
@@ -686,7 +685,7 @@ namespace Lanterex.Drivers.Catalog
                 {
                     if (IrDriver.IrFunctions == null)
                     {
-                        if (IrDriver.DriverLocation == (int)Driver.GDriverLocation.driverLocation_Loose)
+                        if (IrDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                         {
                             IRDriver newIrDriver = new IRDriver();
                             string filePath = mSearchDirectory + "\\" + IrDriver.DriverFileName;
@@ -703,7 +702,7 @@ namespace Lanterex.Drivers.Catalog
                             int mfid = LookManufacturerID(mfName);
                             mfid = GetValidManufacturerId(mfName, mfid);
                             newIrDriver.IrModel.ManufacturerId = mfid;
-                            newIrDriver.DriverLocation = (int)Driver.GDriverLocation.driverLocation_Loose;
+                            newIrDriver.DriverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             lock(listSerialDriverLock)
                             {
                                 // The new driver is inserted at the stub's index before the stub
@@ -744,7 +743,7 @@ namespace Lanterex.Drivers.Catalog
                             }
  
                         }
-                        else if (IrDriver.DriverLocation == (int)Driver.GDriverLocation.driverLocation_Package)
+                        else if (IrDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
                         {
                             string pkgFileName = IrDriver.DriverFileName;
                             GetIrDriverInfoFromPackage(pkgFileName, ref IrDriver);
@@ -786,7 +785,7 @@ namespace Lanterex.Drivers.Catalog
                     ok = true;
                     if ( ethernetDriver.DriverPdfDataFile == null )
                     {
-                        if ( ethernetDriver.DriverLocation == (int)Driver.GDriverLocation.driverLocation_Loose)
+                        if ( ethernetDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                         {
                             string filePath = mSearchDirectory + "\\" + ethernetDriver.DriverFileName;
                             ok = GetLooseEthernetDriver(filePath );
@@ -796,7 +795,7 @@ namespace Lanterex.Drivers.Catalog
 
                         }
                         else
-                        if ( ethernetDriver.DriverLocation == (int)Driver.GDriverLocation.driverLocation_Package)
+                        if ( ethernetDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
                         {
                             ok = GetEthernetDriverFromPackage ( ethernetDriver.DriverFileName, ref ethernetDriver );
                         }

@@ -63,9 +63,9 @@ namespace Lanterex.Drivers.Catalog
             bool isEthernetOld = oldname.EndsWith(".pkn", StringComparison.InvariantCultureIgnoreCase);
             bool isSigEthernetOld = oldname.EndsWith(".pknp", StringComparison.InvariantCultureIgnoreCase);
             bool isIROld = oldname.EndsWith(".eir", StringComparison.InvariantCultureIgnoreCase);
-            // Only a file whose name ends in "extronmain.pkg" counts here. Other ".pkg" files
+            // Only a file whose name ends in "lanterexmain.pkg" counts here. Other ".pkg" files
             // renamed into the folder are not added.
-            bool isLanterexMainOld = oldname.EndsWith("extronmain.pkg", StringComparison.InvariantCultureIgnoreCase);
+            bool isLanterexMainOld = oldname.EndsWith("lanterexmain.pkg", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDUsbOld = oldname.EndsWith(".pku", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDSerialOld = oldname.EndsWith(".pks", StringComparison.InvariantCultureIgnoreCase);
 
@@ -75,7 +75,7 @@ namespace Lanterex.Drivers.Catalog
             bool isEthernet = name.EndsWith(".pkn", StringComparison.InvariantCultureIgnoreCase);
             bool isSigEthernet = name.EndsWith(".pknp", StringComparison.InvariantCultureIgnoreCase);
             bool isIR = name.EndsWith(".eir", StringComparison.InvariantCultureIgnoreCase);
-            bool isLanterexMain = name.EndsWith("extronmain.pkg", StringComparison.InvariantCultureIgnoreCase);
+            bool isLanterexMain = name.EndsWith("lanterexmain.pkg", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDUsb = name.EndsWith(".pku", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDSerial = name.EndsWith(".pks", StringComparison.InvariantCultureIgnoreCase);
 
@@ -194,7 +194,7 @@ namespace Lanterex.Drivers.Catalog
             bool isIR = name.EndsWith(".eir", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDUsb = name.EndsWith(".pku", StringComparison.InvariantCultureIgnoreCase);
             bool isHIDSerial = name.EndsWith(".pks", StringComparison.InvariantCultureIgnoreCase);
-            bool isLanterexMain = name.EndsWith("extronmain.pkg", StringComparison.InvariantCultureIgnoreCase);
+            bool isLanterexMain = name.EndsWith("lanterexmain.pkg", StringComparison.InvariantCultureIgnoreCase);
             
             if(isSerial || isSigSerial || isSigEthernet || isEthernet || isIR || isLanterexMain || isHIDUsb || isHIDSerial)
             RemoveDriverEventFunction(e);            
@@ -384,7 +384,6 @@ namespace Lanterex.Drivers.Catalog
             RemoveDriverQueueMutex.ReleaseMutex();
         }
 
-        delegate void WrapperDelegate(StatusEventArgs e, MessageHandler messageDelegate);
 
         
 

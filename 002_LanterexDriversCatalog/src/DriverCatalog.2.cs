@@ -12,9 +12,6 @@ using Lanterex.IO.Compression.Package;
 
 namespace Lanterex.Drivers.Catalog
 {
-    using Lanterex.Logging;
-    using Lanterex.Utilities;
-    using Lanterex.Utilities.Misc;
 
     public partial class DriverCatalog
     {

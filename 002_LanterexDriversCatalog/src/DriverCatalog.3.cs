@@ -70,7 +70,7 @@ namespace Lanterex.Drivers.Catalog
 
                     Drvr baddriver = new Drvr();
                     baddriver.nm = filename.ToLower();
-                    baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                    baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     baddriver.sz = mDriverState.mSize;
                     baddriver.ts = mDriverState.TimeStamp;
                     this.AddBadDriver(baddriver);
@@ -160,7 +160,7 @@ namespace Lanterex.Drivers.Catalog
 
                                             Drvr baddriver = new Drvr();
                                             baddriver.nm = filename.ToLower();
-                                            baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                                            baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                             baddriver.sz = mDriverState.mSize;
                                             baddriver.ts = mDriverState.TimeStamp;
                                             this.AddBadDriver(baddriver);
@@ -178,7 +178,7 @@ namespace Lanterex.Drivers.Catalog
 
                                         Drvr baddriver = new Drvr();
                                         baddriver.nm = filename.ToLower();
-                                        baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                                        baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                         baddriver.sz = mDriverState.mSize;
                                         baddriver.ts = mDriverState.TimeStamp;
                                         this.AddBadDriver(baddriver);
@@ -206,7 +206,7 @@ namespace Lanterex.Drivers.Catalog
                                     isQueued = false;
                                     Drvr baddriver = new Drvr();
                                     baddriver.nm = filename.ToLower();
-                                    baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                                    baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                     baddriver.sz = mDriverState.mSize;
                                     baddriver.ts = mDriverState.TimeStamp;
                                     this.AddBadDriver(baddriver);
@@ -219,7 +219,7 @@ namespace Lanterex.Drivers.Catalog
 
                                 Drvr baddriver = new Drvr();
                                 baddriver.nm = filename.ToLower();
-                                baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                                baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                 baddriver.sz = mDriverState.mSize;
                                 baddriver.ts = mDriverState.TimeStamp;
                                 this.AddBadDriver(baddriver);
@@ -244,7 +244,7 @@ namespace Lanterex.Drivers.Catalog
 
                     Drvr baddriver = new Drvr();
                     baddriver.nm = filename.ToLower();
-                    baddriver.loc = (Int32) driverLocations.DRIVERLOCATION_FILE;
+                    baddriver.loc = (Int32) DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     baddriver.sz = mDriverState.mSize;
                     baddriver.ts = mDriverState.TimeStamp;
                     this.AddBadDriver( baddriver );
@@ -263,7 +263,7 @@ namespace Lanterex.Drivers.Catalog
 
                     Drvr baddriver = new Drvr();
                     baddriver.nm = filename.ToLower();
-                    baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                    baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     baddriver.sz = mDriverState.mSize;
                     baddriver.ts = mDriverState.TimeStamp;
                     this.AddBadDriver(baddriver);
@@ -306,7 +306,7 @@ namespace Lanterex.Drivers.Catalog
                             // bad xml file
                             Drvr baddriver = new Drvr();
                             baddriver.nm = filename.ToLower();
-                            baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                            baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             baddriver.sz = mDriverState.mSize;
                             baddriver.ts = mDriverState.TimeStamp;
                             this.AddBadDriver(baddriver);
@@ -340,7 +340,7 @@ namespace Lanterex.Drivers.Catalog
                                                                         filename,
                                                                         serialDescriptor.DriverVersion,
                                                                         0,
-                                                                        (Int32)driverLocations.DRIVERLOCATION_FILE,
+                                                                        (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                                                                         serialDescriptor.DriverStatus,
                                                                         bHelpFile,
                                                                         "",
@@ -360,7 +360,7 @@ namespace Lanterex.Drivers.Catalog
                             m.DriverFileName = filename;
                             m.DriverVersion = serialDescriptor.DriverVersion;
                             m.DriverStatus = serialDescriptor.DriverStatus;
-                            m.DriverLocation = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                            m.DriverLocation = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             m.DriverMinorVersion = 0;
                             m.HelpAvailable = bHelpFile;
                             m.DriverDescriptor = serialDescriptor;
@@ -619,7 +619,7 @@ namespace Lanterex.Drivers.Catalog
                             // sheesh, someone didn't finish their metadata... corrupt driver
                             Drvr baddriver = new Drvr();
                             baddriver.nm = filename.ToLower();
-                            baddriver.loc = (Int32)driverLocations.DRIVERLOCATION_FILE;
+                            baddriver.loc = (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             baddriver.sz = mDriverState.mSize;
                             baddriver.ts = mDriverState.TimeStamp;
                             this.AddBadDriver(baddriver);
@@ -644,7 +644,7 @@ namespace Lanterex.Drivers.Catalog
                                                                              filename,
                                                                              ethernetDescriptor.DriverVersion,
                                                                              0,
-                                                                             (Int32)driverLocations.DRIVERLOCATION_FILE,
+                                                                             (Int32)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                                                                              ethernetDescriptor.DriverStatus,
                                                                              bHelpFile,
                                                                              "",

@@ -64,7 +64,7 @@ namespace Lanterex.Drivers.Catalog
 
 					Drvr tempbaddriver = new Drvr();
 					tempbaddriver.nm = fileName.ToLower();
-					tempbaddriver.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+					tempbaddriver.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 					tempbaddriver.sz = state.mSize;
 					tempbaddriver.ts = state.TimeStamp;
 					AddBadDriver(tempbaddriver);
@@ -105,7 +105,7 @@ namespace Lanterex.Drivers.Catalog
 						ldp.Close();
 						Drvr tempbaddriver2 = new Drvr();
 						tempbaddriver2.nm = fileName.ToLower();
-						tempbaddriver2.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+						tempbaddriver2.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 						tempbaddriver2.sz = state.mSize;
 						tempbaddriver2.ts = state.TimeStamp;
 						AddBadDriver(tempbaddriver2);
@@ -119,7 +119,7 @@ namespace Lanterex.Drivers.Catalog
 						ldp.Close();
 						Drvr tempbaddriver2 = new Drvr();
 						tempbaddriver2.nm = fileName.ToLower();
-						tempbaddriver2.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+						tempbaddriver2.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 						tempbaddriver2.sz = state.mSize;
 						tempbaddriver2.ts = state.TimeStamp;
 						AddBadDriver(tempbaddriver2);
@@ -148,7 +148,7 @@ namespace Lanterex.Drivers.Catalog
 							catch (Exception) {
 								Drvr tempbaddriver2 = new Drvr();
 								tempbaddriver2.nm = fileName.ToLower();
-								tempbaddriver2.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+								tempbaddriver2.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 								tempbaddriver2.sz = state.mSize;
 								tempbaddriver2.ts = state.TimeStamp;
 								AddBadDriver(tempbaddriver2);
@@ -179,7 +179,7 @@ namespace Lanterex.Drivers.Catalog
 
 							bReadEthernetXMLFile = false;
 
-							var tmpDriver = new EthernetDriver(driverTypes.DRIVERTYPE_ETHERNET, fileName, eIDInfo.DriverVersion, (int)DriverSource.DRIVERSOURCE_INTERRA, (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE,
+							var tmpDriver = new EthernetDriver(driverTypes.DRIVERTYPE_ETHERNET, fileName, eIDInfo.DriverVersion, (int)DriverSource.DRIVERSOURCE_INTERRA, (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
 							                                   eIDInfo.DriverStatus, mHasPDF, "", eIDInfo, security, stream, unixTime, fileInfo.Length);
 
 							bool lockTaken = false;
@@ -483,7 +483,7 @@ namespace Lanterex.Drivers.Catalog
 					var tempfileInfo = new FileInfo(curFile);
 
 					tempbaddriver.nm = fileName.ToLower();
-					tempbaddriver.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+					tempbaddriver.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 					tempbaddriver.sz = tempfileInfo.Length;
 					tempbaddriver.ts = Utility.ConvertDateTimeToCTime(tempfileInfo.LastWriteTime);
 
@@ -548,7 +548,7 @@ namespace Lanterex.Drivers.Catalog
 				}
 
 				tempir.DriverType = driverTypes.DRIVERTYPE_IR;
-				tempir.DriverLocation = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+				tempir.DriverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 				bReadIrXMLFile = false;
 				string CurrentIrModelMfrName = tempir.IrModel.ManufacturerName;
 				// Check ManufacturerID
@@ -738,7 +738,7 @@ namespace Lanterex.Drivers.Catalog
 
 					Drvr tempbaddriver = new Drvr();
 					tempbaddriver.nm = fileName.ToLower();
-					tempbaddriver.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+					tempbaddriver.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 					tempbaddriver.sz = state.mSize;
 					tempbaddriver.ts = state.TimeStamp;
 					AddBadDriver(tempbaddriver);
@@ -789,7 +789,7 @@ namespace Lanterex.Drivers.Catalog
 
 						Drvr tempbaddriver = new Drvr();
 						tempbaddriver.nm = fileName.ToLower();
-						tempbaddriver.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+						tempbaddriver.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 						tempbaddriver.sz = state.mSize;
 						tempbaddriver.ts = state.TimeStamp;
 						AddBadDriver(tempbaddriver);
@@ -819,7 +819,7 @@ namespace Lanterex.Drivers.Catalog
 							catch (Exception) {
 								Drvr tempbaddriver = new Drvr();
 								tempbaddriver.nm = fileName.ToLower();
-								tempbaddriver.loc = (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE;
+								tempbaddriver.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
 								tempbaddriver.sz = state.mSize;
 								tempbaddriver.ts = state.TimeStamp;
 								AddBadDriver(tempbaddriver);
@@ -844,7 +844,7 @@ namespace Lanterex.Drivers.Catalog
 							unixTime = Utility.ConvertDateTimeToCTime(fileInfo.LastWriteTime);
 
 							bReadHIDUSBXMLFile = false;
-							HIDUSBDriver tmpDriver = new HIDUSBDriver(driverTypes.DRIVERTYPE_HID_USB, fileName, hIDInfo.DriverVersion, (int)DriverSource.DRIVERSOURCE_INTERRA, (int)driverLocation.DRIVERLOCATION_DOWNLOADABLE,
+							HIDUSBDriver tmpDriver = new HIDUSBDriver(driverTypes.DRIVERTYPE_HID_USB, fileName, hIDInfo.DriverVersion, (int)DriverSource.DRIVERSOURCE_INTERRA, (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
 							                                          hIDInfo.DriverStatus, mHasPDF, "", hIDInfo, eudStream, stream, unixTime, fileInfo.Length);
 
 							bool lockTaken = false;

@@ -51,7 +51,7 @@ namespace Lanterex.Drivers.Catalog
                     dataTracerForm.ShowTraceData(" " + ex.Message, "AddHIDSerialDriverToStore", LogLevel.Error);
                     Drvr bad = new Drvr();
                     bad.nm = filename.ToLower();
-                    bad.loc = (int)DriverLocation.LOOSE;
+                    bad.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     bad.sz = rState.mSize;
                     bad.ts = rState.TimeStamp;
                     AddBadDriver(bad);
@@ -102,7 +102,7 @@ namespace Lanterex.Drivers.Catalog
                     dataTracerForm.ShowTraceData(" " + ex.Message + " (" + driverFilename + ")", "AddHIDSerialDriverToStore", LogLevel.Error);
                     Drvr bad = new Drvr();
                     bad.nm = filename.ToLower();
-                    bad.loc = (int)DriverLocation.LOOSE;
+                    bad.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     bad.sz = rState.mSize;
                     bad.ts = rState.TimeStamp;
                     AddBadDriver(bad);
@@ -142,7 +142,7 @@ namespace Lanterex.Drivers.Catalog
                         {
                             Drvr bad = new Drvr();
                             bad.nm = filename.ToLower();
-                            bad.loc = (int)DriverLocation.LOOSE;
+                            bad.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             bad.sz = rState.mSize;
                             bad.ts = rState.TimeStamp;
                             AddBadDriver(bad);
@@ -167,7 +167,7 @@ namespace Lanterex.Drivers.Catalog
                             filename,
                             driverDescriptor.DriverVersion,
                             0,
-                            (int)DriverLocation.LOOSE,
+                            (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                             driverDescriptor.DriverStatus,
                             foundPDF,
                             "",
@@ -480,7 +480,7 @@ namespace Lanterex.Drivers.Catalog
                                 filename,
                                 driverDescriptor.DriverVersion,
                                 0,
-                                (int)DriverLocation.LOOSE,
+                                (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                                 driverDescriptor.DriverStatus,
                                 foundPDF,
                                 "",
@@ -668,7 +668,7 @@ namespace Lanterex.Drivers.Catalog
                                 filename,
                                 driverDescriptor.DriverVersion,
                                 0,
-                                (int)DriverLocation.LOOSE,
+                                (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                                 driverDescriptor.DriverStatus,
                                 foundPDF,
                                 "",
@@ -832,7 +832,7 @@ namespace Lanterex.Drivers.Catalog
                                 filename,
                                 driverDescriptor.DriverVersion,
                                 0,
-                                (int)DriverLocation.LOOSE,
+                                (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR,
                                 driverDescriptor.DriverStatus,
                                 bIsfoundPDF,
                                 "",

@@ -12,17 +12,6 @@ namespace Lanterex.Drivers.Catalog
     /// </summary>
     public partial class DriverCatalog
     {
-        /// <summary>
-        /// Driver reading state
-        /// </summary>
-        internal class DriverReadState
-        {
-            public Byte[] mFileBytes;
-            public String mFilename;
-            public Stream mStream;
-            public Int64 mSize;
-            public Int64 TimeStamp;
-        }
 
         /// <summary>
         /// This starts an asynchronous read for each new or changed driver file found in the search

@@ -318,8 +318,8 @@ namespace Lanterex.Drivers.Catalog
                             FileInfo[] driverInfoFiles = dir.GetFiles("LanterexMain.pkg");
 
                             //Can't find a quick way to get the driver location without opening the driver's header file.
-                            if ((intDriverLocation == (int)DriverLocation.LibraryLocal) ||
-                                ((intDriverLocation == (int)DriverLocation.Unknown) && (driverInfoFiles.Length == 0)))
+                            if ((intDriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR) ||
+                                ((intDriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG) && (driverInfoFiles.Length == 0)))
                                                             {
                                 //If the driver doesn't have a DriverDescriptor (i.e. is not a user driver) and is local to the library - skip.
                                 continue;
@@ -760,8 +760,8 @@ namespace Lanterex.Drivers.Catalog
                             FileInfo[] driverInfoFiles = dir.GetFiles("LanterexMain.pkg");
 
                             //Can't find a quick way to get the driver location without opening the driver's header file.
-                            if ((intDriverLocation == (int)DriverLocation.LibraryLocal) ||
-                                ((intDriverLocation == (int)DriverLocation.Unknown) && (driverInfoFiles.Length == 0)))
+                            if ((intDriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR) ||
+                                ((intDriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG) && (driverInfoFiles.Length == 0)))
                             {
                                 //If the driver doesn't have a DriverDescriptor (i.e. is not a user driver) and is local to the library - skip.
                                 continue;

@@ -509,7 +509,7 @@ namespace Lanterex.Drivers.Catalog
                         break;
                     }
                 }
-                else if (driverExt == ".pkg" && driverName == "extronmain.pkg")
+                else if (driverExt == ".pkg" && driverName == "lanterexmain.pkg")
                 {
                     // The main package reload runs synchronously on this thread and is skipped if
                     // another reload is in progress. Clearing the read flags first makes the
@@ -617,7 +617,7 @@ namespace Lanterex.Drivers.Catalog
                     driverRetVal = RemoveIRDriver(driverName);
                     bReadIrXMLFile = !driverRetVal;
                 }
-                else if (driverExt == ".pkg" && driverName == "extronmain.pkg")
+                else if (driverExt == ".pkg" && driverName == "lanterexmain.pkg")
                 {
                     // Removing the main package clears the saved package timestamp, so a package
                     // added later is treated as new and not as already loaded.

@@ -12,7 +12,6 @@ using System.Globalization;
 using Lanterex;
 using Lanterex.Communication;
 using Lanterex.Communication.FileTransfer;
-using Lanterex.Communication.Data_Objects;
 using Lanterex.Drivers.Catalog;
 using Lanterex.Drivers.Catalog.Data_Objects;
 using Lanterex.Drivers.Catalog.Properties;
@@ -334,11 +333,11 @@ namespace Lanterex.Drivers.Catalog
         /// </summary>
         public void ImportDrivers()
         {
-            FileTransfer.DeviceFileInfo[] pkeFiles;
-            FileTransfer.DeviceFileInfo[] pkepFiles;
-            FileTransfer.DeviceFileInfo[] pknFiles;
-            FileTransfer.DeviceFileInfo[] pknpFiles;
-            FileTransfer.DeviceFileInfo[] eirFiles;
+            DeviceFileInfo[] pkeFiles;
+            DeviceFileInfo[] pkepFiles;
+            DeviceFileInfo[] pknFiles;
+            DeviceFileInfo[] pknpFiles;
+            DeviceFileInfo[] eirFiles;
 
             LanterexDevice[] device = new LanterexDevice[1];
             String[] fileNames;
@@ -684,11 +683,11 @@ namespace Lanterex.Drivers.Catalog
         {
             // These two ID lookups let catalog exceptions reach the caller, while
             // LookManufacturerName returns an empty string instead.
-            return catalog.LookDeviceTypeId(DeviceTypeName);
+            return DriverCatalog.LookDeviceTypeID(DeviceTypeName);
         }
         public int LookManufacturerID(String Manufacturename)
         {
-            return catalog.LookManufacturerId(Manufacturename);
+            return DriverCatalog.LookManufacturerID(Manufacturename);
         }
         public Driver GetDriver(driverTypes DriverType, String DriverName)
         {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.XPath;
-using Lanterex.Drivers.Catalog.Serialization;
 using System.Xml.Serialization;
 using System.IO;
 using Lanterex.Drivers.Catalog.Collections;
-using Lanterex.Drivers.Catalog.Common;
 using Lanterex.Drivers.Catalog.Data_Objects;
 
 namespace Lanterex.Drivers.Catalog

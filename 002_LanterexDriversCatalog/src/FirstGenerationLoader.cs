@@ -4,7 +4,6 @@ using System.Xml;
 using Lanterex.Drivers.Catalog.Data_Objects;
 using Lanterex.Drivers.Catalog;
 using System.Xml.XPath;
-using Lanterex.Drivers.Catalog.Commands;
 using System.IO.Ports;
 using System.Globalization;
 

@@ -1,7 +1,5 @@
 using System;
-using NS;
 
-using Lanterex.DeviceSupport;
 
 namespace Lanterex.Drivers.Catalog
 {

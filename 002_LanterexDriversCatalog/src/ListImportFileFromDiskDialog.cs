@@ -3,7 +3,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
-using Lanterex.DeviceSupport;
 using Lanterex.IO.Compression;
 using Lanterex.IO.Compression.Archiver;
 

@@ -4,9 +4,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using Lanterex.DeviceSupport;
-using Lanterex.DeviceSupport.Driver;
-using Lanterex.DeviceSupport.Device;
 
 namespace Lanterex.Drivers.Catalog
 {
