@@ -1,0 +1,87 @@
+// Test helper: a driver folder made for one test, named to the catalog through the registry value
+// it reads (HKLM\Software\Lanterex\Common DriverPath2, in Mono's own registry), and driver
+// packages in the format the Lanterex.IO.Compression stand-in reads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Lanterex.IO.Compression.Package;
+using Microsoft.Win32;
+
+namespace Tests.Part002.Catalog
+{
+    internal sealed class DriverFolder : IDisposable
+    {
+        public readonly string Path;
+
+        public DriverFolder()
+        {
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "drv2-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Lanterex\Common"))
+                key.SetValue("DriverPath2", Path);
+        }
+
+        public string File(string name)
+        {
+            return System.IO.Path.Combine(Path, name);
+        }
+
+        /// <summary>Descriptor XML of a driver with one model (serial unless a protocol is given).</summary>
+        public static string Descriptor(string driverName, int version, string mfg, int mfgId, string model, int modelId,
+            string devType, int devTypeId, string protocol = "RS-232")
+        {
+            string port = protocol == "Ethernet"
+                ? "<port_config protocol=\"Ethernet\" default_port=\"23\" is_default=\"true\"/>"
+                : "<port_config protocol=\"" + protocol + "\" data_bits=\"8\" stop_bits=\"1\" parity=\"None\" flow_ctrl=\"None\" is_default=\"true\"><bitrate baud=\"9600\" default=\"true\"/></port_config>";
+            return "<driver driver_name=\"" + driverName + "\" driver_version=\"" + version + "\" driver_minor_version=\"2\">" +
+                "<supported_models><model model_id=\"" + modelId + "\" model_name=\"" + model + "\" mfg_id=\"" + mfgId +
+                "\" mfg_name=\"" + mfg + "\" dev_type_id=\"" + devTypeId + "\" dev_type_name=\"" + devType +
+                "\" pwr_up=\"30\" pwr_down=\"60\">" + port + "</model></supported_models>" +
+                "<commands><command cmd_id=\"1\" cmd_name=\"Power\" cmd_gui_name=\"Power\" cmd_priority=\"1\" cmd_enable=\"1\" set_label=\"pwr\" query_label=\"qpwr\">" +
+                "<states><state state_id=\"1\" state_name=\"On\" state_gui_name=\"On\" state_result=\"1\"/></states></command></commands>" +
+                "<strings><string string_id=\"1\" string_name=\"pwr\" string_gui_name=\"Power\"/></strings></driver>";
+        }
+
+        /// <summary>An LZSS package of the named members.</summary>
+        public static byte[] Package(params KeyValuePair<string, byte[]>[] members)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                LzssPackage.Write(ms, members, DateTime.Now);
+                return ms.ToArray();
+            }
+        }
+
+        public static KeyValuePair<string, byte[]> Member(string name, string text)
+        {
+            return new KeyValuePair<string, byte[]>(name, Encoding.UTF8.GetBytes(text));
+        }
+
+        /// <summary>A driver package: &lt;base&gt;.xml, &lt;base&gt;.sc and, when given, &lt;base&gt;.pdf.</summary>
+        public static byte[] DriverPackage(string fileName, string descriptorXml, string pdf = null)
+        {
+            string baseName = fileName.Substring(0, fileName.IndexOf('.'));
+            List<KeyValuePair<string, byte[]>> members = new List<KeyValuePair<string, byte[]>>();
+            members.Add(Member(baseName + ".xml", descriptorXml));
+            members.Add(Member(baseName + ".sc", "script of " + baseName));
+            if (pdf != null)
+                members.Add(Member(baseName + ".pdf", pdf));
+            return Package(members.ToArray());
+        }
+
+        /// <summary>Writes a loose serial driver package with one model.</summary>
+        public string AddSerial(string fileName, string mfg, string model, int version = 3, string pdf = null)
+        {
+            string path = File(fileName);
+            System.IO.File.WriteAllBytes(path, DriverPackage(fileName,
+                Descriptor(fileName, version, mfg, 7, model, 101, "Projector", 4), pdf));
+            return path;
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Path, true); } catch (Exception) { }
+        }
+    }
+}
