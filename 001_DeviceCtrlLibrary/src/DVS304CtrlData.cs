@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using LanterexCorLib;
 
 namespace DeviceCtrlLibrary
 {
@@ -310,9 +309,9 @@ namespace DeviceCtrlLibrary
                 {
                     case (int)InputVideoType.CompositeVideo:
                     case (int)InputVideoType.SVideo:
-                        if (SelectedInput.InpVidStandard == (int)VideoStandard.NTSC4_43 ||
-                            SelectedInput.InpVidStandard == (int)VideoStandard.NTSC3_58 ||
-                            SelectedInput.InpVidStandard == (int)VideoStandard.NoVideo)
+                        if (SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_4d43 ||
+                            SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_3d58 ||
+                            SelectedInput.InpVidStandard == (int)DVSInpStandard.None)
                         {
                             IsShow = true;
                         }
@@ -328,8 +327,8 @@ namespace DeviceCtrlLibrary
                         }
                         else
                         {
-                            if (SelectedInput.InpVidStandard == (int)VideoStandard.NTSC4_43 ||
-                            SelectedInput.InpVidStandard == (int)VideoStandard.NTSC3_58)
+                            if (SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_4d43 ||
+                            SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_3d58)
                             {
                                 IsShow = true;
                             }

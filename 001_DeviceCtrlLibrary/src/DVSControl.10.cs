@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using LanterexDriverCatalog;
 using System.Reflection;
 
 namespace DeviceCtrlLibrary
@@ -489,7 +488,7 @@ namespace DeviceCtrlLibrary
                     // "YUV Auto".
                     case "Auto Detect":
                     case "YUV Auto":
-                        vidType = (int)VideoFormat.AUTO_DETECT;
+                        vidType = (int)VideoFormat.Auto_Detect;
                         break;
                     case "SDI":
                         vidType = (int)VideoFormat.SDI;

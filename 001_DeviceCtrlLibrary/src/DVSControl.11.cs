@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LanterexCorLib;
-using LanterexDriverCatalog;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using LanterexCorLib;
-using LanterexDriverCatalog;
 
 namespace DeviceCtrlLibrary
 {
@@ -8,13 +6,7 @@ namespace DeviceCtrlLibrary
     {
         private delegate void EnableDisableControlsCallback();
 
-        private delegate void GetDeviceSettingsCallback();
-
         private delegate void GetPixelPhaseCallback();
-
-        private delegate string GetTotalPixelCallback();
-
-        private delegate string RaiseOnCtrlCmdEventCallback(CmdName cmdName, CmdType cmdType, object[] objParams, bool block, bool bSendCmdAsByteBuffer);
 
         private delegate void RestoreConfigurationCallback();
 

@@ -53,7 +53,7 @@ namespace DeviceCtrlLibrary
         private List<FileFolder> dvsFolderPC = new List<FileFolder>();
 
         public DVSControl(string strPartNum,
-                          CommonConnectionType connType,
+                          ConnectionType connType,
                           int numOfInputs,
                           int numOfOutputs,
                           int nSecurityLevel) 
@@ -800,7 +800,7 @@ namespace DeviceCtrlLibrary
         /// bBlockCommand to true, so the caller's flag never takes effect and the non-blocking
         /// branch below is never reached from here.
         /// </summary>
-        private string RaiseOnCtrlCmdEvent(CmdName cmdName, CmdType cmdType, object[] objParams, bool bBlockCommand, bool bSendCmdAsByteBuffer)
+        private string RaiseOnCtrlCmdEvent(CmdName cmdName, CmdType cmdType, object[] objParams, bool bBlockCommand = false, bool bSendCmdAsByteBuffer = false)
         {
             string strResponseMsg = null;
 

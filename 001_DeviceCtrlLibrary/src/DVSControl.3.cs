@@ -10,7 +10,6 @@ using System.IO;
 using System.Threading;
 using System.Xml.Schema;
 using System.Net.NetworkInformation;
-using LanterexDriverCatalog;
 
 
 namespace DeviceCtrlLibrary

@@ -167,7 +167,7 @@ namespace DeviceCtrlLibrary
 
                                 // S_Video shows as "S-Video". Every other format name has
                                 // underscores replaced by spaces.
-                                if (IsValidInput(nVidInput) && mDVS304Data.GetInput(nVidInput).InpVidType == (int)VideoFormat.S_Video)
+                                if (IsValidInput(nVidInput) && mDVS304Data.GetInput(nVidInput).InpVidType == (int)VideoFormat.S_video)
                                 {
                                     lblOutputFormat.Text
                                         = ctrls.labelsCtrlInpFormat[nVidInput - 1].Text
@@ -594,13 +594,13 @@ namespace DeviceCtrlLibrary
                     switch (mDVS304Data.SelectedInput.InpVidType)
                     {
                         case (int)VideoFormat.Composite:
-                        case (int)VideoFormat.S_Video:
+                        case (int)VideoFormat.S_video:
                         case (int)VideoFormat.PCS:
                             UpdateLsvImageItem(CmdName.Color, mDVS304Data.SelectedInput.Color);
                             // For Composite, S-Video and PCS, colour is always shown. Tint is
                             // shown only for the NTSC358, NTSC443 and No_Auto_Mode standards.
-                            if (mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC358
-                                || mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC443
+                            if (mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_3d58
+                                || mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_4d43
                                 || mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.No_Auto_Mode)
                             {
                                 UpdateLsvImageItem(CmdName.Tint, mDVS304Data.SelectedInput.Tint);
@@ -624,8 +624,8 @@ namespace DeviceCtrlLibrary
                             else
                             {
                                 UpdateLsvImageItem(CmdName.Color, mDVS304Data.SelectedInput.Color);
-                                if (mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC358
-                                    || mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC443)
+                                if (mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_3d58
+                                    || mDVS304Data.SelectedInput.InpVidStandard == (int)DVSInpStandard.NTSC_4d43)
                                 {
                                     UpdateLsvImageItem(CmdName.Tint, mDVS304Data.SelectedInput.Tint);
                                 }
@@ -1055,7 +1055,7 @@ namespace DeviceCtrlLibrary
                 EnableDisableInputButtons();
                 string strFormat = Enum.GetName(typeof(VideoFormat), nVidFormat);
                 // format special cases
-                if (nVidFormat == (int)VideoFormat.S_Video)
+                if (nVidFormat == (int)VideoFormat.S_video)
                 {
                     strFormat = strFormat.Replace('_', '-');
                 }

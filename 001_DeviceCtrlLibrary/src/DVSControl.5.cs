@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MRG.Controls.UI;
 using System.Reflection;
 
-using EX = LanterexDriverCatalog.Const;
-using DEF = LanterexDriverCatalog.Defaults;
-using LanterexDriverCatalog;
 
 namespace DeviceCtrlLibrary
 {

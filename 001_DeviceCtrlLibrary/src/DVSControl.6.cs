@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using MRG.Controls.UI;
 using System.Reflection;
 
 namespace DeviceCtrlLibrary
@@ -31,11 +30,11 @@ namespace DeviceCtrlLibrary
                 {
                     int inputNumber = mDVS304Data.PipMode;
 
-                    if (resolution >= (int)Resolution.r_640x480p60 &&
-                        resolution <= (int)Resolution.r_800x600p120 ||
-                        resolution >= (int)Resolution.r_1024x768p60 &&
-                        resolution <= (int)Resolution.r_1280x800p120 ||
-                        resolution == (int)Resolution.r_1600x1200p75)
+                    if (resolution >= 1 &&
+                        resolution <= 14 ||
+                        resolution >= 20 &&
+                        resolution <= 22 ||
+                        resolution == 24)
                     {
                         string resName = Enum.GetName(typeof(Resolution), resolution);
 
@@ -67,26 +66,26 @@ namespace DeviceCtrlLibrary
                         // falls back to 1600x1200. The minimum stays 0x0.
                         switch (resolution)
                         {
-                            case (int)Resolution.r_720x480i60:
+                            case 15:
                                 nMaxWidth = 720;
                                 nMaxHeight = 483;
                                 break;
-                            case (int)Resolution.r_720x576i50:
+                            case 16:
                                 nMaxWidth = 720;
                                 nMaxHeight = 576;
                                 break;
-                            case (int)Resolution.r_1280x720p60:
+                            case 17:
                                 nMaxWidth = 1280;
                                 nMaxHeight = 720;
                                 break;
                             // The interlaced 1080 mode has a height limit of 540, half the 1080
                             // used for the progressive modes.
-                            case (int)Resolution.r_1920x1080i60:
+                            case 18:
                                 nMaxWidth = 1920;
                                 nMaxHeight = 540;
                                 break;
-                            case (int)Resolution.r_1920x1080p60:
-                            case (int)Resolution.r_1920x1080p120:
+                            case 19:
+                            case 23:
                                 nMaxWidth = 1920;
                                 nMaxHeight = 1080;
                                 break;
@@ -95,15 +94,15 @@ namespace DeviceCtrlLibrary
                                 nMaxHeight = 1200;
                                 break;
                         }
+                    }
 
-                        // The list is built only in this branch. Callers index it as [0] for the
-                        // minimum and [1] for the maximum, so that order has to be kept.
-                        sizeLimits = new List<Size>(); 
-                        if (sizeLimits != null)
-                        {
-                            sizeLimits.Add(new Size(nMinWidth, nMinHeight));
-                            sizeLimits.Add(new Size(nMaxWidth, nMaxHeight));
-                        }
+                    // Callers index the list as [0] for the minimum and [1] for the maximum, so
+                    // that order has to be kept.
+                    sizeLimits = new List<Size>(); 
+                    if (sizeLimits != null)
+                    {
+                        sizeLimits.Add(new Size(nMinWidth, nMinHeight));
+                        sizeLimits.Add(new Size(nMaxWidth, nMaxHeight));
                     }
                 }
             }
@@ -139,125 +138,125 @@ namespace DeviceCtrlLibrary
                     
                     // The minimum width is 150 for every resolution except 1869x2100p60, which
                     // allows 0. The 1869x2100p120 case still gets 150.
-                    nMinWidth = resolution == (int)Resolution.r_1869x2100p60 ? 0 : 150;
+                    nMinWidth = resolution == 14 ? 0 : 150;
 
                     switch (resolution)
                     {
-                        case (int)Resolution.r_1280x848p60:
+                        case 1:
                             nMaxWidth = 1280;
                             nMaxHeight = 840;
                             nMinHeight = 270;
                             break;
-                        case (int)Resolution.r_1600x1050p60:
+                        case 2:
                             nMaxWidth = 1600;
                             nMinHeight = 300;
                             nMaxHeight = 1050;
                             break;
-                        case (int)Resolution.r_1704x960p60:
+                        case 3:
                             nMaxWidth = 1704;
                             nMinHeight = 150;
                             nMaxHeight = 960;
                             break;
                         // For every 2048-wide mode the width limit is 2044, not 2048. The square
                         // 2048x2048 modes also cap their height at 2044.
-                        case (int)Resolution.r_2048x1344p60:
+                        case 4:
                             nMaxWidth = 2044;
                             nMinHeight = 342;
                             nMaxHeight = 1344;
                             break;
-                        case (int)Resolution.r_2048x1491p60:
+                        case 5:
                             nMaxWidth = 2044;
                             nMinHeight = 362;
                             nMaxHeight = 1491;
                             break;
-                        case (int)Resolution.r_2048x1791p60:
+                        case 6:
                             nMaxWidth = 2044;
                             nMinHeight = 400;
                             nMaxHeight = 1791;
                             break;
-                        case (int)Resolution.r_2048x1536p60:
+                        case 7:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1536;
                             break;
-                        case (int)Resolution.r_2048x1792p60:
+                        case 8:
                             nMaxWidth = 2044;
                             nMinHeight = 406;
                             nMaxHeight = 1792;
                             break;
-                        case (int)Resolution.r_2048x1530p60:
+                        case 9:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1530;
                             break;
-                        case (int)Resolution.r_2048x1536p75:
+                        case 11:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1536;
                             break;
-                        case (int)Resolution.r_2048x1792p75:
+                        case 10:
                             nMaxWidth = 2044;
                             nMinHeight = 406;
                             nMaxHeight = 1792;
                             break;
-                        case (int)Resolution.r_2048x1536p120:
+                        case 12:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1536;
                             break;
-                        case (int)Resolution.r_2048x1837p60:
+                        case 13:
                             nMaxWidth = 2044;
                             nMinHeight = 413;
                             nMaxHeight = 1837;
                             break;
-                        case (int)Resolution.r_1869x2100p60:
+                        case 14:
                             nMaxWidth = 1869;
                             nMinHeight = 450;
                             nMaxHeight = 2100;
                             break;
                         // The maximum height here is 845, below the 864 in the mode name.
-                        case (int)Resolution.r_1440x864p60:
+                        case 15:
                             nMaxWidth = 1440;
                             nMinHeight = 271;
                             nMaxHeight = 845;
                             break;
-                        case (int)Resolution.r_1440x1008p60:
+                        case 16:
                             nMaxWidth = 1440;
                             nMinHeight = 294;
                             nMaxHeight = 1008;
                             break;
-                        case (int)Resolution.r_2048x1440p60:
+                        case 17:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1440;
                             break;
-                        case (int)Resolution.r_2048x1080p60:
+                        case 18:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1080;
                             break;
-                        case (int)Resolution.r_2048x2048p60:
-                        case (int)Resolution.r_2048x2048p120:
+                        case 19:
+                        case 23:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 2044;
                             break;
-                        case (int)Resolution.r_2048x1837p120:
+                        case 20:
                             nMaxWidth = 2044;
                             nMinHeight = 413;
                             nMaxHeight = 1837;
                             break;
-                        case (int)Resolution.r_1869x2100p120:
+                        case 21:
                             nMaxWidth = 1869;
                             nMinHeight = 450;
                             nMaxHeight = 2100;
                             break;
-                        case (int)Resolution.r_2048x1536p120_1:
+                        case 22:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 1536;
                             break;
-                        case (int)Resolution.r_2048x2048p120_1:
+                        case 24:
                             nMaxWidth = 2044;
                             nMinHeight = 150;
                             nMaxHeight = 2044;
@@ -326,11 +325,11 @@ namespace DeviceCtrlLibrary
                 int width = 0;
                 int height = 0;
 
-                if (resolution >= (int)Resolution.r_640x480p60 &&
-                    resolution <= (int)Resolution.r_800x600p120 ||
-                    resolution >= (int)Resolution.r_1024x768p60 &&
-                    resolution <= (int)Resolution.r_1280x800p120 ||
-                    resolution == (int)Resolution.r_1600x1200p75)
+                if (resolution >= 1 &&
+                    resolution <= 14 ||
+                    resolution >= 20 &&
+                    resolution <= 22 ||
+                    resolution == 24)
                 {
                     string resName = Enum.GetName(typeof(Resolution), resolution);
 
@@ -358,21 +357,21 @@ namespace DeviceCtrlLibrary
                     {
                         // Unlike the PIP size limits, the 480i position limit is 480 high and the
                         // 1080i limit is the full 1080.
-                        case (int)Resolution.r_720x480i60:
+                        case 15:
                             width = 720;
                             height = 480;
                             break;
-                        case (int)Resolution.r_720x576i50:
+                        case 16:
                             width = 720;
                             height = 576;
                             break;
-                        case (int)Resolution.r_1280x720p60:
+                        case 17:
                             width = 1280;
                             height = 720;
                             break;
-                        case (int)Resolution.r_1920x1080i60:
-                        case (int)Resolution.r_1920x1080p60:
-                        case (int)Resolution.r_1920x1080p120:
+                        case 18:
+                        case 19:
+                        case 23:
                             width = 1920;
                             height = 1080;
                             break;
@@ -791,7 +790,7 @@ namespace DeviceCtrlLibrary
         /// </summary>
         private void AdjustDVSControlSize(int nResolution)
         {
-            if (nResolution == (int)Resolution.r_1920x1080p60)
+            if (nResolution == 19)
             {
                 grpIOControl.Location = new Point(grpIOControl.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 15);
                 grpImgControls.Location = new Point(grpImgControls.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 15);
@@ -805,7 +804,7 @@ namespace DeviceCtrlLibrary
                 // if output resolution is 190X80P60 increase size of the dvs control size
                 this.Height = DVS_CONTROL_NORMAL_HEIGHT + 15;
             }
-            else if (nResolution == (int)Resolution.r_1920x1080p120)
+            else if (nResolution == 23)
             {
                 grpIOControl.Location = new Point(grpIOControl.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 55);
                 grpImgControls.Location = new Point(grpImgControls.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 55);
@@ -820,7 +819,7 @@ namespace DeviceCtrlLibrary
                 this.Height = DVS_CONTROL_NORMAL_HEIGHT + 55;
             }
             // output res is 720x576i50 ( PAL )
-            else if (nResolution == (int)Resolution.r_720x576i50)
+            else if (nResolution == 16)
             {
                 // This is the only line here based on the current height, so calling it again for
                 // 576i50 keeps shrinking grpIOControl unless SetControlsToOriginalLocation runs
@@ -838,9 +837,9 @@ namespace DeviceCtrlLibrary
                 this.Height = DVS_CONTROL_NORMAL_HEIGHT + 37;
             }
             //output resolution is 360x80P60 or 480x720P60 or 540x1920P60
-            else if (nResolution == (int)Resolution.r_360x480p60 ||
-                nResolution == (int)Resolution.r_480x720p60 ||
-                nResolution == (int)Resolution.r_540x1920p60)
+            else if (nResolution == NO_DVS304_OUTPUT ||
+                nResolution == NO_DVS304_OUTPUT ||
+                nResolution == NO_DVS304_OUTPUT)
             {
                 grpIOControl.Location = new Point(grpIOControl.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 30);
                 grpImgControls.Location = new Point(grpImgControls.Location.X, GRPS_IO_IMG_VOLUME_ORIG_Y + 30);
@@ -874,7 +873,7 @@ namespace DeviceCtrlLibrary
             // already had.
             if (mDVS304Data != null)
             {
-                if (mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_720x576i50 || mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_720x480i60)
+                if (mDVS304Data.DeviceOutputArray[0].Resol == 16 || mDVS304Data.DeviceOutputArray[0].Resol == 15)
                 {
                     grpUserPresets.Location = new Point(grpUserPresets.Location.X, GRP_USER_PRESETS_ORIG_Y + 3);
                     groupBoxInp4Presets.Location = new Point(groupBoxInp4Presets.Location.X, GRP_INPUT4_PRESETS_ORIG_Y + 3);
@@ -883,9 +882,9 @@ namespace DeviceCtrlLibrary
 
             if (mDVS304Data != null)
             {
-                if (mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_540x1920p60 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_360x480p60 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_480x720p60)
+                if (mDVS304Data.DeviceOutputArray[0].Resol == NO_DVS304_OUTPUT ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == NO_DVS304_OUTPUT ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == NO_DVS304_OUTPUT)
                 {
                     grpUserPresets.Location = new Point(grpUserPresets.Location.X, GRP_USER_PRESETS_ORIG_Y - 10);
                     groupBoxInp4Presets.Location = new Point(groupBoxInp4Presets.Location.X, GRP_INPUT4_PRESETS_ORIG_Y - 10);
@@ -894,11 +893,11 @@ namespace DeviceCtrlLibrary
 
             if (mDVS304Data != null)
             {
-                if (mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_1280x720p60 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_1680x1050p60 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_1600x1200p75 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_800x480p60 ||
-                    mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_1024x768p60)
+                if (mDVS304Data.DeviceOutputArray[0].Resol == 17 ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == 21 ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == 24 ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == NO_DVS304_OUTPUT ||
+                    mDVS304Data.DeviceOutputArray[0].Resol == 20)
                 {
                     grpUserPresets.Location = new Point(grpUserPresets.Location.X, GRP_USER_PRESETS_ORIG_Y - 8);
                     groupBoxInp4Presets.Location = new Point(groupBoxInp4Presets.Location.X, GRP_INPUT4_PRESETS_ORIG_Y - 8);
@@ -907,7 +906,7 @@ namespace DeviceCtrlLibrary
 
             if (mDVS304Data != null)
             {
-                if (mDVS304Data.DeviceOutputArray[0].Resol == (int)Resolution.r_1920x1080p120)
+                if (mDVS304Data.DeviceOutputArray[0].Resol == 23)
                 {
                     grpUserPresets.Location = new Point(grpUserPresets.Location.X, GRP_USER_PRESETS_ORIG_Y + 8);
                     groupBoxInp4Presets.Location = new Point(groupBoxInp4Presets.Location.X, GRP_INPUT4_PRESETS_ORIG_Y + 8);

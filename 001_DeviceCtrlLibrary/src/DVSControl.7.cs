@@ -6,19 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 
-using Lanterex.Communication;
-using Lanterex.Communication.TcpIp;
-using Lanterex.Device;
-using Lanterex.DeviceSupport.Catalog;
-using Lanterex.CustomCtrl;
-using MRG.Controls.UI;
 
-using LanterexDVS306;
-using Lanterex.Communication.TcpIp.Protocols;
 using System.Windows.Forms.VisualStyles;
 
-using Support;
-using Caltavel.DataConversion;
 #endregion
 
 namespace DeviceCtrlLibrary

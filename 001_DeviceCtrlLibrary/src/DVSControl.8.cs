@@ -1,4 +1,3 @@
-using Lanterex.DeviceSupport.EventHandlers;
 using System;
 using System.Drawing;
 using System.Reflection;

@@ -5,9 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using MRG.Controls.UI;
-using LanterexDriverCatalog;
-using Lanterex.CorLib;
 using DeviceCtrlLibrary;
 
 namespace DeviceCtrlLibrary

@@ -209,7 +209,7 @@ namespace DeviceCtrlLibrary
         #region Methods
         public override bool IsSerialConnection()
         {
-            return ConnectionType == CommonConnectionType.Serial;
+            return ConnectionType == ConnectionType.Serial;
         }
 
 
