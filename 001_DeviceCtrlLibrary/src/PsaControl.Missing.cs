@@ -53,7 +53,7 @@ namespace DeviceCtrlLibrary
         #region Fields
 
         private int pixelPhaseMax = 31;
-        private int defaultInterval = 200;
+        private int defaultInterval = 500;
 
         private ArrayList psaCmds = new ArrayList();
         private PsaCtrlData psaData = null;

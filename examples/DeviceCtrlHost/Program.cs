@@ -82,12 +82,12 @@ namespace DeviceCtrlHost
             panel.StopWaitDialogTimerEvent += (s, e) => { };
             host.Device.Disconnected += delegate { statusLabel.Text = "Disconnected"; };
 
+            ClientSize = new System.Drawing.Size(Math.Max(panel.Width, 640), panel.Height + menu.PreferredSize.Height + status.PreferredSize.Height);
             panel.Dock = DockStyle.Fill;
             Controls.Add(panel);
             Controls.Add(status);
             Controls.Add(menu);
             MainMenuStrip = menu;
-            ClientSize = new System.Drawing.Size(Math.Max(panel.Width, 640), panel.Height + menu.PreferredSize.Height + status.PreferredSize.Height);
         }
 
         protected override void OnShown(EventArgs e)

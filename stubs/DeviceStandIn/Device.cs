@@ -250,6 +250,8 @@ namespace DeviceStandIn
 
         private RespEntry Answer(CmdName name, CmdType type, object[] p)
         {
+            // A panel may send its parameters in fixed slots, the unused ones null (PSA).
+            p = p == null ? null : p.Reverse().SkipWhile(o => o == null).Reverse().ToArray();
             if (ErrorReply.Contains(name))
             {
                 return Error(name);

@@ -144,7 +144,7 @@ namespace DeviceStandIn.Panels
                 case CmdName.ImageBkgrndRecall:
                     string layer = (name == CmdName.ImageRecall) ? "0" : "1";
                     device.Set(CmdName.CurrentImage, layer + "*" + first);
-                    return Answer(CmdName.CurrentImage, TagOf(CmdName.CurrentImage) + layer + "*" + first);
+                    return new RespEntry(name, TagOf(CmdName.CurrentImage) + layer + "*" + first, TagOf(CmdName.CurrentImage), true);
 
                 case CmdName.ImageBlank:
                     device.Set(CmdName.CurrentImage, "0*0");
@@ -153,7 +153,7 @@ namespace DeviceStandIn.Panels
                 case CmdName.ImageCapture:
                     // The captured picture becomes a file of the device.
                     File.WriteAllBytes(Path.Combine(device.Folder, Convert.ToString(first, CultureInfo.InvariantCulture)),
-                                       Convert.FromBase64String("Qk0eAAAAAAAAABoAAAAMAAAAAQABAAEAGAAAAP8A"));
+                                       Convert.FromBase64String("Qk06AAAAAAAAADYAAAAoAAAAAQAAAAEAAAABABgAAAAAAAQAAAATCwAAEwsAAAAAAAAAAAAA////AA=="));
                     return Answer(name, TagOf(name) + first);
             }
             return null;
