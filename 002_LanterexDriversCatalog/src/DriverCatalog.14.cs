@@ -46,6 +46,8 @@ namespace Lanterex.Drivers.Catalog
             watchfolder.Deleted += new FileSystemEventHandler(watchfoler_Deleted);
             watchfolder.Renamed += new RenamedEventHandler(watchfoler_Renamed);
             watchfolder.EnableRaisingEvents = true;
+            // The timer drains the queues the watcher fills.
+            StartTimerUpdateDriverCatalog();
         }
 
         /// <summary>

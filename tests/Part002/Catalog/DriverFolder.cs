@@ -79,6 +79,44 @@ namespace Tests.Part002.Catalog
             return path;
         }
 
+        /// <summary>
+        /// An IR file with one function ("Power", no sub-functions) and the header tags 0x81
+        /// manufacturer, 0x82 model, 0x83 device type, 0x84 version, 0x89 file name, in the IR
+        /// stream cipher.
+        /// </summary>
+        public static byte[] IrFile(string mfg, string model, string devType, string version, string fileName, byte checksum = 18)
+        {
+            // type, count 1, function offset 5, header offset 5, checksum | function: 0 sub-functions,
+            // 85 | name table 4, tag offset 7 | "Power" | tags
+            List<byte> plain = new List<byte> { 2, 1, 0, 5, 0, 5, checksum, 0, 85, 0, 4, 0, 7 };
+            plain.AddRange(Encoding.ASCII.GetBytes("Power"));
+            foreach (KeyValuePair<int, string> tag in new[] {
+                new KeyValuePair<int, string>(0x81, mfg), new KeyValuePair<int, string>(0x82, model),
+                new KeyValuePair<int, string>(0x83, devType), new KeyValuePair<int, string>(0x84, version),
+                new KeyValuePair<int, string>(0x89, fileName) })
+            {
+                byte[] text = Encoding.ASCII.GetBytes(tag.Value);
+                plain.Add((byte)(text.Length + 2));
+                plain.Add((byte)tag.Key);
+                plain.AddRange(text);
+            }
+            plain.Add(0);
+
+            // Byte 0 is plain; each block starts from its seed: function (7) with its length 0,
+            // header (9) with 5, name (13) with 4, tags (18) with 7.
+            Dictionary<int, int> seeds = new Dictionary<int, int> { { 7, 0 }, { 9, 5 }, { 13, 4 }, { 18, 7 } };
+            byte[] cipher = new byte[plain.Count];
+            int prev = plain[0];
+            cipher[0] = plain[0];
+            for (int i = 1; i < plain.Count; i++)
+            {
+                if (seeds.ContainsKey(i)) prev = seeds[i];
+                cipher[i] = (byte)(((plain[i] ^ 0x4D) - prev) & 0xFF);
+                prev = plain[i];
+            }
+            return cipher;
+        }
+
         public void Dispose()
         {
             try { Directory.Delete(Path, true); } catch (Exception) { }
