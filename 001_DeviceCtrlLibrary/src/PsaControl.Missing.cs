@@ -420,22 +420,20 @@ namespace DeviceCtrlLibrary
             { 1440, 900 }, { 1400, 1050 }, { 1680, 1050 }, { 1600, 1200 }, { 1920, 1200 }, { 720, 480 }, { 720, 576 }, { 1280, 720 }, { 1920, 1080 }, { 1920, 1080 },
             { 2048, 1080 }, { 1920, 1080 }, { 1280, 960 } };
 
+        private Dictionary<int, OutputResolution> dicOutputResolution = null;
+        private Dictionary<int, OutputResolution> dicEdidEmulation = null;
+        private double resolutionTablesFirmware = double.NaN;
+
         /// <summary>
-        /// Output resolutions (PsaResolution 1 to 27) the unit's firmware accepts.
+        /// Output resolutions (PsaResolution 1 to 27) the unit's firmware accepts; built once per
+        /// firmware version, so the combo box items stay the same objects.
         /// </summary>
         private Dictionary<int, OutputResolution> DicOutputResolution
         {
             get
             {
-                Dictionary<int, OutputResolution> dic = new Dictionary<int, OutputResolution>();
-                for (int resol = (int)PsaResolution.Res640x480; resol <= (int)PsaResolution.Res1280x960; resol++)
-                {
-                    if (IsValidResolution(resol))
-                    {
-                        dic.Add(resol, NewOutputResolution(resol));
-                    }
-                }
-                return dic;
+                BuildResolutionTables();
+                return dicOutputResolution;
             }
         }
 
@@ -446,15 +444,29 @@ namespace DeviceCtrlLibrary
         {
             get
             {
-                Dictionary<int, OutputResolution> dic = new Dictionary<int, OutputResolution>();
+                BuildResolutionTables();
+                return dicEdidEmulation;
+            }
+        }
+
+        private void BuildResolutionTables()
+        {
+            if (dicOutputResolution == null || resolutionTablesFirmware != FirmwareVersion)
+            {
+                resolutionTablesFirmware = FirmwareVersion;
+                dicOutputResolution = new Dictionary<int, OutputResolution>();
+                dicEdidEmulation = new Dictionary<int, OutputResolution>();
                 for (int resol = (int)PsaResolution.MatchOutput; resol <= (int)PsaResolution.Res1280x960; resol++)
                 {
+                    if (resol != (int)PsaResolution.MatchOutput && IsValidResolution(resol))
+                    {
+                        dicOutputResolution.Add(resol, NewOutputResolution(resol));
+                    }
                     if (IsValidEdidResolution(resol))
                     {
-                        dic.Add(resol, NewOutputResolution(resol));
+                        dicEdidEmulation.Add(resol, NewOutputResolution(resol));
                     }
                 }
-                return dic;
             }
         }
 
@@ -606,10 +618,9 @@ namespace DeviceCtrlLibrary
         {
             try
             {
-                Dictionary<int, OutputResolution> dicOutputResolution = DicOutputResolution;
-                if (dicOutputResolution.ContainsKey(resolution))
+                if (DicOutputResolution.ContainsKey(resolution))
                 {
-                    globalResSize = new Point(dicOutputResolution[resolution].Width, dicOutputResolution[resolution].Height);
+                    globalResSize = new Point(DicOutputResolution[resolution].Width, DicOutputResolution[resolution].Height);
                     double widthScale = ((double)globalResSize.X / 360.0) + 0.6;
                     double heightScale = ((double)globalResSize.Y / 240.0) + 0.6;
 
