@@ -6,11 +6,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
-using MRG.Controls.UI;
 using DeviceCtrlLibrary;
-using LanterexDriverCatalog;
-using LanterexCorLib;
-using Interop.ObdaLia;
 
 namespace DeviceCtrlLibrary
 {
@@ -944,7 +940,7 @@ namespace DeviceCtrlLibrary
         ////--------------------------------------------------------------------
         private bool IsAdmin()
         {
-            return SecurityLevel == ( int )( EDeviceProfileType.Admin );
+            return SecurityLevel == ( int )( EnumSecurityLevel.Admin );
         }
 
         ////--------------------------------------------------------------------
@@ -952,7 +948,7 @@ namespace DeviceCtrlLibrary
         {
             // Only the User level is checked here. Other levels are neither User nor Admin, so
             // they can drag the windows but have admin-only controls disabled.
-            return SecurityLevel == ( int )( EDeviceProfileType.User );
+            return SecurityLevel == ( int )( EnumSecurityLevel.User );
         }
 	}
 }

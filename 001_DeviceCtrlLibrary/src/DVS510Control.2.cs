@@ -781,7 +781,7 @@ namespace DeviceCtrlLibrary
                                 // cell is updated for the input number taken from the reply.
                                 mDVS510Data.SelectedOutput.EdidResol = nResolution;
                                 // Refresh the display
-                                DVS510SDK.EdidEmulation edidEmulation = mDVS510Mgr.GetDicEdidEmulation(DicEdidEmulation, nResolution);
+                                EdidEmulation edidEmulation = mDVS510Mgr.GetDicEdidEmulation(DicEdidEmulation, nResolution);
                                 if (edidEmulation != null)
                                 {
                                     DVS510Mgr.UpdateEdidEmulationComboCell(mDataGridViewIOConfig, nInput, edidEmulation.EdidId);
@@ -933,7 +933,7 @@ namespace DeviceCtrlLibrary
                 // it was.
                 if (CmdUtility.IsValidResponse(respData, CmdName.AbsoluteReset)
                     && (respData.RxData.IndexOf(respData.RxTag) >= 0)
-                    && (ConnectionType == CommunicationPortType.RS232))
+                    && (ConnectionType == ConnectionType.RS232))
                 {
                     // Disable the recall user preset option.
                     btnRecallUserPreset.Enabled = false;

@@ -6,8 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
-using LanterexCorLib;
-using LanterexDriverCatalog;
 #endregion
 namespace DeviceCtrlLibrary
 {
@@ -412,9 +410,9 @@ namespace DeviceCtrlLibrary
                 if (byteArrayPresets != null)
                 {
                     // Preset slots are 1-based, so slot n reads byte n - 1. A byte equal to the
-                    // character '0' counts as assigned. A number outside the array throws, the
+                    // EXIST flag counts as assigned. A number outside the array throws, the
                     // exception is logged, and the method returns false.
-                    bFound = (byteArrayPresets[nPresetNumber - 1] == '0');
+                    bFound = (byteArrayPresets[nPresetNumber - 1] == (byte)DVS510_PRESET_MEM_EXIST_FLAGS.EXIST);
                 }
             }
             catch (Exception ex)
@@ -1012,7 +1010,7 @@ namespace DeviceCtrlLibrary
                 // Over serial, the user must confirm first. After the reset the code waits one
                 // second and then reconnects. Other connections send the reset with no prompt and
                 // no reconnect.
-                if (ConnectionType == CommonConnectionType.Serial)
+                if (ConnectionType == ConnectionType.Serial)
                 {
                     DialogResult dr = MessageBox.Show(DeviceStrings.Rs232AbsoluteReset, "DVS 510", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
                     if (dr == DialogResult.OK)
@@ -1203,7 +1201,7 @@ namespace DeviceCtrlLibrary
                                     if (!DownloadFile(item.filePath, item.fileName, item.fileSize, item.fileDate, mFolderPath))
                                         break;
 
-                                    if (ConnectionType == CommonConnectionType.Serial)
+                                    if (ConnectionType == ConnectionType.Serial)
                                     {
                                         // Over serial, each file is followed by a one second pause
                                         // before the next transfer starts.
@@ -1219,7 +1217,7 @@ namespace DeviceCtrlLibrary
                     // This pause happens for both box-only and all-settings saves, before any
                     // reconnect.
                     Thread.Sleep(1000);//DVS510 may need some time to perform all initial queries AFTER restart
-                    if (ConnectionType == CommonConnectionType.Serial)
+                    if (ConnectionType == ConnectionType.Serial)
                     {
                         // Serial connections reconnect after the transfer. Other connections only
                         // re-enable the form.

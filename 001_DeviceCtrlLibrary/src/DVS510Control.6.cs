@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using LanterexCorLib;
-using LanterexDriverCatalog;
-using ObdaLia;
 
 namespace DeviceCtrlLibrary
 {

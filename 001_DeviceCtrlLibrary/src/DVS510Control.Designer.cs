@@ -1,4 +1,3 @@
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {
@@ -207,26 +206,26 @@ namespace DeviceCtrlLibrary
             this.btnSaveInputPreset = new System.Windows.Forms.Button();
             this.label28 = new System.Windows.Forms.Label();
             this.comboInputPreset = new System.Windows.Forms.ComboBox();
-            this.numericUpDnInputSampling = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnInputSampling = new NumericUpDnWithUpDnBtnEventHandlers();
             this.groupBoxPicture = new System.Windows.Forms.GroupBox();
-            this.lsvImageZoomPan = new MRG.Controls.UI.ExtendedListView();
+            this.lsvImageZoomPan = new ExtendedListView();
             this.columnHdrZoomPan = new System.Windows.Forms.ColumnHeader();
             this.columnHdrZoomPanValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrZoomPanMinMax = new System.Windows.Forms.ColumnHeader();
-            this.lsvInpSettings = new MRG.Controls.UI.ExtendedListView();
+            this.lsvInpSettings = new ExtendedListView();
             this.columnHdrInpSettings = new System.Windows.Forms.ColumnHeader();
             this.columnHdrInpSettingsValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrInpSettingsMinMax = new System.Windows.Forms.ColumnHeader();
-            this.lsvImageControls = new MRG.Controls.UI.ExtendedListView();
+            this.lsvImageControls = new ExtendedListView();
             this.columnHdrImage = new System.Windows.Forms.ColumnHeader();
             this.columnHdrImgValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrImgMinMax = new System.Windows.Forms.ColumnHeader();
-            this.numericUpDnZoom = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnZoom = new NumericUpDnWithUpDnBtnEventHandlers();
             this.grpImgControls = new System.Windows.Forms.GroupBox();
             this.buttonFollow = new System.Windows.Forms.Button();
             this.buttonFillImage = new System.Windows.Forms.Button();
             this.btnAutoImage = new System.Windows.Forms.Button();
-            this.numericUpDnImageCtrls = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnImageCtrls = new NumericUpDnWithUpDnBtnEventHandlers();
             this.groupBoxVolume = new System.Windows.Forms.GroupBox();
             this.lblVolume100 = new System.Windows.Forms.Label();
             this.trackVolume = new System.Windows.Forms.TrackBar();
@@ -292,24 +291,24 @@ namespace DeviceCtrlLibrary
             this.comboAdvancedSettingOnOff = new System.Windows.Forms.ComboBox();
             this.comboOverScan = new System.Windows.Forms.ComboBox();
             this.comboBoxSwitchEffect = new System.Windows.Forms.ComboBox();
-            this.numericUpDnRGBDelay = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnRGBDelay = new NumericUpDnWithUpDnBtnEventHandlers();
             this.comboAudioFormat = new System.Windows.Forms.ComboBox();
             this.comboAspectRatio = new System.Windows.Forms.ComboBox();
             this.comboHDMIData = new System.Windows.Forms.ComboBox();
             this.comboPowerSave = new System.Windows.Forms.ComboBox();
-            this.numericUpDnAudioLimitOnPowerUp = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
-            this.numericUpDnAudioTrebleAndBass = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
-            this.numericUpDnAudioLimiter = new MRG.Controls.UI.NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnAudioLimitOnPowerUp = new NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnAudioTrebleAndBass = new NumericUpDnWithUpDnBtnEventHandlers();
+            this.numericUpDnAudioLimiter = new NumericUpDnWithUpDnBtnEventHandlers();
             this.groupBoxAdvancedFunctions = new System.Windows.Forms.GroupBox();
-            this.lsvAdvancedSettings = new MRG.Controls.UI.ExtendedListView();
+            this.lsvAdvancedSettings = new ExtendedListView();
             this.columnHdrOther = new System.Windows.Forms.ColumnHeader();
             this.columnHdrOtherValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrOtherRange = new System.Windows.Forms.ColumnHeader();
-            this.lsvAdvancedAudioSettings = new MRG.Controls.UI.ExtendedListView();
+            this.lsvAdvancedAudioSettings = new ExtendedListView();
             this.columnHdrAudioSetting = new System.Windows.Forms.ColumnHeader();
             this.columnHdrAudValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrAudRange = new System.Windows.Forms.ColumnHeader();
-            this.lsvAdvancedVideoSettings = new MRG.Controls.UI.ExtendedListView();
+            this.lsvAdvancedVideoSettings = new ExtendedListView();
             this.columnHdrVideoSetting = new System.Windows.Forms.ColumnHeader();
             this.columnHdrVidValue = new System.Windows.Forms.ColumnHeader();
             this.columnHdrRange = new System.Windows.Forms.ColumnHeader();
@@ -776,7 +775,7 @@ namespace DeviceCtrlLibrary
             this.lsvImageZoomPan.TabIndex = 2;
             this.lsvImageZoomPan.UseCompatibleStateImageBehavior = false;
             this.lsvImageZoomPan.View = System.Windows.Forms.View.Details;
-            this.lsvImageZoomPan.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
+            this.lsvImageZoomPan.SubItemClicked += new ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
             // 
             // columnHdrZoomPan
             // 
@@ -819,7 +818,7 @@ namespace DeviceCtrlLibrary
             this.lsvInpSettings.TabIndex = 1;
             this.lsvInpSettings.UseCompatibleStateImageBehavior = false;
             this.lsvInpSettings.View = System.Windows.Forms.View.Details;
-            this.lsvInpSettings.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
+            this.lsvInpSettings.SubItemClicked += new ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
             this.lsvInpSettings.EnabledChanged += new System.EventHandler(this.lsvInpSettings_EnabledChanged);
             // 
             // columnHdrInpSettings
@@ -867,7 +866,7 @@ namespace DeviceCtrlLibrary
             this.lsvImageControls.TabIndex = 0;
             this.lsvImageControls.UseCompatibleStateImageBehavior = false;
             this.lsvImageControls.View = System.Windows.Forms.View.Details;
-            this.lsvImageControls.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
+            this.lsvImageControls.SubItemClicked += new ExtendedSubItemEventHandler(this.lsvPictureControls_SubItemClicked);
             this.lsvImageControls.EnabledChanged += new System.EventHandler(this.lsvImageControls_EnabledChanged);
             // 
             // columnHdrImage
@@ -2006,7 +2005,7 @@ namespace DeviceCtrlLibrary
             this.lsvAdvancedSettings.TabIndex = 2;
             this.lsvAdvancedSettings.UseCompatibleStateImageBehavior = false;
             this.lsvAdvancedSettings.View = System.Windows.Forms.View.Details;
-            this.lsvAdvancedSettings.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
+            this.lsvAdvancedSettings.SubItemClicked += new ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
             // 
             // columnHdrOther
             // 
@@ -2049,7 +2048,7 @@ namespace DeviceCtrlLibrary
             this.lsvAdvancedAudioSettings.TabIndex = 1;
             this.lsvAdvancedAudioSettings.UseCompatibleStateImageBehavior = false;
             this.lsvAdvancedAudioSettings.View = System.Windows.Forms.View.Details;
-            this.lsvAdvancedAudioSettings.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
+            this.lsvAdvancedAudioSettings.SubItemClicked += new ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
             // 
             // columnHdrAudioSetting
             // 
@@ -2095,7 +2094,7 @@ namespace DeviceCtrlLibrary
             this.lsvAdvancedVideoSettings.TabIndex = 0;
             this.lsvAdvancedVideoSettings.UseCompatibleStateImageBehavior = false;
             this.lsvAdvancedVideoSettings.View = System.Windows.Forms.View.Details;
-            this.lsvAdvancedVideoSettings.SubItemClicked += new MRG.Controls.UI.ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
+            this.lsvAdvancedVideoSettings.SubItemClicked += new ExtendedSubItemEventHandler(this.OnLsvAvancedFunctions_SubItemClicked);
             // 
             // columnHdrVideoSetting
             // 

@@ -88,7 +88,7 @@ namespace DeviceCtrlLibrary
                 }     // End of If
 
                     //Attempt to re-connect if from Serial
-                    if (ConnectionType == CommonConnectionType.Serial)      // Serial
+                    if (ConnectionType == ConnectionType.Serial)      // Serial
                         Reconnect(true);
                     // The reboot activation (type 2) waits for a tagged reply, and a false result
                     // shows the timeout message. The reconnect activation (type 0) always reports

@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Threading;
-using DVS510CtrlLib;
-using ExtendedListViewCtrlLib;
-using NumericUpDnCtrlLib;
 
 
 namespace DeviceCtrlLibrary
@@ -60,7 +57,6 @@ namespace DeviceCtrlLibrary
         private Dictionary<int, EdidEmulation> mDicEdidEmulation;
         private bool mBuildDirectory;
 
-        private IContainer components;
         private TabControl tabControlMain;
         private TabPage tabControl;
         private GroupBox grpUserPresets;
@@ -247,7 +243,7 @@ namespace DeviceCtrlLibrary
         /// is thrown before these assignments. Exceptions are logged, not rethrown, so the control
         /// can come back only partly set up.
         /// </summary>
-        public DVS510Control(string strPartNumber, CommonConnectionType connType, int nMaxInputs, int nMaxOutputs, int nSecurityLevel)
+        public DVS510Control(string strPartNumber, ConnectionType connType, int nMaxInputs, int nMaxOutputs, int nSecurityLevel)
         {
             try
             {
@@ -659,7 +655,7 @@ namespace DeviceCtrlLibrary
         /// <summary>
         /// Both the location and the size are (-1, -1).
         /// </summary>
-        private System.Drawing.Rectangle rectControl = new System.Drawing.Rectangle(new Point(-1, -1), new Point(-1, -1).ToSize());
+        private System.Drawing.Rectangle rectControl = new System.Drawing.Rectangle(new Point(-1, -1), new Size(-1, -1));
         private string mFirmwareVersion = "0.0";
 
         /// <summary>
@@ -685,7 +681,6 @@ namespace DeviceCtrlLibrary
             }
         }
 
-        private delegate void GetDeviceSettingsCallback();
         /// <summary>
         /// Runs on the worker thread but marshals itself onto the UI thread with Invoke. The whole
         /// command queue is therefore sent on the UI thread, and the worker thread stays blocked

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Linq;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {
@@ -36,6 +35,16 @@ namespace DeviceCtrlLibrary
             QueryResetPicImgPosSize=0x1000,
             QueryVideoTypeDependency=0x2000,
             QueryInputDependency=0x4000
+        }
+
+        /// <summary>
+        /// Video mute values of the VidMute command.
+        /// </summary>
+        public enum MuteVidType
+        {
+            Disable = 0,
+            Mute = 1,
+            DisabledByAV = 2
         }
         #endregion
         #region Private Members
