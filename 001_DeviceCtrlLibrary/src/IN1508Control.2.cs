@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Xml.Schema;
-using Lanterex.DeviceSupport;
 using System.Threading;
 
 namespace DeviceCtrlLibrary
@@ -245,7 +244,7 @@ namespace DeviceCtrlLibrary
         {
             try
             {
-                if (mFirmwareVersionAsDouble < BUILD_VERSION_2_29)
+                if (mFirmwareVersionAsDouble < IN1508FirmwareVersions.VERSION_2_29)
                 {
                     // move this control without the middle spacer below the other two buttons
                     this.checkFreeze.Location = new Point(this.checkFreeze.Location.X, BTN_FREEZE_ORIG_Y +13);
@@ -582,7 +581,7 @@ namespace DeviceCtrlLibrary
                         case CmdName.TestPattern:       // added per CR 236352  2014.03.18
                             // Sent for version 0 or 2.29 and later. A NaN version fails both
                             // tests, so the command is skipped until a version is parsed.
-                            if (mFirmwareVersionAsDouble == 0 || mFirmwareVersionAsDouble >= BUILD_VERSION_2_29)
+                            if (mFirmwareVersionAsDouble == 0 || mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                             {
                                 submit = true;
                             }
@@ -682,7 +681,7 @@ namespace DeviceCtrlLibrary
         /// returned to the caller. Nothing is sent, and null is returned, when the device is not
         /// connected.
         /// </summary>
-        private string RaiseOnCtrlCmdEvent(CmdName cmdName, CmdType cmdType, object[] objParams, bool block, bool bSendCmdAsByteBuffer)
+        private string RaiseOnCtrlCmdEvent(CmdName cmdName, CmdType cmdType, object[] objParams, bool block = false, bool bSendCmdAsByteBuffer = false)
         {
             string responseStr = null;
             if(this.InvokeRequired)
@@ -1161,7 +1160,7 @@ namespace DeviceCtrlLibrary
                          refreshCodes.Add(new OutputRefreshRate(2, "60 Hz",     64, 1.15));
                          // The 59.94 Hz rate (code 4) is only offered from 2.29 on. A NaN version
                          // fails the test and omits it.
-                         if (mFirmwareVersionAsDouble >= BUILD_VERSION_2_29)
+                         if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
                              refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz",  64, 1.15));	// added 'R04' per CR 236356
                          }
@@ -1171,7 +1170,7 @@ namespace DeviceCtrlLibrary
                          refreshCodes.Add(new OutputRefreshRate(3, "75 Hz", 64, 1.15));
                         break;
                     case IN1508Resolution._480p:
-                         if (mFirmwareVersionAsDouble >= BUILD_VERSION_2_29)
+                         if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
                              refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));	// added 'R04' per CR 236356
                          }
@@ -1182,7 +1181,7 @@ namespace DeviceCtrlLibrary
                          // resolution, while other resolutions use code 3 for 75 Hz.
                          refreshCodes.Add(new OutputRefreshRate(3, "24 Hz", 64, 1.15));
                          refreshCodes.Add(new OutputRefreshRate(1, "50 Hz", 64, 1.15));
-                         if (mFirmwareVersionAsDouble >= BUILD_VERSION_2_29)
+                         if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
                              refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));	// added 'R04' per CR 236356
                          }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {
@@ -596,14 +595,14 @@ namespace DeviceCtrlLibrary
                             mIN1508Data.ExecutiveMode = check;
                             switch (check)
                             {
-                                case (int)ExecutiveMode.eExeModeOff:
+                                case (int)ExecutiveMode.Online:
                                     checkBoxExecuteMode.Checked = false;
                                     radioButtonExecutiveMode1.Checked = false;
                                     radioButtonExecutiveMode1.Enabled = false;
                                     radioButtonExecutiveMode2.Checked = false;
                                     radioButtonExecutiveMode2.Enabled = false;
                                     break;
-                                case (int)ExecutiveMode.eExeMode1:
+                                case (int)ExecutiveMode.OneXMode:
                                     checkBoxExecuteMode.Checked = true;
                                     radioButtonExecutiveMode1.Checked = true;
                                     radioButtonExecutiveMode1.Enabled = true;
@@ -613,7 +612,7 @@ namespace DeviceCtrlLibrary
                                     // stays enabled.
                                     radioButtonExecutiveMode2.Enabled = Is2XModeSupported();
                                     break;
-                                case (int)ExecutiveMode.eExeMode2:
+                                case (int)ExecutiveMode.TwoXMode:
                                     checkBoxExecuteMode.Checked = true;
                                     radioButtonExecutiveMode1.Checked = false;
                                     radioButtonExecutiveMode1.Enabled = true;
@@ -927,7 +926,7 @@ namespace DeviceCtrlLibrary
         {
             // This relies on _SECAM being the last value of DVSInpStandard, with standards
             // numbered from 0.
-            return std >= 0 && std <= (int)DVSInpStandard._SECAM;
+            return std >= 0 && std <= (int)DVSInpStandard.SECAM;
         }
 
         private void EnableDisableColorTint()
@@ -963,7 +962,7 @@ namespace DeviceCtrlLibrary
                                 var InpVidStandard = mIN1508Data.GetInput(nSelInput).InpVidStandard;
                                 // Tint is offered only for composite or S-Video in NTSC 3.58 or
                                 // PAL-M. Other standards hide it with -5000.
-                                if (InpVidStandard == (int)DVSInpStandard._NTSC_3_58 || InpVidStandard == (int)DVSInpStandard._PAL_M)
+                                if (InpVidStandard == (int)DVSInpStandard.NTSC_3d58 || InpVidStandard == (int)DVSInpStandard.PAL_M)
                                 {
                                     UpdateLsvImageItem(CmdName.Tint, mIN1508Data.GetInput(nSelInput).Tint);
                                 }

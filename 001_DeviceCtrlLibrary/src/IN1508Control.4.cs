@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Reflection;
 using Microsoft.Win32;
-using MRG.Controls.UI;
 
 namespace DeviceCtrlLibrary
 {
@@ -332,10 +331,10 @@ namespace DeviceCtrlLibrary
 
             if (mFirmwareVersionAsDouble >= 2.29)
             {
-                return ((nResolution >= (int)IN1508Resolution._640x480p_60N) && (nResolution <= (int)IN1508EDIDResolution.P2560x1440_HDMI));
+                return ((nResolution >= (int)IN1508Resolution._640x480) && (nResolution <= (int)IN1508EDIDResolution.P2560x1440_HDMI));
             }
 
-            return ((nResolution >= (int)IN1508Resolution._640x480p_60N) && (nResolution <= (int)IN1508Resolution._852x480p_60N));
+            return ((nResolution >= (int)IN1508Resolution._640x480) && (nResolution <= (int)IN1508Resolution._852x480));
         }
 
         /// <summary>To update output polarity</summary>
@@ -389,7 +388,7 @@ namespace DeviceCtrlLibrary
 
                         // Polarity only applies to separate sync, so the polarity combo is enabled
                         // just for that format.
-                        comboSyncPolarity.Enabled = (mIN1508Data.SelectedOutput.SyncFormat == (int)IN1508SyncFormat.Separate);
+                        comboSyncPolarity.Enabled = (mIN1508Data.SelectedOutput.SyncFormat == (int)IN1508SyncFormat.RGBHV);
                     }
                 }
             }
@@ -876,8 +875,8 @@ namespace DeviceCtrlLibrary
                     // Two ranges of fixed resolution codes have names of the form
                     // _WIDTHxHEIGHT..., so the width can be read from the enum name. The codes
                     // outside them are handled by the switch below.
-                    if (((resolution >= (int)IN1508Resolution._640x480p_60N) && (resolution <= (int)IN1508Resolution._1600x1200p_60N)) ||
-                        ((resolution >= (int)IN1508Resolution._1280x768p_60N) && (resolution <= (int)IN1508Resolution._852x480p_60N)))
+                    if (((resolution >= (int)IN1508Resolution._640x480) && (resolution <= (int)IN1508Resolution._1600x1200)) ||
+                        ((resolution >= (int)IN1508Resolution._1280x768) && (resolution <= (int)IN1508Resolution._852x480)))
                     {
                         // For example, "_1024x768p_60N" becomes "1024x768p_60N" with the
                         // underscore removed. Split on 'x', it gives "1024" as the width.
@@ -904,11 +903,11 @@ namespace DeviceCtrlLibrary
                     {
                         switch (resolution)
                         {
-                            case (int)IN1508Resolution._720x483p_60N: maxHorzSize = 720; maxVertSize = 483; break;
-                            case (int)IN1508Resolution._720x576p_50N: maxHorzSize = 720; maxVertSize = 576; break;
-                            case (int)IN1508Resolution._1280x720p_60N: maxHorzSize = 1280; maxVertSize = 720; break;
-                            case (int)IN1508Resolution._1920x1080p_60N:
-                            case (int)IN1508Resolution._1920x1080p_30N: maxHorzSize = 1920; maxVertSize = 1080; break;
+                            case (int)IN1508Resolution._480p: maxHorzSize = 720; maxVertSize = 483; break;
+                            case (int)IN1508Resolution._576p: maxHorzSize = 720; maxVertSize = 576; break;
+                            case (int)IN1508Resolution._720p: maxHorzSize = 1280; maxVertSize = 720; break;
+                            case (int)IN1508Resolution._1080p:
+                            case (int)IN1508Resolution._1080i: maxHorzSize = 1920; maxVertSize = 1080; break;
                         }
                     }
 
@@ -952,28 +951,28 @@ namespace DeviceCtrlLibrary
 
                     switch (resolution)
                     {
-                        case (int)IN1508Resolution._640x480p_60N: { maxHorzSize = 640; minVertSize = 100; maxVertSize = 480; break; }
-                        case (int)IN1508Resolution._800x600p_60N: { maxHorzSize = 800; minVertSize = 100; maxVertSize = 600; break; }
-                        case (int)IN1508Resolution._1024x768p_60N: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 768; break; }
-                        case (int)IN1508Resolution._1280x768p_60N: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 768; break; }
-                        case (int)IN1508Resolution._1024x852p_30N: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 852; break; }
-                        case (int)IN1508Resolution._1024x1024p_60N: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 1024; break; }
-                        case (int)IN1508Resolution._1280x1024p_60N: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 1024; break; }
+                        case (int)IN1508Resolution._640x480: { maxHorzSize = 640; minVertSize = 100; maxVertSize = 480; break; }
+                        case (int)IN1508Resolution._800x600: { maxHorzSize = 800; minVertSize = 100; maxVertSize = 600; break; }
+                        case (int)IN1508Resolution._1024x768: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 768; break; }
+                        case (int)IN1508Resolution._1280x768: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 768; break; }
+                        case (int)IN1508Resolution._1024x852: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 852; break; }
+                        case (int)IN1508Resolution._1024x1024: { maxHorzSize = 1024; minVertSize = 100; maxVertSize = 1024; break; }
+                        case (int)IN1508Resolution._1280x1024: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 1024; break; }
                         // The table gives a width of 1366 for this 1365-named mode and a height of
                         // 480 for the 720x483 mode, so these limits do not always match the names.
-                        case (int)IN1508Resolution._1365x768p_60N: { maxHorzSize = 1366; minVertSize = 100; maxVertSize = 768; break; }
-                        case (int)IN1508Resolution._1365x1024p_60N: { maxHorzSize = 1365; minVertSize = 100; maxVertSize = 1024; break; }
-                        case (int)IN1508Resolution._1400x1050p_60N: { maxHorzSize = 1400; minVertSize = 100; maxVertSize = 1050; break; }
-                        case (int)IN1508Resolution._1600x1200p_60N: { maxHorzSize = 1600; minVertSize = 100; maxVertSize = 1200; break; }
-                        case (int)IN1508Resolution._720x483p_60N: { maxHorzSize = 720; minVertSize = 100; maxVertSize = 480; break; }
-                        case (int)IN1508Resolution._720x576p_50N: { maxHorzSize = 720; minVertSize = 100; maxVertSize = 576; break; }
-                        case (int)IN1508Resolution._1280x720p_60N: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 720; break; }
-                        case (int)IN1508Resolution._1920x1080p_60N: { maxHorzSize = 1920; minVertSize = 100; maxVertSize = 1080; break; }
-                        case (int)IN1508Resolution._1920x1080p_30N: { maxHorzSize = 1920; minVertSize = 100; maxVertSize = 1080; break; }
-                        case (int)IN1508Resolution._1440x900p_60N: { maxHorzSize = 1440; minVertSize = 100; maxVertSize = 900; break; }
-                        case (int)IN1508Resolution._1680x1050p_60N: { maxHorzSize = 1680; minVertSize = 100; maxVertSize = 1050; break; }
-                        case (int)IN1508Resolution._1280x800p_60N: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 800; break; }
-                        case (int)IN1508Resolution._852x480p_60N: { maxHorzSize = 852; minVertSize = 100; maxVertSize = 480; break; }
+                        case (int)IN1508Resolution._1366x768: { maxHorzSize = 1366; minVertSize = 100; maxVertSize = 768; break; }
+                        case (int)IN1508Resolution._1365x1024: { maxHorzSize = 1365; minVertSize = 100; maxVertSize = 1024; break; }
+                        case (int)IN1508Resolution._1400x1050: { maxHorzSize = 1400; minVertSize = 100; maxVertSize = 1050; break; }
+                        case (int)IN1508Resolution._1600x1200: { maxHorzSize = 1600; minVertSize = 100; maxVertSize = 1200; break; }
+                        case (int)IN1508Resolution._480p: { maxHorzSize = 720; minVertSize = 100; maxVertSize = 480; break; }
+                        case (int)IN1508Resolution._576p: { maxHorzSize = 720; minVertSize = 100; maxVertSize = 576; break; }
+                        case (int)IN1508Resolution._720p: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 720; break; }
+                        case (int)IN1508Resolution._1080p: { maxHorzSize = 1920; minVertSize = 100; maxVertSize = 1080; break; }
+                        case (int)IN1508Resolution._1080i: { maxHorzSize = 1920; minVertSize = 100; maxVertSize = 1080; break; }
+                        case (int)IN1508Resolution._1440x900: { maxHorzSize = 1440; minVertSize = 100; maxVertSize = 900; break; }
+                        case (int)IN1508Resolution._1680x1050: { maxHorzSize = 1680; minVertSize = 100; maxVertSize = 1050; break; }
+                        case (int)IN1508Resolution._1280x800: { maxHorzSize = 1280; minVertSize = 100; maxVertSize = 800; break; }
+                        case (int)IN1508Resolution._852x480: { maxHorzSize = 852; minVertSize = 100; maxVertSize = 480; break; }
                     }
 
                     mIN1508Data.GetInput(nInputSel).MinHorzSize = minHorzSize;
@@ -1031,8 +1030,8 @@ namespace DeviceCtrlLibrary
                 int maxHorzPos = 0;
                 int maxVertPos = 0;
 
-                if (((resolution >= (int)IN1508Resolution._640x480p_60N) && (resolution <= (int)IN1508Resolution._1600x1200p_60N)) ||
-                    ((resolution >= (int)IN1508Resolution._1280x768p_60N) && (resolution <= (int)IN1508Resolution._852x480p_60N)) ||
+                if (((resolution >= (int)IN1508Resolution._640x480) && (resolution <= (int)IN1508Resolution._1600x1200)) ||
+                    ((resolution >= (int)IN1508Resolution._1280x768) && (resolution <= (int)IN1508Resolution._852x480)) ||
                     (resolution == ((int)IN1508EDIDResolution._800x600_56E)))
                 {
                     string enumName = Enum.GetName(typeof(IN1508Resolution), resolution);
@@ -1058,11 +1057,11 @@ namespace DeviceCtrlLibrary
                 {
                     switch (resolution)
                     {
-                        case (int)IN1508Resolution._720x483p_60N: maxHorzPos = 720; maxVertPos = 480; break;
-                        case (int)IN1508Resolution._720x576p_50N: maxHorzPos = 720; maxVertPos = 576; break;
-                        case (int)IN1508Resolution._1280x720p_60N: maxHorzPos = 1280; maxVertPos = 720; break;
-                        case (int)IN1508Resolution._1920x1080p_60N:
-                        case (int)IN1508Resolution._1920x1080p_30N:
+                        case (int)IN1508Resolution._480p: maxHorzPos = 720; maxVertPos = 480; break;
+                        case (int)IN1508Resolution._576p: maxHorzPos = 720; maxVertPos = 576; break;
+                        case (int)IN1508Resolution._720p: maxHorzPos = 1280; maxVertPos = 720; break;
+                        case (int)IN1508Resolution._1080p:
+                        case (int)IN1508Resolution._1080i:
                         case (int)IN1508EDIDResolution.P562_1920x1080_30P: maxHorzPos = 1920; maxVertPos = 1080; break;
                     }
                 }

@@ -95,24 +95,24 @@ namespace DeviceCtrlLibrary
                     {
                         if (sendHorzPos)
                         {
-                            ((IN1508InputData)mIN1508Data.GetInput(nInput)).HorzPosition = ps.nHPos.Value;
+                            ((IN1508DeviceInput)mIN1508Data.GetInput(nInput)).HorzPosition = ps.nHPos.Value;
                         }
 
                         if (sendVertPos)
                         {
-                            ((IN1508InputData)mIN1508Data.GetInput(nInput)).VertPosition = ps.nVPos.Value;
+                            ((IN1508DeviceInput)mIN1508Data.GetInput(nInput)).VertPosition = ps.nVPos.Value;
                         }
 
                         // The size flags are never set in this method, so this block and the size
                         // entries below are never used from here.
                         if (sendHorzSize)
                         {
-                            ((IN1508InputData)mIN1508Data.GetInput(nInput)).HorzSize = ps.nHSize.Value;
+                            ((IN1508DeviceInput)mIN1508Data.GetInput(nInput)).HorzSize = ps.nHSize.Value;
                         }
 
                         if (sendVertSize)
                         {
-                            ((IN1508InputData)mIN1508Data.GetInput(nInput)).VertSize = ps.nVSize.Value;
+                            ((IN1508DeviceInput)mIN1508Data.GetInput(nInput)).VertSize = ps.nVSize.Value;
                         }
                     }
 
@@ -237,8 +237,8 @@ namespace DeviceCtrlLibrary
                     // input of 1024x768 gives 1024x768.
                     if (DicOutputResolution[resolution].Width == 0 || DicOutputResolution[resolution].Height == 0)
                     {
-                        tmpSizePoint.X = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzSize;
-                        tmpSizePoint.Y = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertSize;
+                        tmpSizePoint.X = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzSize;
+                        tmpSizePoint.Y = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertSize;
                     }
                     else
                     {
@@ -300,19 +300,19 @@ namespace DeviceCtrlLibrary
                 {
                     if (cont.Equals(btnOutput) && IsValidInput(mIN1508Data.VidInputSelect))
                     {
-                        if (rectControl.X != ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzPosition)
+                        if (rectControl.X != ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzPosition)
                         {
-                            rectControl.X = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzPosition;
+                            rectControl.X = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzPosition;
                             bXUpdated = true;
                         }
-                        if (rectControl.Y != ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertPosition)
+                        if (rectControl.Y != ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertPosition)
                         {
-                            rectControl.Y = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertPosition;
+                            rectControl.Y = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertPosition;
                             bYUpdated = true;
                         }
-                        rectControl.Width = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzSize;
+                        rectControl.Width = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).HorzSize;
                         bW = true;
-                        rectControl.Height = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertSize;
+                        rectControl.Height = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.VidInputSelect)).VertSize;
                         bH = true;
 
                         if (bXUpdated || bYUpdated || bW || bH)
@@ -323,19 +323,19 @@ namespace DeviceCtrlLibrary
                     }
                     else if (cont.Equals(btnPipWindow) && IsValidInput(mIN1508Data.PipChannel))
                     {
-                        if (rectControl.X != ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzPosition)
+                        if (rectControl.X != ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzPosition)
                         {
-                            rectControl.X = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzPosition;
+                            rectControl.X = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzPosition;
                             bXUpdated = true;
                         }
-                        if (rectControl.Y != ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertPosition)
+                        if (rectControl.Y != ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertPosition)
                         {
-                            rectControl.Y = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertPosition;
+                            rectControl.Y = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertPosition;
                             bYUpdated = true;
                         }
-                        rectControl.Width = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzSize;
+                        rectControl.Width = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).HorzSize;
                         bW = true;
-                        rectControl.Height = ((IN1508InputData)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertSize;
+                        rectControl.Height = ((IN1508DeviceInput)mIN1508Data.GetInput(mIN1508Data.PipChannel)).VertSize;
                         bH = true;
 
                         if (bXUpdated || bYUpdated || bW || bH)

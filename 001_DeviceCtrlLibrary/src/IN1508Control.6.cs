@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Reflection;
 
-using LanterexCorLib;
-using LanterexDriverCatalog;
-using MRG.Controls.UI;
 #endregion
 
 namespace DeviceCtrlLibrary
@@ -1130,11 +1127,11 @@ namespace DeviceCtrlLibrary
                     {
                         // The 2X button falls back to Mode1 when 2X mode is not supported, so an
                         // unsupported mode is never sent.
-                        nExecutiveMode = (Is2XModeSupported() ? (int)ExecutiveMode.Mode2 : (int)ExecutiveMode.Mode1);
+                        nExecutiveMode = (Is2XModeSupported() ? (int)ExecutiveMode.TwoXMode : (int)ExecutiveMode.OneXMode);
                     }
                     else if (radioButton.Equals(this.radioButtonExecutiveMode1))
                     {
-                        nExecutiveMode = (int)ExecutiveMode.Mode1;
+                        nExecutiveMode = (int)ExecutiveMode.OneXMode;
                     }
 
                     if (IsValidExecutiveMode(nExecutiveMode))
@@ -1553,7 +1550,7 @@ namespace DeviceCtrlLibrary
                     return;
                 }
 
-                configForm = new Config(eSaveRestore, CommonConnectionType.Serial);
+                configForm = new Config(eSaveRestore, ConnectionType.Serial);
 
                 if ((configForm != null) && (configForm.ShowDialog() == DialogResult.OK))
                 {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Timers;
-using MRG.Controls.UI;
 using Microsoft.Win32;
-using LanterexDriverCatalog;
-using LanterexCorLib;
 
 namespace DeviceCtrlLibrary
 {
@@ -43,14 +40,10 @@ namespace DeviceCtrlLibrary
         #region Delegate Methods
 
         private delegate void EnableDisableControlsCallback();
-        private delegate void GetDeviceSettingsCallback();
-        private delegate string RaiseOnCtrlCmdEventCallback( CmdName cmdName, CmdType cmdType, object[] objParams, Boolean block, bool bSendCmdAsByteBuffer );
-        private delegate void SaveConfigurationCallback();
         private delegate void SetReadOnlyCallback();
         private delegate void UpdateInp4PresetsCallback();
         private delegate void UpdateLsvImageItemCallback( CmdName cmdName, int imgVal );
         private delegate void UpdateLsvInpSmplingItemCallback( CmdName cmdName, int imgVal );
-        private delegate void UpdateUserControlCallback( RespEntry respData );
 
         #endregion        
     }

@@ -8,15 +8,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 
-using MRG.Controls.UI;
 
-using Lanterex.CrossPoint;
-using Lanterex.Device;
-using Lanterex.Device.VideoProc;
 
-using LanterexLanguage;
-using LanterexGlobalTool;
-using LanterexLogging;
 
 #endregion
 
@@ -169,17 +162,17 @@ namespace DeviceCtrlLibrary
                 if (mFirmwareVersionAsDouble >= 2.3)
                 {
                     // This entry is added first so it heads the list when the firmware allows it.
-                    var cur = new OutputRefreshRate((int)IN1508EDIDRefreshRate.MatchOutput, "Match output rate", 64d, 2.3);
-                    rates.Add((int)IN1508EDIDRefreshRate.MatchOutput, cur);
+                    var cur = new OutputRefreshRate((int)IN1508RefreshRate.MatchOutput, "Match output rate", 64d, 2.3);
+                    rates.Add((int)IN1508RefreshRate.MatchOutput, cur);
                 }
-                var rate = new OutputRefreshRate((int)IN1508EDIDRefreshRate._50, "50 Hz", 64d, 1.15);
-                rates.Add((int)IN1508EDIDRefreshRate._50, rate);
-                rate = new OutputRefreshRate((int)IN1508EDIDRefreshRate._60, "60 Hz", 64d, 1.15);
-                rates.Add((int)IN1508EDIDRefreshRate._60, rate);
-                rate = new OutputRefreshRate((int)IN1508EDIDRefreshRate._75, "75 Hz", 64d, 1.15);
-                rates.Add((int)IN1508EDIDRefreshRate._75, rate);
-                rate = new OutputRefreshRate((int)IN1508EDIDRefreshRate._59_94, "59.94 Hz", 64d, 1.15);
-                rates.Add((int)IN1508EDIDRefreshRate._59_94, rate);
+                var rate = new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15);
+                rates.Add((int)IN1508RefreshRate._50Hz, rate);
+                rate = new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15);
+                rates.Add((int)IN1508RefreshRate._60Hz, rate);
+                rate = new OutputRefreshRate((int)IN1508RefreshRate._75Hz, "75 Hz", 64d, 1.15);
+                rates.Add((int)IN1508RefreshRate._75Hz, rate);
+                rate = new OutputRefreshRate((int)IN1508RefreshRate._59_94Hz, "59.94 Hz", 64d, 1.15);
+                rates.Add((int)IN1508RefreshRate._59_94Hz, rate);
             }
             catch (Exception xcp)
             {
@@ -294,7 +287,7 @@ namespace DeviceCtrlLibrary
 
                 // One shared default rate object is passed to every entry except 576p. Changing it
                 // through one entry would affect all of them.
-                var cur = new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.02);
+                var cur = new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.02);
 
                 // The value after 64d matches the "minimum FW" notes further down: 2 here, 2.24,
                 // 2.3 and 2.31 for later entries.
@@ -365,7 +358,7 @@ namespace DeviceCtrlLibrary
                 // 576p gets its own 50 Hz default because its rate list contains only 50 Hz. A 60
                 // Hz default would not be one of its choices.
                 res = new OutputResolution((int)IN1508Resolution._576p, "576p", 720, 576, 64d, 2d,
-                                new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 2d));
+                                new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 2d));
                 refreshRate = GetRefreshRatesForResolution(res.ResolutionId);
                 res.RefreshRateList = refreshRate;
                 resDic.Add((int)IN1508Resolution._576p, res);
@@ -487,9 +480,9 @@ namespace DeviceCtrlLibrary
 
 
                         // These eight resolutions share three rates: 50, 60 and 75 Hz.
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._75, "75 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._75Hz, "75 Hz", 64d, 1.15));
 
                         break;
 
@@ -498,22 +491,22 @@ namespace DeviceCtrlLibrary
                     case (int)IN1508Resolution._1280x800:
                     case (int)IN1508Resolution._852x480:
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
 
                         break;
 
                     case (int)IN1508Resolution._720p:
                     case (int)IN1508Resolution._1080i:
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
 
                         // 59.94 Hz is offered for 720p and 1080i only from firmware 2.29. Older
                         // firmware gets just 50 and 60 Hz.
                         if (mFirmwareVersionAsDouble >= 2.29)
                         {
-                            refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._59_94, "59.94 Hz", 64d,
+                            refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._59_94Hz, "59.94 Hz", 64d,
                                 1.15));
                         }
                         break;
@@ -522,8 +515,8 @@ namespace DeviceCtrlLibrary
 
                         // 1440x900 has 60 and 75 Hz but no 50 Hz, unlike the other groups that
                         // have 75 Hz.
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._75, "75 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._75Hz, "75 Hz", 64d, 1.15));
 
                         break;
 
@@ -532,26 +525,26 @@ namespace DeviceCtrlLibrary
                         // Before firmware 2.29, 480p offers only 60 Hz.
                         if (mFirmwareVersionAsDouble >= 2.29)
                         {
-                            refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._59_94, "59.94 Hz", 64d,
+                            refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._59_94Hz, "59.94 Hz", 64d,
                                 1.15));
                         }
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
 
                         break;
 
                     case (int)IN1508Resolution._1080p:
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._24, "24 Hz", 64d, 1.15));
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._24Hz, "24 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15));
 
                         if (mFirmwareVersionAsDouble >= 2.29)
                         {
-                            refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._59_94, "59.94 Hz", 64d,
+                            refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._59_94Hz, "59.94 Hz", 64d,
                                 1.15));
                         }
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
 
                         break;
 
@@ -559,7 +552,7 @@ namespace DeviceCtrlLibrary
                     case (int)IN1508Resolution._1680x1050:
                     case (int)IN1508Resolution._1080pSharp:
                     case (int)IN1508Resolution._1920x1200:
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.15));
 
                         break;
 
@@ -567,14 +560,14 @@ namespace DeviceCtrlLibrary
                     // in both tables.
                     case (int)IN1508Resolution._576p:
 
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 1.15));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 1.15));
 
                         break;
 
                     case (int)IN1508Resolution._1080pCVT:              // firmware 2.31
                         // This rate needs firmware 2.31, the same minimum as the resolution
                         // itself.
-                        refreshRate.Add(new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 2.31));
+                        refreshRate.Add(new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 2.31));
 
                         break;
                     default:
@@ -611,20 +604,20 @@ namespace DeviceCtrlLibrary
 			{
                 // This shared default is used by every entry except 576p, which gets its own 50 Hz
                 // default.
-                var defRate = new OutputRefreshRate((int)IN1508ResRate._60, "60 Hz", 64d, 1.02);
+                var defRate = new OutputRefreshRate((int)IN1508RefreshRate._60Hz, "60 Hz", 64d, 1.02);
 
                 // "Match output resolution" is added first when the firmware is 2.3 or later, so
                 // it heads the EDID list. Its width and height are 0 because it has no fixed size.
                 if (mFirmwareVersionAsDouble >= 2.3)
                 {
-                    OutputResolution res = new OutputResolution((int)IN1508Resolution.MatchOutput,
+                    OutputResolution res = new OutputResolution((int)IN1508Resolution._Auto_0x0,
                         "Match output resolution",
                         0, 0, 64d,
                         2.3,      // minimum FW 2.3
                         defRate);
                     ArrayList refreshRate = GetRefreshRatesForEdidResolution(res.ResolutionId);
                     res.RefreshRateList = refreshRate;
-                    resDic.Add((int)IN1508Resolution.MatchOutput, res);
+                    resDic.Add((int)IN1508Resolution._Auto_0x0, res);
                 }
 
                 OutputResolution resn = new OutputResolution((int)IN1508Resolution._640x480, "640 x 480", 
@@ -696,7 +689,7 @@ namespace DeviceCtrlLibrary
 
 
                 resn = new OutputResolution((int)IN1508Resolution._576p, "576p", 720, 576, 64d, 2d,
-                    new OutputRefreshRate((int)IN1508ResRate._50, "50 Hz", 64d, 2d));
+                    new OutputRefreshRate((int)IN1508RefreshRate._50Hz, "50 Hz", 64d, 2d));
                 refRate = GetRefreshRatesForEdidResolution(resn.ResolutionId);
                 resn.RefreshRateList = refRate;
                 resDic.Add((int)IN1508Resolution._576p, resn);

@@ -359,7 +359,7 @@ namespace DeviceCtrlLibrary
                         int inpStandard = SelectedInput.InpVidStandard;
                         // Tint is only asked for AV or S-video inputs that use an NTSC standard;
                         // every other standard and type returns false.
-                        if (inpStandard == (int)eVidStandard.StandardType_NTSC || inpStandard == (int)eVidStandard.StandardType_NTSC_443)
+                        if (inpStandard == (int)DVSInpStandard.NTSC_3d58 || inpStandard == (int)DVSInpStandard.NTSC_4d43)
                         {
                             bRet = true;
                         }

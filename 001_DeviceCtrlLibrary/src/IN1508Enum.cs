@@ -8,11 +8,13 @@ namespace DeviceCtrlLibrary
         /// </summary>
         YUVi = 0,
         YUVp = 1,
-        HDTV = 2
+        HDTV = 2,
+        ePC_RGBHV = 3
     }
 
     public enum IN1508RefreshRate
     {
+        MatchOutput = 0,
         _50Hz    = 1,
         _60Hz    = 2,
         /// <summary>
@@ -65,4 +67,85 @@ namespace DeviceCtrlLibrary
         RGsB    = 3,
     }
 
+    /// <summary>
+    /// EDID emulation codes beyond the output resolutions: None (EDID off) is the lowest and
+    /// P2560x1440_HDMI the highest code IsValidResolution accepts.
+    /// </summary>
+    public enum IN1508EDIDResolution
+    {
+        None               = 0,
+        _800x600_56E       = 2,
+        P562_1920x1080_30P = 24,
+        P2560x1440_HDMI    = 25,
+    }
+
+    /// <summary>
+    /// Values passed to the list updaters in place of a device value: keep the shown value and
+    /// lock (DontChangeValue) or unlock (DontTouchValue) the row.
+    /// </summary>
+    public enum IN1508CommandValue
+    {
+        DontChangeValue = -6000,
+        DontTouchValue  = -6500,
+    }
+
+    public enum IN1508TestPat
+    {
+        Off         = 0,
+        Alt_Pixels  = 1,
+        White_Field = 2,
+        Crop        = 3,
+    }
+
+    public enum IN1508PIPMode
+    {
+        Off = 0,
+        On  = 1,
+    }
+
+    /// <summary>
+    /// comboPIPSize indexes: 1/4, 1/9, 1/16, 1/25, Side Normal, Side Full.
+    /// </summary>
+    public enum IN1508PIPSize
+    {
+        Large = 4,
+        Full  = 5,
+    }
+
+    public enum IN1508PIPAudioFollow
+    {
+        FollowMainWindow = 0,
+        FollowPIPWindow  = 1,
+    }
+
+    public enum IN1508Inputs
+    {
+        Input1 = 1,
+    }
+
+    /// <summary>
+    /// Input video types of the IN1508 inputs; each one that has a VideoFormat counterpart takes
+    /// its number.
+    /// </summary>
+    public enum eInpVidType
+    {
+        InputType_Composite   = VideoFormat.eCVBSFormat,
+        InputType_Svideo      = VideoFormat.eSVideoFormat,
+        InputType_YUV         = VideoFormat.eComponentVideoFormat,
+        InputType_RGB_RsGsBs  = VideoFormat.eRGBSFormat,
+        InputType_DVI_Digital = VideoFormat.eDVISingleLinkFormat,
+        InputType_DI15_RGB    = VideoFormat.eStandardComputerGraphicFormat,
+        InputType_DI5         = VideoFormat.eHDComputerGraphicFormat,
+        InputType_DVI_Analog  = VideoFormat.eNonStandardComputerGraphicFormat,
+        InputType_AV          = 40,
+        InputType_SDI         = 41,
+    }
+
+    /// <summary>
+    /// The graphics (VGA board) input type: the scaler window is read-only on it.
+    /// </summary>
+    public enum InputSource
+    {
+        VGABoard = eInpVidType.InputType_DI15_RGB,
+    }
 }
