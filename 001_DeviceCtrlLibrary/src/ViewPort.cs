@@ -105,6 +105,11 @@ namespace DeviceCtrlLibrary
             if (settings.viewPort != null)
             {
                 Size = settings.viewPort.Size;
+                Control area = settings.viewPort;
+                if (Parent != null && area.Parent != null)
+                {
+                    Location = area.Parent == Parent ? area.Location : Parent.PointToClient(area.Parent.PointToScreen(area.Location));
+                }
             }
             if (settings.controls != null)
             {
