@@ -180,7 +180,7 @@ namespace DeviceCtrlLibrary
         {
             Image[] images = { null, Properties.Resources.testpat_colorbars, Properties.Resources.testpat_grayscale,
                                Properties.Resources.testpat_crosshatch4_4, Properties.Resources.testpat_altpix,
-                               Properties.Resources.testpat_rasterbrdr, Properties.Resources.testpat_133crop,
+                               Properties.Resources.testpat_178crop, Properties.Resources.testpat_133crop,
                                Properties.Resources.testpat_178crop, Properties.Resources.testpat_185crop,
                                Properties.Resources.testpat_235crop };
             mTestPatternList = new List<TestPattern>();
@@ -519,7 +519,6 @@ namespace DeviceCtrlLibrary
                     Globals.processDone = true;
                     Enabled = true;
                     EnableDisableControls();
-                    SetReadOnlyControls();
                     OnStopWaitDialogTimerEvent(this, new EventArgs());
                     Refresh();
                     OnStartCheckConnectAliveEvent(this, new EventArgs());
@@ -1056,25 +1055,26 @@ namespace DeviceCtrlLibrary
         }
 
         /// <summary>
-        /// Values down to the lowest position are shown as numbers; notAvailable shows the
-        /// not-available text and blankValue an empty cell.
+        /// notAvailable shows the not-available text and blankValue an empty cell (both lie inside
+        /// the position range, so they are tested first); other values down to the lowest position
+        /// are shown as numbers.
         /// </summary>
         private void UpdateLsvImageItemValue(CmdName cmdName, int imgVal)
         {
             try
             {
                 string imgSetting = string.Empty;
-                if (imgVal >= MIN_IMAGE_CTRL_VALUE_FOR_H_AND_V_POS)
-                {
-                    imgSetting = imgVal.ToString();
-                }
-                else if (imgVal == notAvailable)
+                if (imgVal == notAvailable)
                 {
                     imgSetting = DeviceStrings.NotAvailable;
                 }
                 else if (imgVal == blankValue)
                 {
                     imgSetting = string.Empty;
+                }
+                else if (imgVal >= MIN_IMAGE_CTRL_VALUE_FOR_H_AND_V_POS)
+                {
+                    imgSetting = imgVal.ToString();
                 }
 
                 ListViewItem item = FindListViewItem(lsvImageControls, cmdName);
