@@ -4,14 +4,24 @@
 //   DriverCatalogHost watch <folder> <seconds>             build, then print the catalog's status events
 //   DriverCatalogHost rebuild <folder>                     build, then rebuild it in total
 //   DriverCatalogHost pdf <folder> <driver>                hand the driver's help PDF to the viewer
+//   DriverCatalogHost import <folder>                      import drivers from disk or a device (dialogs)
+//   DriverCatalogHost subscribe <folder>                   subscription dialog (download, proxy settings)
+//   DriverCatalogHost subscribe-silent <folder>            download the subscribed drivers without the dialog
+//   DriverCatalogHost hid-update <folder>                  download the HID drivers of the update server
+//   DriverCatalogHost trace <folder>                       show the data trace window until it is closed
+//   DriverCatalogHost language <folder> <culture>          set the dialogs' culture, then import
+// The update URLs are in DriverCatalogHost.exe.config (the update server stand-in on 127.0.0.1).
 // The folder reaches the catalog through the registry value it reads
 // (HKLM\Software\Lanterex\Common DriverPath2; Mono keeps it under MONO_REGISTRY_PATH).
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Threading;
 using Lanterex.Drivers.Catalog;
 using Lanterex.Drivers.Catalog.Data_Objects;
 using Microsoft.Win32;
+using System.Windows.Forms;
 
 namespace DriverCatalogHost
 {
@@ -22,7 +32,7 @@ namespace DriverCatalogHost
         {
             if (args.Length < 2)
             {
-                Console.WriteLine("usage: DriverCatalogHost build|export|watch|rebuild|pdf <folder> [...]");
+                Console.WriteLine("usage: DriverCatalogHost build|export|watch|rebuild|pdf|import|subscribe|subscribe-silent|hid-update|trace|language <folder> [...]");
                 return 1;
             }
 
@@ -52,6 +62,34 @@ namespace DriverCatalogHost
                     break;
                 case "pdf":
                     Console.WriteLine("pdf " + args[2] + ": " + client.ViewPDFHelpFile(args[2]));
+                    break;
+                case "import":
+                    client.ImportDrivers();
+                    Print(client);
+                    break;
+                case "subscribe":
+                    Console.WriteLine("subscribe: " + client.DriverSubscriptionDialog(new List<string>(), new List<string>(),
+                        new List<driverTypes> { driverTypes.DRIVERTYPE_ALL }));
+                    break;
+                case "subscribe-silent":
+                    Console.WriteLine("subscribe-silent: " + client.DriverSubscriptionDialogSilent(new List<string>(), new List<string>(),
+                        new List<driverTypes> { driverTypes.DRIVERTYPE_ALL }));
+                    break;
+                case "hid-update":
+                    Console.WriteLine("hid-update: " + client.GetHIDDriverUpdate(new List<string>(), new List<string>(),
+                        new List<driverTypes> { driverTypes.DRIVERTYPE_HID_USB, driverTypes.DRIVERTYPE_HID_SERIAL }));
+                    break;
+                case "trace":
+                    client.ShowDataTracerDialog();
+                    while (Application.OpenForms.Count > 0)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    break;
+                case "language":
+                    client.SetCultureLanguage(new CultureInfo(args[2]));
+                    client.ImportDrivers();
                     break;
                 default:
                     Console.WriteLine("unknown command " + args[0]);

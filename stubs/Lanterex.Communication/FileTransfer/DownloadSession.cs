@@ -147,7 +147,7 @@ namespace Lanterex.Communication.FileTransfer
                             }
                             output.Write(buffer, 0, read);
                             progress.TotalSizeTransferred += read;
-                            ReportProgress(progress, watch);
+                            ReportProgress(progress, watch, false);
                         }
                     }
                     File.SetLastWriteTime(item.File.DestinationPath, File.GetLastWriteTime(sourcePath));
@@ -164,8 +164,9 @@ namespace Lanterex.Communication.FileTransfer
                     WriteLog(item.File.SourcePath + ": failed: " + e.Message);
                 }
             }
+            // the last report: all done, nothing moving any more (rate 0)
             progress.TotalSizeTransferred = progress.TotalSizeToTransfer;
-            ReportProgress(progress, watch);
+            ReportProgress(progress, watch, true);
             WriteLog("Download ended: " + (items.Count - failed.Count) + " completed, " + failed.Count + " failed.");
             DownloadCompletedEventTarget done = DownloadCompleted;
             if (done != null)
@@ -174,12 +175,12 @@ namespace Lanterex.Communication.FileTransfer
             }
         }
 
-        private void ReportProgress(TransferProgress progress, Stopwatch watch)
+        private void ReportProgress(TransferProgress progress, Stopwatch watch, bool finished)
         {
             double seconds = watch.Elapsed.TotalSeconds;
             long total = progress.TotalSizeToTransfer;
             long done = progress.TotalSizeTransferred;
-            int rate = seconds > 0 ? (int)Math.Min(int.MaxValue, done / seconds) : 0;
+            int rate = (seconds > 0 && !finished) ? (int)Math.Min(int.MaxValue, done / seconds) : 0;
             progress.PercentageCompleted = total > 0 ? (int)(done * 100 / total) : 100;
             progress.ElapsedTime = (int)seconds;
             progress.RemainingTime = rate > 0 ? (int)((total - done) / rate) : 0;

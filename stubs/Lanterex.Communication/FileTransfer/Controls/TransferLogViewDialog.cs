@@ -17,6 +17,8 @@ namespace Lanterex.Communication.FileTransfer.Controls
             logBox.WordWrap = false;
             logBox.Dock = DockStyle.Fill;
             logBox.Lines = session.Log;
+            logBox.SelectionStart = 0;
+            logBox.SelectionLength = 0;
 
             Button closeButton = new Button();
             closeButton.Text = "Close";
