@@ -402,6 +402,9 @@ namespace Lanterex.Drivers.Catalog
             catch (Exception ex)
             {
                 dataTracerForm.ShowTraceData(" " + ex.Message, "ReadLooseDriverListXMLFile", LogLevel.Error);
+                // no list yet: an empty one, as the import and subscription dialogs load its InnerXml
+                if (xmlDocLooseDriverList.DocumentElement == null)
+                    xmlDocLooseDriverList.AppendChild(xmlDocLooseDriverList.CreateElement("ls_drvrs"));
             }
             finally
             {
