@@ -334,6 +334,8 @@ namespace Lanterex.Drivers.Catalog
                 {
                     tsw.Close();
                 }
+                // WriteLine appends to the trace file saved last
+                strFullFileName = FullDesPath;
             }
             catch (Exception ex)
             {

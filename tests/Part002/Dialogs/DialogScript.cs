@@ -12,7 +12,14 @@ namespace Tests.Part002.Dialogs
 {
     internal sealed class DialogScript
     {
-        private readonly Queue<KeyValuePair<Type, Func<Form, bool>>> steps = new Queue<KeyValuePair<Type, Func<Form, bool>>>();
+        private sealed class Step
+        {
+            public Type Form;
+            public bool Wait;
+            public Func<Form, bool> Act;
+        }
+
+        private readonly Queue<Step> steps = new Queue<Step>();
         private readonly Timer timer = new Timer();
         private readonly DateTime deadline = DateTime.Now.AddSeconds(20);
         private Exception error;
@@ -24,17 +31,17 @@ namespace Tests.Part002.Dialogs
             timer.Start();
         }
 
-        /// <summary>Once a form of type T is open, acts on it.</summary>
+        /// <summary>Once a form of type T is open, acts on it (the action may open a nested dialog).</summary>
         public DialogScript Then<T>(Action<T> act) where T : Form
         {
-            steps.Enqueue(new KeyValuePair<Type, Func<Form, bool>>(typeof(T), f => { act((T)f); return true; }));
+            steps.Enqueue(new Step { Form = typeof(T), Act = f => { act((T)f); return true; } });
             return this;
         }
 
         /// <summary>Waits until the open form of type T meets the condition.</summary>
         public DialogScript Until<T>(Func<T, bool> condition) where T : Form
         {
-            steps.Enqueue(new KeyValuePair<Type, Func<Form, bool>>(typeof(T), f => condition((T)f)));
+            steps.Enqueue(new Step { Form = typeof(T), Wait = true, Act = f => condition((T)f) });
             return this;
         }
 
@@ -43,22 +50,34 @@ namespace Tests.Part002.Dialogs
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>Clicks a button after this step (Mono runs no timer tick inside a tick, so a
+        /// dialog the click opens would not be scripted).</summary>
+        public static void Click(Control form, string button)
+        {
+            Button b = Find<Button>(form, button);
+            form.BeginInvoke((MethodInvoker)b.PerformClick);
+        }
+
         private void Tick(object sender, EventArgs e)
         {
-            if (steps.Count == 0)
-                return;
             if (DateTime.Now > deadline)
             {
-                Fail(new TimeoutException("no " + steps.Peek().Key.Name + " in time"));
+                if (steps.Count > 0 || Modal() != null)
+                    Fail(new TimeoutException(steps.Count > 0 ? "no " + steps.Peek().Form.Name + " in time" : "a dialog stayed open"));
                 return;
             }
+            if (steps.Count == 0)
+                return;
+            Step step = steps.Peek();
             foreach (Form form in new List<Form>(OpenForms()))
             {
-                if (!steps.Peek().Key.IsInstanceOfType(form) || !form.Visible)
+                if (!step.Form.IsInstanceOfType(form) || !form.Visible)
                     continue;
                 try
                 {
-                    if (steps.Peek().Value(form))
+                    if (!step.Wait)
+                        steps.Dequeue();
+                    if (step.Act(form) && step.Wait)
                         steps.Dequeue();
                 }
                 catch (Exception ex)
@@ -73,6 +92,14 @@ namespace Tests.Part002.Dialogs
         {
             foreach (Form form in Application.OpenForms)
                 yield return form;
+        }
+
+        private static Form Modal()
+        {
+            foreach (Form form in OpenForms())
+                if (form.Modal)
+                    return form;
+            return null;
         }
 
         private void Fail(Exception ex)
@@ -98,7 +125,7 @@ namespace Tests.Part002.Dialogs
             if (error != null)
                 throw new Exception("dialog script failed", error);
             if (steps.Count > 0)
-                throw new Exception("dialog script left " + steps.Count + " step(s), next " + steps.Peek().Key.Name);
+                throw new Exception("dialog script left " + steps.Count + " step(s), next " + steps.Peek().Form.Name);
         }
     }
 
