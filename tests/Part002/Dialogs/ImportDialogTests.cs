@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Lanterex.Drivers.Catalog;
 using Lanterex.Drivers.Catalog.Forms;
 using Tests.Part002.Catalog;
@@ -17,7 +18,7 @@ namespace Tests.Part002.Dialogs
         }
 
         [Fact]
-        public void ImportsNewDiskFilesAndSkipsOneAlreadyInTheCatalog()
+        public void ImportsDiskFilesAndArchivedDriversAndSkipsOneAlreadyInTheCatalog()
         {
             using (DriverFolder folder = new DriverFolder())
             {
@@ -29,27 +30,35 @@ namespace Tests.Part002.Dialogs
                 File.Copy(known, same);
                 File.SetLastWriteTime(same, File.GetLastWriteTime(known));
                 string fresh = Files.Serial(disk, "brite_lx2.pke", "Brite", "LX-2");
+                string archive = Path.Combine(disk, "bundle.gcz");
+                using (ZipOutputStream zip = new ZipOutputStream(File.Create(archive)))
+                {
+                    byte[] zeta = File.ReadAllBytes(Files.Serial(disk, "zeta_gz1.pke", "Zeta", "GZ-1"));
+                    zip.PutNextEntry(new ZipEntry("drivers/zeta_gz1.pke"));
+                    zip.Write(zeta, 0, zeta.Length);
+                }
                 string before = null, after = null;
 
                 new DialogScript()
                     .Then<ImportDriverDialog>(d =>
                     {
-                        DialogScript.Find<TextBox>(d, "textBoxFiles").Text = same + ";" + fresh;
+                        DialogScript.Find<TextBox>(d, "textBoxFiles").Text = same + ";" + fresh + ";" + archive;
                         DialogScript.Find<Button>(d, "bOK").PerformClick();
                     })
                     .Then<ListImportFileFromDiskDialog>(d =>
                     {
                         ListView list = DialogScript.Find<ListView>(d, "listViewDriverFiles");
-                        before = Status(list, "acme_pj100.pke") + "|" + Status(list, "brite_lx2.pke");
+                        before = Status(list, "acme_pj100.pke") + "|" + Status(list, "brite_lx2.pke") + "|" + Status(list, "zeta_gz1.pke");
                         DialogScript.Find<Button>(d, "bImport").PerformClick();
-                        after = Status(list, "acme_pj100.pke") + "|" + Status(list, "brite_lx2.pke");
+                        after = Status(list, "acme_pj100.pke") + "|" + Status(list, "brite_lx2.pke") + "|" + Status(list, "zeta_gz1.pke");
                         d.Close();
                     })
                     .Run(client.ImportDrivers);
 
-                Assert.Equal("Already in Driver Catalog|Waiting...", before);
-                Assert.Equal("Already in Driver Catalog|Complete", after);
+                Assert.Equal("Already in Driver Catalog|Waiting...|Waiting...", before);
+                Assert.Equal("Already in Driver Catalog|Complete|Complete", after);
                 Assert.True(File.Exists(folder.File("brite_lx2.pke")));
+                Assert.True(File.Exists(folder.File("zeta_gz1.pke")));
             }
         }
 
