@@ -267,11 +267,12 @@ namespace Lanterex.Drivers.Catalog
 
             if (isEqualZero)
             {
-                // This blocks the calling thread until another thread pulses waitObject. If every
-                // read finished and signalled before Monitor.Wait is reached, that pulse is lost
-                // and the wait does not return on its own.
+                // This blocks the calling thread until the outstanding reads are done; the count is
+                // checked again at each pulse or every 100 ms, so a pulse sent before the wait
+                // began is not missed.
                 Monitor.Enter(waitObject);
-                Monitor.Wait(waitObject);
+                while (numberOfDriversLeft > 0)
+                    Monitor.Wait(waitObject, 100);
                 Monitor.Exit(waitObject);
             }
 

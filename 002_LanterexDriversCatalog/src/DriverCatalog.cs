@@ -547,10 +547,11 @@ namespace Lanterex.Drivers.Catalog
             {
                 // Block until an AddDriverToStore-style callback pulses waitObject. Reads were
                 // started asynchronously above, so returning earlier would let callers rebuild the
-                // catalog before the new drivers are in the lists. If the last read completes and
-                // pulses between the counter check and this Wait, the pulse is not seen here.
+                // catalog before the new drivers are in the lists. The count is checked again at
+                // each pulse or every 100 ms, so a pulse sent before the wait began is not missed.
                 Monitor.Enter(waitObject);
-                Monitor.Wait(waitObject);
+                while (numberOfDriversLeft > 0)
+                    Monitor.Wait(waitObject, 100);
                 Monitor.Exit(waitObject);
             }
 

@@ -79,6 +79,32 @@ namespace Tests.Part002.Catalog
             return path;
         }
 
+        public string Write(string name, byte[] data)
+        {
+            System.IO.File.WriteAllBytes(File(name), data);
+            return File(name);
+        }
+
+        /// <summary>
+        /// One loose driver of each family (serial with help PDF, Ethernet, HID-USB, HID-serial,
+        /// IR) and LanterexMain.pkg holding the serial driver main_dvd.pke and its catalog entry.
+        /// </summary>
+        public void AddEveryFamily()
+        {
+            AddSerial("acme_pj.pke", "Acme", "PJ-100", pdf: "%PDF acme");
+            Write("zeta_sw.pkn", DriverPackage("zeta_sw.pkn", Descriptor("zeta_sw.pkn", 2, "Zeta", 8, "SW-8", 102, "Switcher", 5, "Ethernet")));
+            Write("hid_kb.pku", Package(Member("hid_kb.xml", Descriptor("hid_kb.pku", 1, "Keyco", 9, "KB-1", 103, "Keypad", 6, "hid_usb")),
+                Member("hid_kb.eud", "eud"), Member("hid_kb.pdf", "%PDF kb")));
+            Write("hid_ser.pks", DriverPackage("hid_ser.pks", Descriptor("hid_ser.pks", 1, "Keyco", 9, "KS-2", 104, "Keypad", 6, "hid_serial")));
+            Write("sonex_tv9.eir", IrFile("Sonex", "TV-9", "Television", "4", "sonex_tv9.eir"));
+            string catalog = "<serial_drivers><supported_models><model model_id=\"105\" model_name=\"DVD-5\" mfg_id=\"10\" mfg_name=\"Mainco\" dev_type_id=\"7\" dev_type_name=\"Player\" pwr_up=\"0\" pwr_down=\"0\">" +
+                "<supported_port_configuations><port_config protocol=\"RS-232\" data_bits=\"8\" stop_bits=\"1\" parity=\"None\" flow_ctrl=\"None\" is_default=\"true\"><bitrate bitrate=\"9600\" default=\"true\"/></port_config></supported_port_configuations>" +
+                "<drivers><driver driver_name=\"main_dvd.pke\" driver_version=\"5\" driver_minor_version=\"2\" driver_location=\"0\" driver_type=\"serial\"/></drivers></model></supported_models></serial_drivers>";
+            Write("LanterexMain.pkg", Package(
+                new KeyValuePair<string, byte[]>("main_dvd.pke", DriverPackage("main_dvd.pke", Descriptor("main_dvd.pke", 5, "Mainco", 10, "DVD-5", 105, "Player", 7), "%PDF main")),
+                Member("driver_catalog_serial.xml", catalog)));
+        }
+
         /// <summary>
         /// An IR file with one function ("Power", no sub-functions) and the header tags 0x81
         /// manufacturer, 0x82 model, 0x83 device type, 0x84 version, 0x89 file name, in the IR
