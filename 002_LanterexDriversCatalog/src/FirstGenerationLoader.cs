@@ -212,8 +212,9 @@ namespace Lanterex.Drivers.Catalog
 				}
 				while (navigator.MoveToNextAttribute() == true);
 
-				// move back up to driver element
-				navigator.MoveToParent();
+				// move back up to driver element (a driver element without attributes was never left)
+				if (navigator.NodeType == XPathNodeType.Attribute)
+					navigator.MoveToParent();
 
 				// Now set all the defaults for any missing attributes.
 				if (!iDict.ContainsKey("schema_version"))

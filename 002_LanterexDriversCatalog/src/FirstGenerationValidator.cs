@@ -23,7 +23,8 @@ namespace Lanterex.Drivers.Catalog
 		public int Validate( DriverDescriptor descriptor )
 		{
 			descriptorToValidate = descriptor;
-			int dropoutForScript = 0;
+			this.Validate();
+			int dropoutForScript = mValidationErrors.Count;
 
 			return dropoutForScript;
 		}
