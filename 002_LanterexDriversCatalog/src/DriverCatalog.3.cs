@@ -62,8 +62,10 @@ namespace Lanterex.Drivers.Catalog
                 catch (System.Exception err)
                 {
                     // A package that will not open is recorded as bad under its lower-cased name,
-                    // with the size and timestamp taken from the read state.
+                    // with the size and timestamp taken from the read state. Its file is let go,
+                    // so it can be replaced.
                     allow = false;
+                    mDriverState.mStream.Close();
 
                     // there is a problem
                     dataTracerForm.ShowTraceData(" " + err.Message, "AddDriverToStore", LogLevel.Error);
