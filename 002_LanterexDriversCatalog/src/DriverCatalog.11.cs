@@ -1,7 +1,5 @@
 namespace Lanterex.Drivers.Catalog
 {
-    using Lanterex.Drivers.Catalog.Data_Objects;
-    using Lanterex.Drivers.Catalog.Properties;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Security.Cryptography;
 using System.Xml;
-using Lanterex.Drivers.Catalog.Properties;
 
 namespace Lanterex.Drivers.Catalog
 {

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using Lanterex.Drivers.Catalog.Data_Objects;
 using System.Threading;
 
 #endregion

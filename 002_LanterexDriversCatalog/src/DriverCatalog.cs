@@ -17,7 +17,6 @@ using System.Timers;
 
 using Lanterex.IO.Compression.Package;
 using Lanterex.Drivers.Catalog.Data_Objects;
-using Lanterex.Drivers.Catalog.Properties;
 using System.Collections.ObjectModel;
 
 

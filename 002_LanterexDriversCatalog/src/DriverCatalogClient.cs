@@ -9,10 +9,8 @@ using System.Xml;
 using System.Collections.ObjectModel;
 using System.Globalization;
 
-using Lanterex;
 using Lanterex.Communication;
 using Lanterex.Communication.FileTransfer;
-using Lanterex.Drivers.Catalog;
 using Lanterex.Drivers.Catalog.Data_Objects;
 using Lanterex.Drivers.Catalog.Properties;
 using Lanterex.Drivers.Catalog.Forms;

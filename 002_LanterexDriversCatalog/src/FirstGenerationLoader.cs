@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Lanterex.Drivers.Catalog.Data_Objects;
-using Lanterex.Drivers.Catalog;
 using System.Xml.XPath;
 using System.IO.Ports;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using System;
-using Lanterex.Drivers.Catalog;
 using System.Xml.Serialization;
 using System.IO;
 

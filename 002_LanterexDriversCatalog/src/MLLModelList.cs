@@ -2,7 +2,6 @@ namespace Lanterex.Drivers.Catalog
 {
 	using System.Collections.Generic;
 	
-	using Lanterex.Drivers.Catalog.Data_Objects;
 	
 	public class MLLModelList : List<MLLModel>
 	{
