@@ -48,6 +48,7 @@ namespace Tests.Part002.Catalog
                 Assert.NotNull(client.GetModel((int)driverTypes.DRIVERTYPE_HID_SERIAL, "hid_ser.pks", "KS-2"));
                 Assert.NotNull(client.GetModel((int)driverTypes.DRIVERTYPE_IR, "sonex_tv9.eir", "TV-9"));
                 Assert.NotNull(client.GetModel((int)driverTypes.DRIVERTYPE_SERIAL, "main_dvd.pke", "DVD-5"));
+                Assert.NotNull(client.GetModel((int)driverTypes.DRIVERTYPE_MLL, "mll_amp.pkep", "AMP-1"));
                 foreach (string cache in new[] { "serial", "ethernet", "ir", "mll", "hidusb", "hidserial", "loosedriverlist" })
                     Assert.True(File.Exists(folder.File("driver_catalog_" + cache + ".xml")), cache);
 
@@ -77,6 +78,9 @@ namespace Tests.Part002.Catalog
                 Assert.Equal(2, client.GetModels(driverTypes.DRIVERTYPE_SERIAL, acme, 4, false).Count);
                 Collection<Model> latest = client.GetModels(driverTypes.DRIVERTYPE_SERIAL, acme, 4, true);
                 Assert.Equal(4, Assert.Single(latest).Version);
+                // OR within a criterion, AND across criteria.
+                Assert.Equal(2, client.GetModels(serial, new[] { acme, 999 }, new[] { 4 }, false).Count);
+                Assert.Empty(client.GetModels(serial, new[] { acme }, new[] { 999 }, false));
                 Assert.Equal(2, client.DriverCount);
                 Assert.Equal(2, client.AllModelCount);
                 Assert.Equal("script of acme_pj2", ((SerialDriver)client.GetDriver(driverTypes.DRIVERTYPE_SERIAL, "acme_pj2.pke")).DriverScript);

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
 using Lanterex.IO.Compression.Package;
 using Microsoft.Win32;
 
@@ -96,6 +97,9 @@ namespace Tests.Part002.Catalog
             Write("hid_kb.pku", Package(Member("hid_kb.xml", Descriptor("hid_kb.pku", 1, "Keyco", 9, "KB-1", 103, "Keypad", 6, "hid_usb")),
                 Member("hid_kb.eud", "eud"), Member("hid_kb.pdf", "%PDF kb")));
             Write("hid_ser.pks", DriverPackage("hid_ser.pks", Descriptor("hid_ser.pks", 1, "Keyco", 9, "KS-2", 104, "Keypad", 6, "hid_serial")));
+            Write("mll_amp.pkep", Package(Member("mll_amp.xml", Descriptor("mll_amp.pkep", 1, "Ampco", 11, "AMP-1", 106, "Amplifier", 8)),
+                Member("mll_amp.sc", "script"), new KeyValuePair<string, byte[]>("mll_amp.str", PasswordZip("mll_amp", "mll_amp.str",
+                "<command_strings><commands><command name=\"pwr\"/></commands></command_strings>"))));
             Write("sonex_tv9.eir", IrFile("Sonex", "TV-9", "Television", "4", "sonex_tv9.eir"));
             string catalog = "<serial_drivers><supported_models><model model_id=\"105\" model_name=\"DVD-5\" mfg_id=\"10\" mfg_name=\"Mainco\" dev_type_id=\"7\" dev_type_name=\"Player\" pwr_up=\"0\" pwr_down=\"0\">" +
                 "<supported_port_configuations><port_config protocol=\"RS-232\" data_bits=\"8\" stop_bits=\"1\" parity=\"None\" flow_ctrl=\"None\" is_default=\"true\"><bitrate bitrate=\"9600\" default=\"true\"/></port_config></supported_port_configuations>" +
@@ -103,6 +107,23 @@ namespace Tests.Part002.Catalog
             Write("LanterexMain.pkg", Package(
                 new KeyValuePair<string, byte[]>("main_dvd.pke", DriverPackage("main_dvd.pke", Descriptor("main_dvd.pke", 5, "Mainco", 10, "DVD-5", 105, "Player", 7), "%PDF main")),
                 Member("driver_catalog_serial.xml", catalog)));
+        }
+
+        /// <summary>A zip holding one entry, encrypted with the password (an MLL driver's .str member).</summary>
+        public static byte[] PasswordZip(string password, string entry, string text)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (ZipOutputStream zip = new ZipOutputStream(ms))
+                {
+                    zip.Password = password;
+                    zip.PutNextEntry(new ZipEntry(entry));
+                    byte[] data = Encoding.UTF8.GetBytes(text);
+                    zip.Write(data, 0, data.Length);
+                    zip.CloseEntry();
+                }
+                return ms.ToArray();
+            }
         }
 
         /// <summary>
