@@ -136,5 +136,20 @@ namespace DeviceCtrlLibrary
         {
             return refreshRateLabel;
         }
+
+        /// <summary>
+        /// Two rates are the same rate when their device codes match, so a rate of one table is
+        /// found among the combo items built from another (IN1508 EDID rate lists).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            OutputRefreshRate other = obj as OutputRefreshRate;
+            return other != null && other.refreshRateId == refreshRateId;
+        }
+
+        public override int GetHashCode()
+        {
+            return refreshRateId;
+        }
     }
 }
