@@ -35,6 +35,16 @@ namespace DeviceCtrlHost
 
             string deviceFolder = Path.Combine(Application.StartupPath, "device-" + panelName);
             PanelHost host = PanelHost.Create(panelName, securityLevel, deviceFolder);
+            // Commands the stand-in leaves unanswered / answers with an error, to try a panel's
+            // retry and disconnect path: DEVICE_NO_REPLY=InfoRequest,ResolRate DEVICE_ERROR_REPLY=...
+            foreach (string name in (Environment.GetEnvironmentVariable("DEVICE_NO_REPLY") ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                host.Device.NoReply.Add((CmdName)Enum.Parse(typeof(CmdName), name.Trim()));
+            }
+            foreach (string name in (Environment.GetEnvironmentVariable("DEVICE_ERROR_REPLY") ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                host.Device.ErrorReply.Add((CmdName)Enum.Parse(typeof(CmdName), name.Trim()));
+            }
             Application.Run(new HostForm(host, panelName, securityLevel));
             return 0;
         }

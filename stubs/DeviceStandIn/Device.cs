@@ -199,6 +199,13 @@ namespace DeviceStandIn
             {
                 panel.BeginInvoke(new Action<RespEntry>(panel.UpdateUserControl), resp);
             }
+            if (resp != null && resp.RxValid && panel != null && panel.IsHandleCreated)
+            {
+                foreach (RespEntry notice in Profile.Notices(this, e.TxClass, e.TxType))
+                {
+                    panel.BeginInvoke(new Action<RespEntry>(panel.UpdateUserControl), notice);
+                }
+            }
         }
 
         public void OnGetCmdMinMax(object sender, ref CmdMinMaxEventArgs e)

@@ -97,6 +97,15 @@ namespace DeviceStandIn
         }
 
         /// <summary>
+        /// Replies the device sends on its own after answering a command (a Reconfig notice after an
+        /// input switch, say); none by default.
+        /// </summary>
+        public virtual IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
+        {
+            return new RespEntry[0];
+        }
+
+        /// <summary>
         /// A model's own handling of an action command (a reset, save, recall...); false lets the
         /// device do its common handling.
         /// </summary>

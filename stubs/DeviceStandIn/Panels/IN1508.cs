@@ -5,8 +5,10 @@
 // - InputSelect/InputSelectVideo/InputSelectAudio: "In<input>" (InputSelect sets audio and video);
 // - InpAudGain Set: magnitude and 'g' (cut) or 'G' (gain), held and shown signed;
 // - ScalerVer: "Ver<scaler> Ver<x> Ver<EDID>" (two versions = multiple EDID emulation);
-// - ListFilesInDirectory: the listing, whose echo is "GMT".
+// - ListFilesInDirectory: the listing, whose echo is "GMT";
+// - after an input switch or a reset the device sends a Reconfig notice (the panel then asks again).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using DeviceCtrlLibrary;
 
@@ -134,6 +136,17 @@ namespace DeviceStandIn.Panels
                     return Answer(name, device.Get(name));
             }
             return null;
+        }
+
+        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
+        {
+            if (type == CmdType.Set &&
+                (name == CmdName.InputSelect || name == CmdName.InputSelectVideo || name == CmdName.InputSelectAudio ||
+                 name == CmdName.ResetIN1508 || name == CmdName.ResetPicImgPosSize))
+            {
+                return new[] { new RespEntry(CmdName.Reconfig, "Reconfig", "Reconfig", true) };
+            }
+            return base.Notices(device, name, type);
         }
     }
 }
