@@ -99,6 +99,25 @@ namespace Tests.Part001.DVS510
                 Assert.Equal("70", h.Device.Get(CmdName.Volume));
                 Assert.Equal("70", Field<Label>(h, "lblVolume").Text);
 
+                // zoom and test pattern
+                Field<NumericUpDnWithUpDnBtnEventHandlers>(h, "numericUpDnZoom").Value = 150;
+                Field<ComboBox>(h, "mComboxTestPatterns").SelectedIndex = 1;
+                h.PumpUntilQuiet();
+                Assert.Equal("150", h.Device.Get(CmdName.Zoom, 3));
+                Assert.Equal("150", Field<ExtendedListView>(h, "lsvImageZoomPan").Items[0].SubItems[1].Text);
+                Assert.Equal("1", h.Device.Get(CmdName.TestPattern));
+
+                // an input preset saved with its name
+                ComboBox inputPresets = Field<ComboBox>(h, "comboInputPreset");
+                inputPresets.SelectedIndex = 0;
+                Handler(h, "comboInputPreset_SelectionChangeCommitted", inputPresets, EventArgs.Empty);
+                h.PumpUntilQuiet();
+                Field<TextBox>(h, "txtInputPresetName").Text = "Studio";
+                Field<Button>(h, "btnSaveInputPreset").PerformClick();
+                h.PumpUntilQuiet();
+                Assert.Equal('1', h.Device.Get(CmdName.ViewInputPresets)[0]);
+                Assert.Equal("Studio", h.Device.Get(CmdName.InpPresetName, 1));
+
                 // an advanced setting through its list row and editor: "Follow" is aspect ratio 2
                 Field<TabControl>(h, "tabControlMain").SelectedTab = Field<TabPage>(h, "tabAdvancedSetup");
                 ExtendedListView advanced = Field<ExtendedListView>(h, "lsvAdvancedSettings");
@@ -122,6 +141,15 @@ namespace Tests.Part001.DVS510
                 Assert.Equal("2", h.Device.Get(CmdName.OverScan, (int)DVS510VideoFormat.YUVp_HDTV));
                 Assert.Equal("5.0 %", video.Items[2].SubItems[1].Text);
 
+                // treble through its numeric editor: +3.0 dB is 10 on the device
+                ExtendedListView audio = Field<ExtendedListView>(h, "lsvAdvancedAudioSettings");
+                Handler(h, "OnLsvAvancedFunctions_SubItemClicked", audio,
+                        new ExtendedSubItemEventArgs(DVS510Mgr.FindListViewItem(audio, CmdName.Treble), 1));
+                Field<NumericUpDnWithUpDnBtnEventHandlers>(h, "numericUpDnAudioTrebleAndBass").Value = 3.0m;
+                h.PumpUntilQuiet();
+                Assert.Equal("10", h.Device.Get(CmdName.Treble));
+                Assert.Equal("3.0", Row(h, "lsvAdvancedAudioSettings", CmdName.Treble));
+
                 // PIP button; while PIP is on, the aspect ratio is not available
                 Field<RadioButton>(h, "radioPipInput6").PerformClick();
                 h.PumpUntilQuiet();
@@ -136,7 +164,6 @@ namespace Tests.Part001.DVS510
         {
             string local = Path.Combine(Path.GetTempPath(), "dvs510-config-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(local);
-            string startDirectory = Directory.GetCurrentDirectory();
             try
             {
                 using (PanelHarness h = PanelHarness.Start("DVS510"))
@@ -185,7 +212,8 @@ namespace Tests.Part001.DVS510
             }
             finally
             {
-                Directory.SetCurrentDirectory(startDirectory);
+                // the save works in the chosen folder (DVS510Control.SaveConfiguration)
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
                 Directory.Delete(local, true);
             }
         }
