@@ -98,6 +98,12 @@ namespace Tests.Part001.RGB300
                 Edit(h, "lsvInpSettings", "lsvInpSettings_SubItemClicked", "numericUpDnInputSampling", "numericUpDnInputSampling_MouseUp", CmdName.PixelPhase, 20);
                 Assert.Equal("20", Row(h, "lsvInpSettings", CmdName.PixelPhase));
 
+                // the picture dragged in the viewport
+                Field<ViewPort>(h, "viewPort").ControlUpdate(Field<Button>(h, "btnOutput"), new System.Drawing.Rectangle(40, 30, 1200, 1000), true);
+                Assert.Equal("40", h.Device.Get(CmdName.HorzPosition));
+                Assert.Equal("1000", h.Device.Get(CmdName.VertSize));
+                Assert.Equal("1200", Row(h, "lsvImageControls", CmdName.HorzSize));
+
                 // output, EDID, HDMI data, audio
                 Choose(h, "comboEDIDResolution", "comboEDIDResolution_SelectionChangeCommitted", o => ((OutputResolution)o).ResolutionId == 22);
                 Assert.Equal("22*8", h.Device.Get(CmdName.EDIDEmulation));
