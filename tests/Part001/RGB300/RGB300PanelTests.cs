@@ -140,6 +140,18 @@ namespace Tests.Part001.RGB300
                 Assert.Equal("0010000000000000", h.Device.Get(CmdName.ViewInputPresets));
                 Assert.Equal((byte)'1', Data(h).InputPresetsArray[2]);
 
+                // a user preset is saved, then recalled (which reads the picture again)
+                ComboBox userPresets = Field<ComboBox>(h, "comboUserPreset");
+                userPresets.SelectedIndex = 1;
+                Call(h, "buttonUserPreset_Click", Field<Button>(h, "btnSaveUserPreset"), EventArgs.Empty);
+                Assert.Equal("010", h.Device.Get(CmdName.ViewUserPresets));
+                userPresets.SelectedIndex = 1;
+                int contrastViews = Count(h, CmdName.Contrast, CmdType.View);
+                Call(h, "buttonUserPreset_Click", Field<Button>(h, "btnRecallUserPreset"), EventArgs.Empty);
+                h.PumpUntilQuiet();
+                Assert.Equal(1, Count(h, CmdName.RecallUserPreset, CmdType.Set));
+                Assert.True(Count(h, CmdName.Contrast, CmdType.View) > contrastViews);
+
                 // the output resolution takes its default rate, then position and size are read again
                 Choose(h, "comboResolution", "comboResolution_SelectionChangeCommitted", o => ((OutputResolution)o).ResolutionId == 24);
                 Assert.Equal("24*8", h.Device.Get(CmdName.ResolRate));
