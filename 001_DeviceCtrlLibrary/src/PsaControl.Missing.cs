@@ -375,7 +375,7 @@ namespace DeviceCtrlLibrary
 
         /// <summary>
         /// The layout of the unit without annotator: the output preview and the PIP presets are
-        /// shown, the font tab is left out.
+        /// shown (the panel grows to hold them), the font tab is left out.
         /// </summary>
         private void ShowUspGui()
         {
@@ -384,6 +384,11 @@ namespace DeviceCtrlLibrary
             btnOutpWindow.Visible = true;
             groupBoxPipPresets.Visible = true;
             tabControlMain.TabPages.Remove(tabPageFont);
+
+            // The preview and the PIP presets lie below and right of the annotator's layout.
+            tabControlMain.Size = new Size(Math.Max(tabControlMain.Width, groupBoxPipPresets.Right + 16),
+                                           Math.Max(tabControlMain.Height, screenOutput.Bottom + 40));
+            this.Size = new Size(tabControlMain.Right + 4, tabControlMain.Bottom + 3);
         }
 
         private FontFamily GetFontType()
