@@ -83,6 +83,7 @@ namespace Tests.Part001.DVS304
         public void ConfigurationIsSavedAndRestored()
         {
             string local = Path.Combine(Path.GetTempPath(), "dvs304-config-" + Guid.NewGuid().ToString("N"));
+            string workingDirectory = Directory.GetCurrentDirectory();
             Directory.CreateDirectory(local);
             try
             {
@@ -109,6 +110,8 @@ namespace Tests.Part001.DVS304
             }
             finally
             {
+                // saving moves the working directory (to the folder, then the program's folder)
+                Directory.SetCurrentDirectory(workingDirectory);
                 Directory.Delete(local, true);
             }
         }
@@ -172,6 +175,30 @@ namespace Tests.Part001.DVS304
             {
                 ui.Device.ErrorReply.Clear();
             }
+        }
+
+        [Fact]
+        public void PipWindowGetsTheSizeLimitsOfTheOutputResolution()
+        {
+            RadioButton pip = ui.Field<RadioButton>("radioPIPInput2");
+            ui.Ui(() => pip.PerformClick());
+            ui.WaitQuiet();
+            try
+            {
+                Assert.Equal("2", ui.Device.Get(CmdName.Pip));
+                Assert.True(ui.Ui(() => ui.Field<Button>("btnPipWindow").Visible));
+                // 1024 x 768 (code 4) is read from its name; 720p (code 17) from the fixed table
+                var limits = ui.Ui(() => ((DVSControl)ui.Panel).GetSizeLimitsForPipMode(4));
+                Assert.Equal(new System.Drawing.Size(1024, 768), limits[1]);
+                Assert.Equal(new System.Drawing.Size(1280, 720), ui.Ui(() => ((DVSControl)ui.Panel).GetSizeLimitsForPipMode(17))[1]);
+            }
+            finally
+            {
+                RadioButton off = ui.Field<RadioButton>("radioPIPInput0");
+                ui.Ui(() => off.PerformClick());
+                ui.WaitQuiet();
+            }
+            Assert.Equal("0", ui.Device.Get(CmdName.Pip));
         }
 
         [Fact]
