@@ -412,8 +412,9 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// The device's file listing: "path/name ddd, dd MMM yyyy HH:mm:ss GMT size" lines, then the
-        /// free space.
+        /// The device's file listing: "path/name ddd, dd MMM yyyy HH:mm:ss.fff GMT size" lines, then
+        /// the free space (the panels cut the four characters before " GMT", or " GMT" itself, off
+        /// the date before parsing it).
         /// </summary>
         public string Listing()
         {
@@ -422,7 +423,7 @@ namespace DeviceStandIn
             {
                 FileInfo info = new FileInfo(file);
                 string name = file.Substring(Folder.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/');
-                text.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:ddd, dd MMM yyyy HH:mm:ss} GMT {2}\r\n",
+                text.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:ddd, dd MMM yyyy HH:mm:ss.fff} GMT {2}\r\n",
                                   name, info.LastWriteTimeUtc, info.Length);
             }
             text.Append("1048576 Bytes Left");
