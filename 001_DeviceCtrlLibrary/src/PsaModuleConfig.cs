@@ -1,40 +1,13 @@
 namespace DeviceCtrlLibrary
 {
-    using System;
-    using System.Drawing;
-    using System.Windows.Forms;
-
     /// <summary>
-    /// The Module Configuration dialog of the PSA panel, opened from its menu; a plain dialog the user closes.
+    /// The Module Configuration dialog of the PSA panel.
     /// </summary>
-    public class ModuleConfig : Form
+    public class ModuleConfig : PsaDialog
     {
-        private PsaControl psaControl;
-        private Button btnClose;
-
         public ModuleConfig(PsaControl psaControl)
+            : base(psaControl, "Module Configuration")
         {
-            this.psaControl = psaControl;
-
-            this.btnClose = new Button();
-            this.btnClose.Text = "Close";
-            this.btnClose.DialogResult = DialogResult.OK;
-            this.btnClose.Location = new Point(105, 60);
-            this.btnClose.Click += new EventHandler(this.btnClose_Click);
-
-            this.Text = "Module Configuration";
-            this.ClientSize = new Size(284, 101);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.AcceptButton = this.btnClose;
-            this.Controls.Add(this.btnClose);
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
     }
 }
