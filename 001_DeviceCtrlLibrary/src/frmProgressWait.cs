@@ -51,15 +51,21 @@ namespace DeviceCtrlLibrary
             elapsed += timer.Interval;
             if (Globals.processDone)
             {
-                timer.Stop();
+                // The timer stops only once the form has closed: Mono ignores Close() on a disabled
+                // form, and a second wait dialog's ShowDialog disables this one while it is open.
                 Close();
             }
             else if (waitData.waitTime > 0 && elapsed >= waitData.waitTime)
             {
                 timedOut = true;
-                timer.Stop();
                 Close();
             }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            timer.Stop();
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)
