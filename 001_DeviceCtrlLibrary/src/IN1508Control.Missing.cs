@@ -440,19 +440,9 @@ namespace DeviceCtrlLibrary
         /// Items are matched by their Tag, which holds the CmdName. The first match is returned, or
         /// null if none matches.
         /// </summary>
-        public ListViewItem FindListViewItem(ListView listViewCtrl, CmdName cmdName)
+        public ListViewItem FindListViewItem(ExtendedListView listViewCtrl, CmdName cmdName)
         {
-            if (listViewCtrl != null && listViewCtrl.Items.Count > 0)
-            {
-                foreach (ListViewItem item in listViewCtrl.Items)
-                {
-                    if (item != null && item.Tag != null && (CmdName)item.Tag == cmdName)
-                    {
-                        return item;
-                    }
-                }
-            }
-            return null;
+            return DVS510Mgr.FindListViewItem(listViewCtrl, cmdName);
         }
 
         /// <summary>
@@ -460,7 +450,7 @@ namespace DeviceCtrlLibrary
         /// not-available text and -5500 an empty cell; the IN1508CommandValue markers keep the
         /// text and lock (DontChangeValue) or unlock (DontTouchValue) the row.
         /// </summary>
-        private void UpdateLsvItemValue(ListView listView, CmdName cmdName, int nValue, string strValue)
+        private void UpdateLsvItemValue(ExtendedListView listView, CmdName cmdName, int nValue, string strValue)
         {
             ListViewItem item = FindListViewItem(listView, cmdName);
             if (item != null && item.SubItems.Count > 1)

@@ -1041,17 +1041,7 @@ namespace DeviceCtrlLibrary
         #region List views
         public ListViewItem FindListViewItem(ExtendedListView listViewCtrl, CmdName cmdName)
         {
-            if (listViewCtrl != null && listViewCtrl.Items.Count > 0)
-            {
-                foreach (ListViewItem item in listViewCtrl.Items)
-                {
-                    if (item != null && item.Tag != null && (CmdName)item.Tag == cmdName)
-                    {
-                        return item;
-                    }
-                }
-            }
-            return null;
+            return DVS510Mgr.FindListViewItem(listViewCtrl, cmdName);
         }
 
         /// <summary>
