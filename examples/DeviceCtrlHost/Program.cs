@@ -1,7 +1,8 @@
 // Example host of part 001: DeviceCtrlHost.exe <panel> [user|admin]
 // Starts one device control panel (DVS304, DVS510, IN1508, PSA, RGB300) wired to the device
 // stand-in (stubs/DeviceStandIn), whose file system is the folder "device-<panel>" beside the
-// program, and shows it with the host's menu (save/restore configuration, resets).
+// program, and shows it with the host's menu (save/restore configuration, resets, executive mode,
+// and PSA's on-screen display, audio switcher sync and touch screen panel).
 using System;
 using System.IO;
 using System.Linq;
@@ -74,6 +75,13 @@ namespace DeviceCtrlHost
             device.DropDownItems.Add(new ToolStripMenuItem("Reset Picture/Image Position and Size", null, panel.ResetPictureImagePositionAndSizeControls));
             device.DropDownItems.Add(new ToolStripMenuItem("Reset to Factory Defaults", null, panel.ResetToFactoryDefaults));
             device.DropDownItems.Add(new ToolStripMenuItem("Reset to Absolute Defaults", null, panel.ResetToAbsoluteDefaults));
+            device.DropDownItems.Add(new ToolStripSeparator());
+            device.DropDownItems.Add(new ToolStripMenuItem("Executive Mode On", null, delegate { panel.SetExeMode(1); }));
+            device.DropDownItems.Add(new ToolStripMenuItem("Executive Mode Off", null, delegate { panel.SetExeMode(0); }));
+            device.DropDownItems.Add(new ToolStripMenuItem("On-Screen Display: Menu", null, delegate { panel.SetOnScreenDisplay(0); }));
+            device.DropDownItems.Add(new ToolStripMenuItem("On-Screen Display: Video", null, delegate { panel.SetOnScreenDisplay(1); }));
+            device.DropDownItems.Add(new ToolStripMenuItem("Audio Switcher Sync", null, delegate { panel.SetAudioSwitcherSync(); }));
+            device.DropDownItems.Add(new ToolStripMenuItem("Touch Screen Panel", null, delegate { panel.SetTouchScreenPanel(); }));
             menu.Items.Add(file);
             menu.Items.Add(device);
 

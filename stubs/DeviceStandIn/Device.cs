@@ -430,7 +430,7 @@ namespace DeviceStandIn
             return text.ToString();
         }
 
-        /// <summary>Copies a device file to a local file or into a local folder.</summary>
+        /// <summary>Copies a device file to a local file, or into a local folder under its path on the device.</summary>
         public bool GetFileFromDevice(string sourceFilePath, string destinationFilePath)
         {
             string source = DevicePath(sourceFilePath);
@@ -439,8 +439,9 @@ namespace DeviceStandIn
                 return false;
             }
             string destination = Directory.Exists(destinationFilePath)
-                ? Path.Combine(destinationFilePath, Path.GetFileName(source))
+                ? Path.Combine(destinationFilePath, source.Substring(Folder.Length).TrimStart(Path.DirectorySeparatorChar))
                 : destinationFilePath;
+            Directory.CreateDirectory(Path.GetDirectoryName(destination));
             File.Copy(source, destination, true);
             return true;
         }

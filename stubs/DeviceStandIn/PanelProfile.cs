@@ -105,6 +105,12 @@ namespace DeviceStandIn
             return new RespEntry[0];
         }
 
+        /// <summary>The Reconfig notice a device sends when the current input's settings change.</summary>
+        protected static IEnumerable<RespEntry> Reconfig()
+        {
+            return new[] { new RespEntry(CmdName.Reconfig, "Reconfig", "Reconfig", true) };
+        }
+
         /// <summary>
         /// A model's own handling of an action command (a reset, save, recall...); false lets the
         /// device do its common handling.

@@ -184,7 +184,7 @@ namespace DeviceStandIn.Panels
                         string[] fields = (device.Get(name) ?? "0*0").Split('*');
                         device.Set(name, Text(txParams[0]) + "*" + fields.Last());
                     }
-                    return null;
+                    return new RespEntry(name, TagOf(name) + device.Get(name), TagOf(name), true);
 
                 case CmdName.InpPresetName:
                     if (count > 0)

@@ -6,8 +6,10 @@
 // - FirmwareVersion: the bare version; ViewUserPresets / ViewInputPresets: 16 / 128 characters
 //   '0'/'1', no prefix; InpPresetName: "InpPresetName<n>,<name>";
 // - PixelInfo: ten '*'-separated numbers, the sampling ranges of the selected input;
-// - ListFilesInDirectory: the file listing, ending with "Bytes Left" (its echo).
+// - ListFilesInDirectory: the file listing, ending with "Bytes Left" (its echo);
+// - after an input switch the device sends a Reconfig notice (the panel then asks again).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using DeviceCtrlLibrary;
 
@@ -202,6 +204,15 @@ namespace DeviceStandIn.Panels
                     return Answer(name, TagOf(name) + preset + "," + device.Get(name, preset));
             }
             return null;
+        }
+
+        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
+        {
+            if (type == CmdType.Set && (name == CmdName.InputSelect || name == CmdName.InputSelectVideo || name == CmdName.InputSelectAudio))
+            {
+                return Reconfig();
+            }
+            return base.Notices(device, name, type);
         }
     }
 }

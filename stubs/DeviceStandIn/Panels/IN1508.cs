@@ -144,7 +144,7 @@ namespace DeviceStandIn.Panels
                 (name == CmdName.InputSelect || name == CmdName.InputSelectVideo || name == CmdName.InputSelectAudio ||
                  name == CmdName.ResetIN1508 || name == CmdName.ResetPicImgPosSize))
             {
-                return new[] { new RespEntry(CmdName.Reconfig, "Reconfig", "Reconfig", true) };
+                return Reconfig();
             }
             return base.Notices(device, name, type);
         }

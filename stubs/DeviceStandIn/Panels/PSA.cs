@@ -5,8 +5,10 @@
 // - ViewUserPresets / ViewInputPresets: 16 / 128 characters '0'/'1', no prefix;
 // - InpSettingRanges: prefix and 3 more characters, then "input*" and ten min/max numbers;
 // - ImageRecall / CurrentImage: "RI0<layer>*<name>.bmp" (layer 0 foreground, 1 background);
-//   TextFont: "TF*<font file>" ("TF*0" = default font); ImageCapture writes the image file.
+//   TextFont: "TF*<font file>" ("TF*0" = default font); ImageCapture writes the image file;
+// - after an input switch or a PIP Set the device sends a Reconfig notice (the panel then asks again).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using DeviceCtrlLibrary;
@@ -157,6 +159,15 @@ namespace DeviceStandIn.Panels
                     return Answer(name, TagOf(name) + first);
             }
             return null;
+        }
+
+        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
+        {
+            if (type == CmdType.Set && (name == CmdName.InputSelect || name == CmdName.Pip))
+            {
+                return Reconfig();
+            }
+            return base.Notices(device, name, type);
         }
     }
 }

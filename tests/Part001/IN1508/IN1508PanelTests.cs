@@ -213,11 +213,26 @@ namespace Tests.Part001.IN1508
                     Assert.True(File.Exists(Path.Combine(Path.Combine(h.DeviceFolder, "nortxe-backup"), DeviceStrings.BoxCfg)));
                     Assert.Equal(1, h.Device.Received.Count(c => c.TxClass == CmdName.RestoreConfig && Convert.ToInt32(c.TxParams[0]) == 2));
                     Assert.Equal("90", h.Device.Get(CmdName.Brightness));
+
+                    // a save after the restore holds the device's values, and the backup in its subfolder
+                    // (made here: under MONO_IOMAP the panel makes "nortxe-backup\" as named, but enters it mapped)
+                    Directory.CreateDirectory(Path.Combine(local, "nortxe-backup"));
+                    h.Device.Set(CmdName.Brightness, "50");
+                    WithDialogs(() => Run(h, "Save Configuration"), answer);
+                    Assert.Contains("Brightness=50", File.ReadAllText(Path.Combine(local, DeviceStrings.BoxCfg)));
+                    Assert.Contains("Brightness=90", File.ReadAllText(Path.Combine(Path.Combine(local, "nortxe-backup"), DeviceStrings.BoxCfg)));
                 }
             }
             finally
             {
-                Directory.Delete(local, true);
+                try
+                {
+                    Directory.Delete(local, true);
+                }
+                catch (IOException)
+                {
+                    // the "nortxe-backup\" folder the panel made, which MONO_IOMAP maps away
+                }
             }
         }
 

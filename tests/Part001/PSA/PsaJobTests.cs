@@ -70,12 +70,14 @@ namespace Tests.Part001.PSA
         [Fact]
         public void InputAndPipSelectionIsSetAndShown()
         {
-            using (PanelHarness harness = Start())
+            using (PanelHarness harness = Start(before: h => h.Device.Set(CmdName.Brightness, "77", 3)))
             {
                 RadioButton input3 = Field<RadioButton>(harness.Panel, "radBtnInput3");
                 input3.PerformClick();
                 Assert.True(harness.PumpUntil(() => input3.BackColor == activeInput));
                 Assert.Equal("3", harness.Device.Get(CmdName.InputSelect));
+                // the device's Reconfig notice makes the panel read the new input's settings
+                Assert.True(harness.PumpUntil(() => Field<ListView>(harness.Panel, "lsvImageControls").Items[2].SubItems[1].Text == "77"));
 
                 RadioButton pip5 = Field<RadioButton>(harness.Panel, "radBtnPipInput5");
                 pip5.PerformClick();
