@@ -234,6 +234,7 @@ namespace Lanterex.Drivers.Catalog
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(ls_drvrs));
                 XmlReader reader = XmlReader.Create(filename);
                 retObj = (ls_drvrs)Serializer2.Deserialize(reader);
+                reader.Close();
 
                 if (waitOk)
                     mutex.ReleaseMutex();
@@ -280,6 +281,7 @@ namespace Lanterex.Drivers.Catalog
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(subscription_manufacturers));
                 XmlReader reader = XmlReader.Create(filename);
                 retObj = (subscription_manufacturers)Serializer2.Deserialize(reader);
+                reader.Close();
 
                 if (waitOk)
                     mutex.ReleaseMutex();

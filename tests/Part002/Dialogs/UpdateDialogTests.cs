@@ -62,7 +62,7 @@ namespace Tests.Part002.Dialogs
                         TreeView tree = DialogScript.Find<TreeView>(d, "treeViewSubscriptions");
                         foreach (TreeNode mfg in tree.Nodes)
                             reopened += mfg.Text + "=" + mfg.Checked + ";";
-                        DialogScript.Find<Button>(d, "bCancel").PerformClick();
+                        DialogScript.Find<Button>(d, "bClose").PerformClick();
                     })
                     .Run(() =>
                     {
