@@ -753,8 +753,8 @@ namespace Lanterex.Drivers.Catalog
             }
             else if (driverType == driverTypes.DRIVERTYPE_HID_SERIAL)
             {
-                HIDUSBDriver usbDriver = null;
-                this.GetHIDUSBDriver(driverName, ref usbDriver);
+                HIDSerialDriver usbDriver = null;
+                this.GetHIDSerialDriver(driverName, ref usbDriver);
 
                 if (usbDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {

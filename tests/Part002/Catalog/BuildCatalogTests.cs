@@ -103,6 +103,8 @@ namespace Tests.Part002.Catalog
                 Assert.Equal(File.ReadAllBytes(folder.File("acme_pj.pke")), File.ReadAllBytes(Path.Combine(dest, "acme_pj.pke")));
                 Assert.True(client.CopyDriverToFile("main_dvd.pke", dest));
                 Assert.True(File.Exists(Path.Combine(dest, "main_dvd.pke")));
+                Assert.True(client.CopyDriverToFile("hid_ser.pks", dest));
+                Assert.Equal(File.ReadAllBytes(folder.File("hid_ser.pks")), File.ReadAllBytes(Path.Combine(dest, "hid_ser.pks")));
                 using (Stream stream = client.CopyDriverToStream("main_dvd.pke"))
                     Assert.True(stream.Length > 0);
                 // Only a driver inside the main package is handed out as a stream.
