@@ -10,7 +10,8 @@
 //   DriverCatalogHost hid-update <folder>                  download the HID drivers of the update server
 //   DriverCatalogHost trace <folder>                       show the data trace window until it is closed
 //   DriverCatalogHost language <folder> <culture>          set the dialogs' culture, then import
-// The update URLs are in DriverCatalogHost.exe.config (the update server stand-in on 127.0.0.1).
+// The update URLs are the catalog library's Settings defaults (its Properties/Settings.settings:
+// the update server stand-in on 127.0.0.1:8765); DriverCatalogHost.exe.config holds none.
 // The folder reaches the catalog through the registry value it reads
 // (HKLM\Software\Lanterex\Common DriverPath2; Mono keeps it under MONO_REGISTRY_PATH).
 using System;
@@ -64,7 +65,13 @@ namespace DriverCatalogHost
                     Console.WriteLine("pdf " + args[2] + ": " + client.ViewPDFHelpFile(args[2]));
                     break;
                 case "import":
+                    // The catalog takes the imported files in through its folder watcher and timer
+                    // and says REFRESH when it has; print then, or after 10 s (an import that adds
+                    // nothing says nothing).
+                    ManualResetEvent refreshed = new ManualResetEvent(false);
+                    client.EventReceived += e => { if (e.status == DriverCatalogStatus.REFRESH) refreshed.Set(); };
                     client.ImportDrivers();
+                    refreshed.WaitOne(10000);
                     Print(client);
                     break;
                 case "subscribe":
