@@ -83,6 +83,8 @@ namespace Tests.Part001.PSA
                 pip5.PerformClick();
                 Assert.True(harness.PumpUntil(() => harness.Device.Get(CmdName.Pip) == "5"));
                 Assert.True(harness.PumpUntil(() => pip5.BackColor == Color.FromArgb(127, 255, 0)));
+                // the re-reads that the Reconfig notices start end before the panel goes
+                harness.PumpUntilQuiet();
             }
         }
 
