@@ -500,6 +500,8 @@ namespace DeviceCtrlLibrary
                             DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)dataGridViewInputConfig.Rows[nInput - 1].Cells["ColumnFilmMode"];
                             if (cell != null)
                             {
+                                // A reply shows in the cell without being sent again.
+                                bCellClicked = false;
                                 cell.Value = (nFilmMode == 1);
                                 cell.DataGridView.Refresh();
                             }

@@ -80,6 +80,20 @@ namespace Tests.Part001.DVS304
         }
 
         [Fact]
+        public void FilmModeTickedInTheGridIsSentOnce()
+        {
+            DataGridView grid = ui.Field<DataGridView>("dataGridViewInputConfig");
+            DataGridViewCell cell = ui.Ui(() => grid.Rows[0].Cells["ColumnFilmMode"]);
+            int sets = Sent(CmdName.FilmMode, CmdType.Set);
+            // a click on the cell: the mouse goes down on it, then the tick changes its value
+            ui.Call("dataGridViewInputConfig_CellMouseDown", grid,
+                    new DataGridViewCellMouseEventArgs(cell.ColumnIndex, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            ui.Ui(() => cell.Value = !Convert.ToBoolean(cell.Value));
+            ui.WaitQuiet();
+            Assert.Equal(sets + 1, Sent(CmdName.FilmMode, CmdType.Set));
+        }
+
+        [Fact]
         public void ConfigurationIsSavedAndRestored()
         {
             string local = Path.Combine(Path.GetTempPath(), "dvs304-config-" + Guid.NewGuid().ToString("N"));
