@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DeviceCtrlLibrary
@@ -325,6 +326,12 @@ namespace DeviceCtrlLibrary
                     int nInput = e.RowIndex + 1;
                     DVS510Input input = mDVS510Data.GetInput(nInput);
                     object objValue = mDataGridViewIOConfig.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    // Under Mono an edited combo cell holds the chosen item's text: the item is found by it.
+                    DataGridViewComboBoxCell comboCell = mDataGridViewIOConfig.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewComboBoxCell;
+                    if (comboCell != null && objValue is string)
+                    {
+                        objValue = comboCell.Items.Cast<object>().FirstOrDefault(item => item.ToString() == (string)objValue);
+                    }
                     switch (mDataGridViewIOConfig.Columns[e.ColumnIndex].Name)
                     {
                         case "ColumnFilmMode":

@@ -160,6 +160,28 @@ namespace Tests.Part001.DVS510
         }
 
         [Fact]
+        public void ChoicesInTheIOGridAreSent()
+        {
+            using (PanelHarness h = PanelHarness.Start("DVS510"))
+            {
+                Field<TabControl>(h, "tabControlMain").SelectedTab = Field<TabPage>(h, "tabIOConfig");
+                DataGridView grid = Field<DataGridView>(h, "mDataGridViewIOConfig");
+                // input 5 (row 4): an item chosen in a cell's combo box, kept when the grid moves on
+                foreach (string column in new[] { "ColumnVideoType", "ColumnEdidEmulation" })
+                {
+                    grid.CurrentCell = grid.Rows[4].Cells[column];
+                    grid.BeginEdit(true);
+                    ((ComboBox)grid.EditingControl).SelectedIndex = 2;
+                    grid.CurrentCell = grid.Rows[4].Cells["ColumnInput"];
+                    h.PumpUntilQuiet();
+                }
+                Assert.Equal("5,3", string.Join(",", h.Device.Received.Last(c => c.TxClass == CmdName.InpVidType && c.TxType == CmdType.Set).TxParams));
+                EdidEmulation chosen = (EdidEmulation)((DataGridViewComboBoxCell)grid.Rows[4].Cells["ColumnEdidEmulation"]).Items[2];
+                Assert.Equal(chosen.EdidId.ToString(), h.Device.Get(CmdName.EDIDEmulation, 5));
+            }
+        }
+
+        [Fact]
         public void ConfigurationIsSavedAndRestoredThroughTheConfigDialog()
         {
             string local = Path.Combine(Path.GetTempPath(), "dvs510-config-" + Guid.NewGuid().ToString("N"));
