@@ -156,7 +156,8 @@ namespace DeviceCtrlLibrary
         }
 
         /// <summary>
-        /// Shows the editor over the sub-item with the sub-item's text and gives it the focus.
+        /// Shows the editor over the sub-item with the sub-item's text (an up-down also its value)
+        /// and gives it the focus.
         /// </summary>
         public void StartEditing(Control c, ListViewItem item, int subItem)
         {
@@ -180,6 +181,13 @@ namespace DeviceCtrlLibrary
 
             itemIndex = item;
             subItemIndex = subItem;
+            // An up-down steps from its Value, which its Text does not set under Mono.
+            NumericUpDown upDown = c as NumericUpDown;
+            decimal number;
+            if (upDown != null && decimal.TryParse(c.Text, out number))
+            {
+                upDown.Value = Math.Max(upDown.Minimum, Math.Min(upDown.Maximum, number));
+            }
             if (editor != c)
             {
                 editor = c;

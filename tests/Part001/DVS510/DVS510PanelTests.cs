@@ -160,6 +160,21 @@ namespace Tests.Part001.DVS510
         }
 
         [Fact]
+        public void ListEditorArrowStepsTheShownValue()
+        {
+            using (PanelHarness h = PanelHarness.Start("DVS510"))
+            {
+                ExtendedListView images = Field<ExtendedListView>(h, "lsvImageControls");
+                Handler(h, "lsvPictureControls_SubItemClicked", images,
+                        new ExtendedSubItemEventArgs(DVS510Mgr.FindListViewItem(images, CmdName.Brightness), 1));
+                Field<NumericUpDnWithUpDnBtnEventHandlers>(h, "numericUpDnImageCtrls").UpButton();
+                h.PumpUntilQuiet();
+                Assert.Equal("65", h.Device.Get(CmdName.Brightness, 5));
+                Assert.Equal("65", Row(h, "lsvImageControls", CmdName.Brightness));
+            }
+        }
+
+        [Fact]
         public void ChoicesInTheIOGridAreSent()
         {
             using (PanelHarness h = PanelHarness.Start("DVS510"))
