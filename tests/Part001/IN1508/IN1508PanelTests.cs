@@ -180,12 +180,8 @@ namespace Tests.Part001.IN1508
                     {
                         if (form is Config)
                         {
+                            // the dialog as it opens: all settings
                             ((Config)form).PathFolder = local;
-                            CheckBox box = form.Controls.OfType<CheckBox>().FirstOrDefault(c => c.Text == "Box settings");
-                            if (box != null)
-                            {
-                                box.Checked = true;
-                            }
                             Click(form, "OK");
                             return true;
                         }
