@@ -160,6 +160,43 @@ namespace Tests.Part001.DVS510
         }
 
         [Fact]
+        public void ListEditorArrowStepsTheShownValue()
+        {
+            using (PanelHarness h = PanelHarness.Start("DVS510"))
+            {
+                ExtendedListView images = Field<ExtendedListView>(h, "lsvImageControls");
+                Handler(h, "lsvPictureControls_SubItemClicked", images,
+                        new ExtendedSubItemEventArgs(DVS510Mgr.FindListViewItem(images, CmdName.Brightness), 1));
+                Field<NumericUpDnWithUpDnBtnEventHandlers>(h, "numericUpDnImageCtrls").UpButton();
+                h.PumpUntilQuiet();
+                Assert.Equal("65", h.Device.Get(CmdName.Brightness, 5));
+                Assert.Equal("65", Row(h, "lsvImageControls", CmdName.Brightness));
+            }
+        }
+
+        [Fact]
+        public void ChoicesInTheIOGridAreSent()
+        {
+            using (PanelHarness h = PanelHarness.Start("DVS510"))
+            {
+                Field<TabControl>(h, "tabControlMain").SelectedTab = Field<TabPage>(h, "tabIOConfig");
+                DataGridView grid = Field<DataGridView>(h, "mDataGridViewIOConfig");
+                // input 5 (row 4): an item chosen in a cell's combo box, kept when the grid moves on
+                foreach (string column in new[] { "ColumnVideoType", "ColumnEdidEmulation" })
+                {
+                    grid.CurrentCell = grid.Rows[4].Cells[column];
+                    grid.BeginEdit(true);
+                    ((ComboBox)grid.EditingControl).SelectedIndex = 2;
+                    grid.CurrentCell = grid.Rows[4].Cells["ColumnInput"];
+                    h.PumpUntilQuiet();
+                }
+                Assert.Equal("5,3", string.Join(",", h.Device.Received.Last(c => c.TxClass == CmdName.InpVidType && c.TxType == CmdType.Set).TxParams));
+                EdidEmulation chosen = (EdidEmulation)((DataGridViewComboBoxCell)grid.Rows[4].Cells["ColumnEdidEmulation"]).Items[2];
+                Assert.Equal(chosen.EdidId.ToString(), h.Device.Get(CmdName.EDIDEmulation, 5));
+            }
+        }
+
+        [Fact]
         public void ConfigurationIsSavedAndRestoredThroughTheConfigDialog()
         {
             string local = Path.Combine(Path.GetTempPath(), "dvs510-config-" + Guid.NewGuid().ToString("N"));
