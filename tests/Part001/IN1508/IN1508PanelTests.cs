@@ -162,7 +162,7 @@ namespace Tests.Part001.IN1508
         private static void Run(PanelHarness h, string menuItem)
         {
             h.Panel.SaveRestoreConfiguration(new ToolStripMenuItem(menuItem), EventArgs.Empty);
-            Assert.True(h.PumpUntil(() => Globals.processDone));
+            Assert.True(h.PumpUntil(() => Globals.processDone, 10000));
         }
 
         [Fact]
@@ -221,6 +221,8 @@ namespace Tests.Part001.IN1508
             }
             finally
             {
+                // the save works in the chosen folder
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
                 try
                 {
                     Directory.Delete(local, true);
