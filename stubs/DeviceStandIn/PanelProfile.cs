@@ -51,6 +51,9 @@ namespace DeviceStandIn
         /// <summary>Echo prefix each reply starts with (RxTag); the command's name where none is given.</summary>
         public readonly Dictionary<CmdName, string> Tags = new Dictionary<CmdName, string>();
 
+        /// <summary>Commands after whose Set the device sends a Reconfig notice (the current input's settings changed).</summary>
+        public readonly HashSet<CmdName> ReconfigAfter = new HashSet<CmdName>();
+
         /// <summary>Range of a command's value, given to the panel's GetCmdMinMaxEvent.</summary>
         public readonly Dictionary<CmdName, KeyValuePair<int, int>> Ranges = new Dictionary<CmdName, KeyValuePair<int, int>>();
 
@@ -97,18 +100,16 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// Replies the device sends on its own after answering a command (a Reconfig notice after an
-        /// input switch, say); none by default.
+        /// Replies the device sends on its own after answering a command: a Reconfig notice after a
+        /// Set of a command in ReconfigAfter, else none.
         /// </summary>
         public virtual IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
         {
+            if (type == CmdType.Set && ReconfigAfter.Contains(name))
+            {
+                return new[] { new RespEntry(CmdName.Reconfig, "Reconfig", "Reconfig", true) };
+            }
             return new RespEntry[0];
-        }
-
-        /// <summary>The Reconfig notice a device sends when the current input's settings change.</summary>
-        protected static IEnumerable<RespEntry> Reconfig()
-        {
-            return new[] { new RespEntry(CmdName.Reconfig, "Reconfig", "Reconfig", true) };
         }
 
         /// <summary>

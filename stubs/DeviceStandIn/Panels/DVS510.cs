@@ -9,7 +9,6 @@
 // - ListFilesInDirectory: the file listing, ending with "Bytes Left" (its echo);
 // - after an input switch the device sends a Reconfig notice (the panel then asks again).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using DeviceCtrlLibrary;
 
@@ -26,6 +25,7 @@ namespace DeviceStandIn.Panels
             Inputs = 10;
             Outputs = 1;
             FirmwareVersion = "1.00";
+            ReconfigAfter.UnionWith(new[] { CmdName.InputSelect, CmdName.InputSelectVideo, CmdName.InputSelectAudio });
 
             // inputs, PIP, identity
             Value(CmdName.InputSelect, "5", tag: "All", min: 1, max: 10);
@@ -204,15 +204,6 @@ namespace DeviceStandIn.Panels
                     return Answer(name, TagOf(name) + preset + "," + device.Get(name, preset));
             }
             return null;
-        }
-
-        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
-        {
-            if (type == CmdType.Set && (name == CmdName.InputSelect || name == CmdName.InputSelectVideo || name == CmdName.InputSelectAudio))
-            {
-                return Reconfig();
-            }
-            return base.Notices(device, name, type);
         }
     }
 }

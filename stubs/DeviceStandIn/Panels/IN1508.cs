@@ -8,7 +8,6 @@
 // - ListFilesInDirectory: the listing, whose echo is "GMT";
 // - after an input switch or a reset the device sends a Reconfig notice (the panel then asks again).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using DeviceCtrlLibrary;
 
@@ -25,6 +24,7 @@ namespace DeviceStandIn.Panels
             Inputs = 8;
             Outputs = 1;
             FirmwareVersion = "2.31";
+            ReconfigAfter.UnionWith(new[] { CmdName.InputSelect, CmdName.InputSelectVideo, CmdName.InputSelectAudio, CmdName.ResetIN1508, CmdName.ResetPicImgPosSize });
 
             Value(CmdName.FirmwareVersion, "2.31", tag: "Ver");
             Value(CmdName.ScalerVer, "Ver1.02 Ver1.00 Ver2.05", tag: "Scl");
@@ -136,17 +136,6 @@ namespace DeviceStandIn.Panels
                     return Answer(name, device.Get(name));
             }
             return null;
-        }
-
-        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
-        {
-            if (type == CmdType.Set &&
-                (name == CmdName.InputSelect || name == CmdName.InputSelectVideo || name == CmdName.InputSelectAudio ||
-                 name == CmdName.ResetIN1508 || name == CmdName.ResetPicImgPosSize))
-            {
-                return Reconfig();
-            }
-            return base.Notices(device, name, type);
         }
     }
 }

@@ -8,7 +8,6 @@
 //   TextFont: "TF*<font file>" ("TF*0" = default font); ImageCapture writes the image file;
 // - after an input switch or a PIP Set the device sends a Reconfig notice (the panel then asks again).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using DeviceCtrlLibrary;
@@ -26,6 +25,7 @@ namespace DeviceStandIn.Panels
             Inputs = 7;
             Outputs = 1;
             FirmwareVersion = "1.03";
+            ReconfigAfter.UnionWith(new[] { CmdName.InputSelect, CmdName.Pip });
 
             Value(CmdName.InputSelect, "1");
             Value(CmdName.Pip, "0");
@@ -159,15 +159,6 @@ namespace DeviceStandIn.Panels
                     return Answer(name, TagOf(name) + first);
             }
             return null;
-        }
-
-        public override IEnumerable<RespEntry> Notices(Device device, CmdName name, CmdType type)
-        {
-            if (type == CmdType.Set && (name == CmdName.InputSelect || name == CmdName.Pip))
-            {
-                return Reconfig();
-            }
-            return base.Notices(device, name, type);
         }
     }
 }
