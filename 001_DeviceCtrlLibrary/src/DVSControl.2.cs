@@ -894,6 +894,7 @@ namespace DeviceCtrlLibrary
                                         strErrMsg = DeviceStrings.DeviceResponseError;
                                     }
 
+                                    Globals.WaitForWaitDialog();
                                     MessageBox.Show(strErrMsg, Globals.AssemblyTitle);
                                     OnDisconnectEvent(this, new EventArgs());
                                 }                                        
@@ -922,6 +923,7 @@ namespace DeviceCtrlLibrary
                                         strErrMsg = DeviceStrings.DeviceResponseError;
                                     }
 
+                                    Globals.WaitForWaitDialog();
                                     MessageBox.Show(strErrMsg, Globals.AssemblyTitle);
                                     OnDisconnectEvent(this, new EventArgs());
                                 }

@@ -762,6 +762,7 @@ namespace DeviceCtrlLibrary
                                         message = "The device is responding with errors.  The program will disconnect from the device.\n\nPlease check the connection and try to reconnect.";
                                     }
                                     
+                                    Globals.WaitForWaitDialog();
                                     MessageBox.Show(message, Globals.AssemblyTitle);
                                     this.OnDisconnectEvent(this, new EventArgs());
                                 }
@@ -791,6 +792,7 @@ namespace DeviceCtrlLibrary
                                         message = "The device is not responding.  The program will disconnect from the device.\n\nPlease check the connection and try to reconnect.";
                                     }
                                    
+                                    Globals.WaitForWaitDialog();
                                     MessageBox.Show(message, Globals.AssemblyTitle);
                                     this.OnDisconnectEvent(this, new EventArgs());
                                 }

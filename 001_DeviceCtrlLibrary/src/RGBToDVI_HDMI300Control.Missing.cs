@@ -55,7 +55,6 @@ namespace DeviceCtrlLibrary
         private ViewPort viewPort = new ViewPort(false);
         private Rectangle mRectControl = new Rectangle(new Point(-1, -1), new Size(-1, -1));
         private string firmwareVersion = "0.0";
-        private Thread mWaitDialogThread;
         #endregion
 
         #region Delegates
@@ -472,7 +471,6 @@ namespace DeviceCtrlLibrary
             Thread thread = new Thread(new ParameterizedThreadStart(Globals.ShowWaitDialog));
             thread.Name = "Wait Dialog Thread";
             thread.IsBackground = true;
-            mWaitDialogThread = thread;
             thread.Start(waitData);
         }
 
@@ -608,6 +606,7 @@ namespace DeviceCtrlLibrary
                             if (nNumOfResponseErrorResp >= 3)
                             {
                                 Globals.processDone = true;
+                                Globals.WaitForWaitDialog();
                                 MessageBox.Show("The device is responding with errors.  The program will disconnect from the device.\n\nPlease check the connection and try to reconnect.", Globals.AssemblyTitle);
                                 OnDisconnectEvent(this, new EventArgs());
                             }
@@ -622,14 +621,7 @@ namespace DeviceCtrlLibrary
                             Globals.processDone = true;
                             if (bCritical)
                             {
-                                // The wait dialog runs a modal loop on its own thread; under Mono a message
-                                // box opened beside it takes the windows down, so the dialog is closed first
-                                // (processDone set again: a dialog still starting clears it).
-                                while (mWaitDialogThread != null && !mWaitDialogThread.Join(10))
-                                {
-                                    Globals.processDone = true;
-                                    Application.DoEvents();
-                                }
+                                Globals.WaitForWaitDialog();
                                 MessageBox.Show("The device is not responding.  The program will disconnect from the device.\n\nPlease check the connection and try to reconnect.", Globals.AssemblyTitle);
                                 OnDisconnectEvent(this, new EventArgs());
                             }

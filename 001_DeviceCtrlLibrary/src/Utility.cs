@@ -138,6 +138,9 @@ namespace DeviceCtrlLibrary
 
     public static frmProgressWait frmProgWait = null;
 
+    // The thread that runs the latest wait dialog; WaitForWaitDialog waits for it to end.
+    private static Thread waitDialogThread = null;
+
     /// <summary>
     /// Takes an Object so it can serve as a thread start routine; ShowDialog blocks until the form
     /// closes.
@@ -146,6 +149,7 @@ namespace DeviceCtrlLibrary
     {          
       try
       {
+        waitDialogThread = Thread.CurrentThread;
         WaitData waitInfoData = (WaitData)waitData;
         processDone = false;
         frmProgressWait frmWait = new frmProgressWait(waitInfoData);
@@ -165,6 +169,21 @@ namespace DeviceCtrlLibrary
         // Any failure, including a wrong argument type, is only written to the console and never
         // rethrown.
         System.Console.WriteLine(err.Message);
+      }
+    }
+
+    /// <summary>
+    /// Closes the wait dialog and returns once its thread has ended. Under Mono a message box
+    /// opened beside the dialog's modal loop takes the windows down. processDone is set again on
+    /// each pass, since a dialog still starting clears it.
+    /// </summary>
+    public static void WaitForWaitDialog()
+    {
+      Thread thread = waitDialogThread;
+      while (thread != null && !thread.Join(10))
+      {
+        processDone = true;
+        Application.DoEvents();
       }
     }
 
