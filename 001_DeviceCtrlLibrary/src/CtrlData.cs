@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 
 namespace DeviceCtrlLibrary
 {
@@ -137,9 +138,9 @@ namespace DeviceCtrlLibrary
                 double result = 0.0;
                 try
                 {
-                    // TryParse uses the current culture. Under a culture whose decimal separator
-                    // is a comma, "1.3" does not parse as 1.3.
-                    double.TryParse(FirmwareVersion, out result);
+                    // TryParse uses the invariant culture, so "1.3" parses as 1.3 whatever the
+                    // current culture's decimal separator is.
+                    double.TryParse(FirmwareVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
 
                 }
                 catch (Exception pe)
