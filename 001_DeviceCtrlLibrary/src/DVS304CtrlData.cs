@@ -616,7 +616,7 @@ namespace DeviceCtrlLibrary
                 {
                     lock (mTxCommandQueue.SyncRoot)
                     {
-                        cmdCq = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
+                        cmdCq = (mTxCommandQueue.Count > 0) ? (CtrlCmdEventArgs)mTxCommandQueue.Peek() : null;
                     }
                 }
             }
@@ -638,7 +638,7 @@ namespace DeviceCtrlLibrary
                 {
                     lock (mTxCommandQueue.SyncRoot)
                     {
-                        cmdCq = (CtrlCmdEventArgs)mTxCommandQueue.Dequeue();
+                        cmdCq = (mTxCommandQueue.Count > 0) ? (CtrlCmdEventArgs)mTxCommandQueue.Dequeue() : null;
                     }
                 }
             }
