@@ -268,7 +268,7 @@ namespace DeviceCtrlLibrary
             }
             catch (Exception exc)
             {
-                LogException(exc.Message, MethodBase.GetCurrentMethod().Name);
+                System.Diagnostics.Debug.WriteLine(string.Format("Method: {0}, Ex: {1}", MethodBase.GetCurrentMethod().Name, exc.Message));
             }
         }
 
