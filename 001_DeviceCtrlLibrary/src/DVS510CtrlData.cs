@@ -1231,7 +1231,8 @@ namespace DeviceCtrlLibrary
 			{
 				lock (mTxCommandQueue.SyncRoot)
 				{
-					command = mTxCommandQueue.Dequeue();
+					if (mTxCommandQueue.Count > 0)
+						command = mTxCommandQueue.Dequeue();
 				}
 			}
 			return command;
@@ -1249,7 +1250,8 @@ namespace DeviceCtrlLibrary
 					{
 						// Peek leaves the command in place. The consumer must call DequeueCommand
 						// after handling it, or the same command is returned again.
-						command = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
+						if (mTxCommandQueue.Count > 0)
+							command = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
 					}
 				}
             return command;
