@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 
 namespace DeviceCtrlLibrary
 {
@@ -350,7 +351,7 @@ namespace DeviceCtrlLibrary
             double dblFirmwareVersion;
             try
             {
-                if (double.TryParse(strFirmwareVersion, out dblFirmwareVersion) == false)
+                if (double.TryParse(strFirmwareVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out dblFirmwareVersion) == false)
                 {
                     dblFirmwareVersion = double.NaN;
                 }
