@@ -675,8 +675,17 @@ namespace DeviceCtrlLibrary
             {
                 LogException(ex.Message, MethodBase.GetCurrentMethod().Name);
                 // startUp is cleared on failure so IsQueryRequired can become true again.
-                // QueryDeviceStatus is not reset on this path.
+                // QueryDeviceStatus is reset and the wait dialog is closed on this path too.
                 startUp = false;
+
+                OnStartWaitDialogTimerEvent(this, new EventArgs());
+                OnStartCheckConnectAliveEvent(this, new EventArgs());
+
+                if (mDVS304Data != null)
+                {
+                    mDVS304Data.QueryDeviceStatus = QueryStatus.QueryDone;
+                }
+                KillWaitDialog();
             }
         }
 
