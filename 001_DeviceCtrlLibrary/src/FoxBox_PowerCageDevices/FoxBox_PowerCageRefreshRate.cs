@@ -70,7 +70,7 @@ namespace DeviceCtrlLibrary.FoxBox_PowerCageDevices
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_eRefreshRate.GetHashCode();
         }
     }
 }
