@@ -153,9 +153,12 @@ namespace DeviceCtrlLibrary.FoxBox_PowerCageDevices
                 return false;
             }
 
-            // This dereferences both refresh rate lists, so comparing a resolution whose
-            // RefreshRateList was never assigned throws NullReferenceException rather than
-            // returning false.
+            // A resolution whose RefreshRateList was never assigned equals only another such
+            // resolution with the same Resolution value.
+            if (this.m_refreshRatesList == null || res.m_refreshRatesList == null)
+            {
+                return (this.m_refreshRatesList == res.m_refreshRatesList) && (this.m_eResolution == res.m_eResolution);
+            }
             bool bSameRates = (this.m_refreshRatesList.Count == res.m_refreshRatesList.Count);
             if (!bSameRates)
             {
@@ -180,7 +183,7 @@ namespace DeviceCtrlLibrary.FoxBox_PowerCageDevices
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_eResolution.GetHashCode();
         }
     }
 }
