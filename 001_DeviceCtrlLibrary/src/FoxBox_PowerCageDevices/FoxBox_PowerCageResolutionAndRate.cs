@@ -64,9 +64,9 @@ namespace DeviceCtrlLibrary.FoxBox_PowerCageDevices
 
         public override int GetHashCode()
         {
-            // The base hash is per instance, so two pairs that Equals treats as the same almost
-            // always hash differently.
-            return base.GetHashCode() ^ m_nSIDCmdValue;
+            // The hash uses only the command value, so two pairs that Equals treats as the same
+            // always hash the same.
+            return m_nSIDCmdValue;
         }
 
     }
