@@ -994,7 +994,7 @@ namespace DeviceCtrlLibrary
         #region Exception Handling
         /// <summary>
         /// Newlines are flattened so each entry stays on one line. strError is built but only the
-        /// raw message is passed on. A failure here recurses into this method.
+        /// raw message is passed on. A failure here is written to the console.
         /// </summary>
         public void LogException(string ex, string exMethod)
         {
@@ -1007,7 +1007,7 @@ namespace DeviceCtrlLibrary
             }
             catch (Exception e)
             {
-                LogException(e.Message, MethodBase.GetCurrentMethod().Name);
+                Console.WriteLine(e.Message);
             }
         }
         #endregion
