@@ -38,7 +38,7 @@ namespace DeviceCtrlLibrary
 
                 // Rows are Stride bytes apart, and Stride may exceed scan.Length, so each row is
                 // copied to its own offset.
-                Marshal.Copy( scan, 0, (System.IntPtr)( (int)bmpdata.Scan0 + bmpdata.Stride * y ), scan.Length );
+                Marshal.Copy( scan, 0, (System.IntPtr)( (long)bmpdata.Scan0 + (long)bmpdata.Stride * y ), scan.Length );
             }
 
             dst.UnlockBits( bmpdata );
