@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -110,9 +111,9 @@ namespace DeviceCtrlLibrary
                                         {
                                             String strHWVersion = objResList.GetAttribute("HWVer");
                                             double nHWVersion;
-                                            // Parsed with the current culture, so the decimal
-                                            // separator follows the machine's settings.
-                                            if (double.TryParse(strHWVersion, out nHWVersion))
+                                            // Parsed with the invariant culture, so the decimal
+                                            // separator is always a dot.
+                                            if (double.TryParse(strHWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nHWVersion))
                                             {
                                                 oResolution.HWVersion = nHWVersion;
                                             }
@@ -121,7 +122,7 @@ namespace DeviceCtrlLibrary
                                         {
                                             String strFWVersion = objResList.GetAttribute("FWVer");
                                             double nFWVersion;
-                                            if (double.TryParse(strFWVersion, out nFWVersion))
+                                            if (double.TryParse(strFWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nFWVersion))
                                             {
                                                 oResolution.FWVersion = nFWVersion;
                                             }
@@ -149,7 +150,7 @@ namespace DeviceCtrlLibrary
                                         {
                                             String strHWVersion = objResList.GetAttribute("HWVer");
                                             double nHWVersion;
-                                            if (double.TryParse(strHWVersion, out nHWVersion))
+                                            if (double.TryParse(strHWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nHWVersion))
                                             {
                                                 oRefreshRate.HWVersion = nHWVersion;
                                             }
@@ -158,7 +159,7 @@ namespace DeviceCtrlLibrary
                                         {
                                             String strFWVersion = objResList.GetAttribute("FWVer");
                                             double nFWVersion;
-                                            if (double.TryParse(strFWVersion, out nFWVersion))
+                                            if (double.TryParse(strFWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nFWVersion))
                                             {
                                                 oRefreshRate.FWVersion = nFWVersion;
                                             }
@@ -197,7 +198,7 @@ namespace DeviceCtrlLibrary
                                                 {
                                                     String strHWVersion = objRRList.GetAttribute("HWVer");
                                                     double nHWVersion;
-                                                    if (double.TryParse(strHWVersion, out nHWVersion))
+                                                    if (double.TryParse(strHWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nHWVersion))
                                                     {
                                                         refreshRate.HWVersion = nHWVersion;
                                                     }
@@ -206,7 +207,7 @@ namespace DeviceCtrlLibrary
                                                 {
                                                     String strFWVersion = objRRList.GetAttribute("FWVer");
                                                     double nFWVersion;
-                                                    if (double.TryParse(strFWVersion, out nFWVersion))
+                                                    if (double.TryParse(strFWVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out nFWVersion))
                                                     {
                                                         refreshRate.FWVersion = nFWVersion;
                                                     }
