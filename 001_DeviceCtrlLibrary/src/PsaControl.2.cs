@@ -835,7 +835,7 @@ namespace DeviceCtrlLibrary
                         // prefix. Each prefix is removed before parsing. For example, "Vid3"
                         // becomes "3".
                         string[] partRxData = System.Text.RegularExpressions.Regex.Split(infoResp.RxData, "\\s+");
-                        if (partRxData.GetLength(0) > 1)
+                        if (partRxData.GetLength(0) > 6)
                         {
                             int selInp = -1;
                             // A field that fails to parse leaves its variable at 0, not -1,
