@@ -355,7 +355,7 @@ namespace DeviceCtrlLibrary
 						PsaInput inpData = (PsaInput)psaData.GetInput(inpSelect);
 						if (inpData != null)
 						{
-							inpData.PixelPhase = totalPixel;
+							inpData.TotalPixel = totalPixel;
 
 							CleanLsvInpSettingItem(totalPixelResp);
 							UpdateLsvInpSettingItem(CmdName.TotalPixel, totalPixel);
@@ -403,7 +403,7 @@ namespace DeviceCtrlLibrary
 						PsaInput inpData = (PsaInput)psaData.GetInput(inpSelect);
 						if (inpData != null)
 						{
-							inpData.PixelPhase = activePixel;
+							inpData.ActivePixel = activePixel;
 
 							CleanLsvInpSettingItem(activePixelResp);
 							UpdateLsvInpSettingItem(CmdName.ActivePixel, activePixel);
@@ -499,7 +499,7 @@ namespace DeviceCtrlLibrary
 						PsaInput inpData = (PsaInput)psaData.GetInput(inpSelect);
 						if (inpData != null)
 						{
-							inpData.ActiveLine = horzStart;
+							inpData.HorzStart = horzStart;
 
 							CleanLsvInpSettingItem(horzStartResp);
 							UpdateLsvInpSettingItem(CmdName.HorzStart, horzStart);
@@ -547,7 +547,7 @@ namespace DeviceCtrlLibrary
 						PsaInput inpData = (PsaInput)psaData.GetInput(inpSelect);
 						if (inpData != null)
 						{
-							inpData.ActiveLine = vertStart;
+							inpData.VertStart = vertStart;
 
 							CleanLsvInpSettingItem(vertStartResp);
 							UpdateLsvInpSettingItem(CmdName.VertStart, vertStart);
