@@ -1369,8 +1369,10 @@ namespace DeviceCtrlLibrary
 		private void btnUserPresetSave_Click(Object sender, EventArgs e)
 		{
 			// Save slots are numbered from 1, so slot n is stored at array index n-1. With nothing
-			// selected, preset is 0 and the lookup index is -1.
+			// selected, preset is 0 and nothing is saved.
 			int preset = cmbUserPresetSave.SelectedIndex + 1;
+			if (preset < 1)
+				return;
 
 			// A value of 1 in the array marks a slot that already holds a preset. The user is
 			// asked before it is overwritten, and answering No cancels the save.
@@ -1413,6 +1415,8 @@ namespace DeviceCtrlLibrary
 		private void btnInpPresetSave_Click(Object sender, EventArgs e)
 		{
 			int preset = cmbInpPresetSave.SelectedIndex + 1;
+			if (preset < 1)
+				return;
 
 			// The input presets use the same numbering from 1 and the same overwrite prompt as the
 			// user presets.
