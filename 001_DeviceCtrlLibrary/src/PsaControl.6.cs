@@ -49,8 +49,8 @@ namespace DeviceCtrlLibrary
 		#region Form5 Scan Convert events & methods
 		private void lsvScanImageControls_SubItemClicked(object sender, ExtendedSubItemEventArgs e)
 		{
-            numUpDownImageControls.Minimum = 0;
-            numUpDownImageControls.Maximum = 4095;
+            numUpDownScanImageControls.Minimum = 0;
+            numUpDownScanImageControls.Maximum = 4095;
 			lsvScanImageControls.StartEditing(numUpDownScanImageControls, e.Item, 1);
 		}
 
