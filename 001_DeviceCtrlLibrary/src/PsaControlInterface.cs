@@ -322,10 +322,10 @@ namespace DeviceCtrlLibrary
                 auxGroupBoxTestPattern.Enabled = admin;
                 // EnableAdminControls runs after the connection and firmware checks in
                 // InitDeviceControl. The values it sets for btnPreviewCaptureImage and
-                // groupBoxMainAspectRatio replace the ones set there.
-                btnPreviewCaptureImage.Enabled = admin;
+                // groupBoxMainAspectRatio keep the connection and firmware conditions used there.
+                btnPreviewCaptureImage.Enabled = admin && connectionType == ConnectionType.Local;
 
-                groupBoxMainAspectRatio.Enabled = admin;
+                groupBoxMainAspectRatio.Enabled = admin && (IsAnnotator() ? FirmwareVersion >= 2.05 : FirmwareVersion >= 1.05);
 
                 // certain units do not have PIP
                 if (!IsAnnotator())
