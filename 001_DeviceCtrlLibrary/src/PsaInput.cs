@@ -96,9 +96,8 @@ namespace DeviceCtrlLibrary
                 {
                     isHorzVertStart = false;
                     isPixPhaseTotalPixel = false;
-                    // This test reads inpVidType rather than inpRealVidType, so the result depends
-                    // on the value InpVidType last stored.
-                    if (9 == inpVidType)
+                    // This test reads inpRealVidType, so type 9 also drops active pixel/line here.
+                    if (9 == inpRealVidType)
                     {
                         isActivePixelLine = false;
                     }
