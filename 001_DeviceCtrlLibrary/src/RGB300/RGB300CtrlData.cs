@@ -388,7 +388,10 @@ namespace DeviceCtrlLibrary.RGB300
             {
                 lock (mTxCommandQueue.SyncRoot)
                 {
-                    cmd = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
+                    if (mTxCommandQueue.Count > 0)
+                    {
+                        cmd = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
+                    }
                 }
             }
 
@@ -407,7 +410,10 @@ namespace DeviceCtrlLibrary.RGB300
             {
                 lock (mTxCommandQueue.SyncRoot)
                 {
-                    cmd = (CtrlCmdEventArgs)mTxCommandQueue.Dequeue();
+                    if (mTxCommandQueue.Count > 0)
+                    {
+                        cmd = (CtrlCmdEventArgs)mTxCommandQueue.Dequeue();
+                    }
                 }
             }
 
