@@ -628,6 +628,8 @@ namespace DeviceCtrlLibrary
 
         #region Error, Log, Exception Handling (Event Raisers and Display Properties for status)
 
+        private bool mbLoggingExceptionFailure;
+
         /// <summary>
         /// Line breaks are flattened to spaces so each error stays on a single log line.
         /// </summary>
@@ -641,9 +643,20 @@ namespace DeviceCtrlLibrary
             }
             catch (Exception exOnEx)
             {
-                // If raising the log event throws, this logs again recursively. A handler that
-                // throws every time would recurse without end.
-                LogException(exOnEx.Message, MethodBase.GetCurrentMethod().Name);
+                // If raising the log event throws, this logs once more. A second failure while
+                // doing so is dropped.
+                if (!mbLoggingExceptionFailure)
+                {
+                    mbLoggingExceptionFailure = true;
+                    try
+                    {
+                        LogException(exOnEx.Message, MethodBase.GetCurrentMethod().Name);
+                    }
+                    finally
+                    {
+                        mbLoggingExceptionFailure = false;
+                    }
+                }
             }
         }
 
