@@ -52,8 +52,9 @@ namespace Lanterex.Drivers.Catalog.Data_Objects
                         paramsChildNodes = childNode.ChildNodes;
                         foreach (XmlNode paramsChildNode in paramsChildNodes)
                         {
-                            // Every child of the group is handed to the factory, including
-                            // comments and whitespace nodes if the document keeps them.
+                            // Only element children of the group are handed to the factory;
+                            // comments and whitespace nodes are skipped.
+                            if (paramsChildNode.NodeType != XmlNodeType.Element) continue;
                             IntParameters.Add(IntParameter.Create(paramsChildNode));
                         }
                         break;
@@ -61,6 +62,7 @@ namespace Lanterex.Drivers.Catalog.Data_Objects
                         paramsChildNodes = childNode.ChildNodes;
                         foreach (XmlNode paramsChildNode in paramsChildNodes)
                         {
+                            if (paramsChildNode.NodeType != XmlNodeType.Element) continue;
                             StringParameters.Add(StringParameter.Create(paramsChildNode));
                         }
                         break;
@@ -68,6 +70,7 @@ namespace Lanterex.Drivers.Catalog.Data_Objects
                         paramsChildNodes = childNode.ChildNodes;
                         foreach (XmlNode paramsChildNode in paramsChildNodes)
                         {
+                            if (paramsChildNode.NodeType != XmlNodeType.Element) continue;
                             EnumParameters.Add(EnumParameter.Create(paramsChildNode));
                         }
                         break;
@@ -392,6 +395,7 @@ namespace Lanterex.Drivers.Catalog.Data_Objects
                         case enum_values:
                             foreach (XmlNode childvalueNode in childnode.ChildNodes)
                             {
+                                if (childvalueNode.NodeType != XmlNodeType.Element) continue;
                                 this.Items.Add(new EnumParameterItemValue(childvalueNode));
                             }
                             break;
