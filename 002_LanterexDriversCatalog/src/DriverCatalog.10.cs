@@ -214,9 +214,9 @@ namespace Lanterex.Drivers.Catalog
 					{
 						num5 = Convert.ToInt32(text11);
 						int num6 = this.FindItemIndex(this.listSerialManufacturer, num4);
-						// Index 0 is excluded here, so the manufacturer at position 0 never gets
-						// device types linked; the device type lookup below accepts 0.
-						if (num6 > 0)
+						// Index 0 is a valid position for both the manufacturer and the device
+						// type lookup.
+						if (num6 >= 0)
 						{
 							this.listSerialManufacturer[num6].AddDevicetypeID(num5);
 						}
@@ -675,14 +675,14 @@ namespace Lanterex.Drivers.Catalog
                         num3 = DriverCatalog.DEVICETYPE_OTHER;
                     }
                     int num4 = this.FindItemIndex(this.listEthernetManufacturer, num2);
-                    // Both lookups skip index 0, so the first manufacturer and first device type
-                    // in the Ethernet lists are never cross-linked.
-                    if (num4 > 0)
+                    // Both lookups accept index 0, so the first manufacturer and first device type
+                    // in the Ethernet lists are cross-linked as well.
+                    if (num4 >= 0)
                     {
                         this.listEthernetManufacturer[num4].AddDevicetypeID(num3);
                     }
                     num4 = this.FindItemIndex(this.listEthernetDeviceType, num3);
-                    if (num4 > 0)
+                    if (num4 >= 0)
                     {
                         this.listEthernetDeviceType[num4].AddManufacturerID(num2);
                     }
@@ -794,9 +794,10 @@ namespace Lanterex.Drivers.Catalog
                         {
                             text11 = text11 + model2.ModelName + ", ";
                         }
-                        // A duplicate Ethernet driver is only traced; its new model is not merged
-                        // into the existing descriptor as in the serial reader.
-                        if (this.listEthernetDriver.Contains(driver1) < 0)
+                        // For a duplicate Ethernet driver, its new model is merged into the
+                        // existing descriptor as in the serial reader.
+                        int num12 = this.listEthernetDriver.Contains(driver1);
+                        if (num12 < 0)
                         {
                             this.listEthernetDriver.Add(driver1);
                             if (text11.Length == 0)
@@ -808,6 +809,10 @@ namespace Lanterex.Drivers.Catalog
                                 text11 = text11.Remove(text11.Length - 2);
                                 this.dataTracerForm.ShowTraceData(" Add Ethernet Driver: " + driver1.DriverFileName + " Driver Models: " + text11, "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
                             }
+                        }
+                        else if (!this.listEthernetDriver[num12].DriverDescriptor.Models.Contains(model1))
+                        {
+                            this.listEthernetDriver[num12].DriverDescriptor.Models.Add(model1);
                         }
                         else
                         {
