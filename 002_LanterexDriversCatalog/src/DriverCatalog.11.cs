@@ -105,7 +105,7 @@ namespace Lanterex.Drivers.Catalog
                     // resolved before this step.
                     int index = this.FindItemIndex(this.listMLLManufacturer, manufacturerId);
 
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         this.listMLLManufacturer[index].AddDevicetypeID(devicetypeId);
                     }
@@ -608,7 +608,7 @@ namespace Lanterex.Drivers.Catalog
                     // manufacturer id resolved above.
                     int index = this.FindItemIndex(this.listSerialManufacturer, manufacturerId);
 
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         this.listSerialManufacturer[index].AddDevicetypeID(devicetypeId);
                     }
