@@ -37,10 +37,10 @@ namespace Lanterex.Drivers.Catalog
             bool bMutexAcquired = false;
             try
             {
-                // WaitOne with no timeout blocks until the owner releases the mutex. If an owner
-                // exited without releasing it, AbandonedMutexException is thrown, and the outer
-                // catch logs it and returns false.
-                bMutexAcquired = waitForFileMutex.WaitOne();
+                // The wait blocks until the owner releases the mutex. If an owner exited without
+                // releasing it, this thread owns it all the same, so the read goes on and the
+                // mutex is released as usual.
+                bMutexAcquired = Utility.WaitForMutex(waitForFileMutex);
               
                 xmlReader = new XmlTextReader(strXMLFile);
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -51,6 +52,22 @@ namespace Lanterex.Drivers.Catalog
         public static long ConvertDateTimeToCTime(DateTime dateTime)
         {
             return (long)(dateTime.ToUniversalTime() - cTimeOrigin).TotalSeconds;
+        }
+
+        /// <summary>
+        /// Waits for a named mutex. When its last owner ended without releasing it, this thread
+        /// owns it all the same, so the wait counts as acquired and the caller releases it.
+        /// </summary>
+        public static bool WaitForMutex(Mutex mutex)
+        {
+            try
+            {
+                return mutex.WaitOne();
+            }
+            catch (AbandonedMutexException)
+            {
+                return true;
+            }
         }
 
         /// <summary>
