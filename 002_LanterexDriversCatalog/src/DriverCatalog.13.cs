@@ -23,12 +23,15 @@ namespace Lanterex.Drivers.Catalog
         {
             DateTime dtBefore = DateTime.Now;
 
-            // The flag is set before the lock is taken, so a concurrent second caller returns
-            // straight away. That caller may return before the first build has finished.
-            if(m_bAlreadyBuildDriverCatalog)
-                return;
+            // The flag is checked and set under the lock before the build starts, so of two
+            // concurrent callers only one builds. The other may return before that build has finished.
+            lock (lockThis)
+            {
+                if(m_bAlreadyBuildDriverCatalog)
+                    return;
 
-            m_bAlreadyBuildDriverCatalog = true;
+                m_bAlreadyBuildDriverCatalog = true;
+            }
 
             // The outer catalog lock is taken before each cache writer runs, and each writer takes
             // its named mutex first and then this same lock. This is safe only because C# monitors
@@ -354,10 +357,9 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    // WaitOne with no timeout blocks until the other holder releases. An abandoned
-                    // mutex raises AbandonedMutexException, which is caught below, and the file is
-                    // then left in place.
-                    serialApplicationLock = serialMutex.WaitOne();
+                    // The wait blocks until the other holder releases. A mutex whose owner ended
+                    // without releasing it is owned here all the same, and the file is deleted.
+                    serialApplicationLock = Utility.WaitForMutex(serialMutex);
 
                     if (System.IO.File.Exists(filePath))
                         System.IO.File.Delete(filePath);
