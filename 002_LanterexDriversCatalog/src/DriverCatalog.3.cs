@@ -845,6 +845,7 @@ namespace Lanterex.Drivers.Catalog
 
                             // The catalog is rebuilt and the refresh event sent only once, after
                             // the last file, and only if something was added.
+                            bDriverCatalogBusy = false;
                             if (driversWereAdded == true)
                             {
                                 this.BuildModelCatalog();
