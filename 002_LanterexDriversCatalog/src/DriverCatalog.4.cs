@@ -152,6 +152,7 @@ namespace Lanterex.Drivers.Catalog
 								tempbaddriver2.sz = state.mSize;
 								tempbaddriver2.ts = state.TimeStamp;
 								AddBadDriver(tempbaddriver2);
+								goto ethernetCountdown;
 							}
 
 							// The security resource is kept as a string on the driver object,
@@ -309,7 +310,7 @@ namespace Lanterex.Drivers.Catalog
 					}
 					else {
 						// This is the failure countdown. It is the same as the shared one at the
-						// end but does not touch bDriverCatalogBusy.
+						// end but only clears bDriverCatalogBusy and never sets it.
 						lock (totalLeftMutex) { //Read driver XML file failed. We need to remove the file from the total driver number we are expecting.
 							// The guard keeps the count from going below zero when more callbacks
 							// arrive than were expected.
@@ -359,6 +360,7 @@ namespace Lanterex.Drivers.Catalog
 								}
 
 
+								bDriverCatalogBusy = false;
 								// The catalogue is rebuilt and REFRESH is raised only when drivers
 								// were added, and the flag is cleared so the rebuild happens once.
 								if (driversWereAdded) {
@@ -378,6 +380,7 @@ namespace Lanterex.Drivers.Catalog
 
 			// This is the shared countdown for every path that did not return early, including
 			// unreadable packages and names with other extensions.
+			ethernetCountdown:
 			lock (totalLeftMutex) {
 				if (numberOfDriversLeft > 0) {
 					numberOfDriversLeft--;
@@ -823,6 +826,7 @@ namespace Lanterex.Drivers.Catalog
 								tempbaddriver.sz = state.mSize;
 								tempbaddriver.ts = state.TimeStamp;
 								AddBadDriver(tempbaddriver);
+								goto hidCountdown;
 							}
 
 							// The security resource is passed as a stream, unlike the Ethernet
@@ -954,6 +958,7 @@ namespace Lanterex.Drivers.Catalog
 
 			// This is the single countdown for every HID USB outcome, because this method has no
 			// early return.
+			hidCountdown:
 			bool lockTaken2 = false;
 			try {
 				Monitor.Enter(totalLeftMutex, ref lockTaken2);
