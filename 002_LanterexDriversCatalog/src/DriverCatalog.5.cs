@@ -244,6 +244,7 @@ namespace Lanterex.Drivers.Catalog
 
                         catch (Exception e)
                         {
+                            bMLLObjectExtracted = false;
                             Drvr xe = new Drvr();
                             Debug.WriteLine(e.Message + " (" + driverFileName + ")", "AddMLLDriverToStore");
                             xe.nm = driverFileName.ToLower();
@@ -290,6 +291,8 @@ namespace Lanterex.Drivers.Catalog
                             gc2MLLDriver.DriverPdfDataFile = driverInfoMemoryStream;
                         }
 
+                        if (bMLLObjectExtracted == true)
+                        {
                         bool isLocked = false ;
 
                         try
@@ -419,6 +422,7 @@ namespace Lanterex.Drivers.Catalog
                                 Monitor.Exit(listSerialDriverLock);
                             }
                         }
+                        }
                       //End of code to be locked
                     }
                 }
@@ -498,6 +502,8 @@ namespace Lanterex.Drivers.Catalog
                                     xmlFileMutex.ReleaseMutex();
                                 }
                             }
+
+                            bDriverCatalogBusy = false;
 
                             // The catalog is rebuilt and REFRESH is raised only if a driver was
                             // added since the last completion. The flag is reset so the next batch
@@ -991,6 +997,9 @@ namespace Lanterex.Drivers.Catalog
                             gc2MLLDriver.DriverPdfDataFile = driverInfoMemoryStream;
                             gc2MLLDriver.HelpAvailable = bHelpFile;
                         }
+
+                        if (gc2MLLDriver == null)
+                            return false;
 
                         bMLLObjectExtracted = true;
                         bool isLocked = false ;
