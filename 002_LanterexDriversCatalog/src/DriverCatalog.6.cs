@@ -461,9 +461,9 @@ namespace Lanterex.Drivers.Catalog
                         MemoryStream xmlStream = new MemoryStream(xmlFile);
                         if (bCompressedFile)
                         {
-                            // Serial packages are parsed here with the USB descriptor type, unlike
-                            // the serial descriptor used in the async path.
-                            HIDUSBDriverDescriptor driverDescriptor = new HIDUSBDriverDescriptor();
+                            // Serial packages are parsed here with the same descriptor type used
+                            // in the async path.
+                            DriverDescriptor driverDescriptor = new DriverDescriptor();
                             driverDescriptor.Load(xmlStream);
 
                             string SC = Utility.ConvertByteArrayToString(scFile);
