@@ -234,12 +234,12 @@ namespace Lanterex.Drivers.Catalog
                     {
                         dtInt = System.Convert.ToInt32(dtStr);
                         int mf_index = FindItemIndex(listEthernetManufacturer, mfInt);
-                        if (mf_index > 0)
+                        if (mf_index >= 0)
                         {
                             listEthernetManufacturer[mf_index].AddDevicetypeID(dtInt);
                         }
                         int dt_index = FindItemIndex(listEthernetDeviceType, dtInt);
-                        if (dt_index > 0)
+                        if (dt_index >= 0)
                         {
                             listEthernetDeviceType[dt_index].AddManufacturerID(mfInt);
                         }
@@ -328,6 +328,7 @@ namespace Lanterex.Drivers.Catalog
 
                         EthernetDriverDescriptor driverDescriptor = new EthernetDriverDescriptor();
                         EthernetModel model = new EthernetModel(modInt, modName, mfInt, mfName, dtInt, dtName, pwrUpInt, pwrDnInt, strDriverName, intDriverVersion);
+                        driverDescriptor.Models.Add(model);
 
                         System.Version extractedVersion = null;
                         // Each version attribute is parsed on its own. A missing or unparsable
@@ -375,8 +376,8 @@ namespace Lanterex.Drivers.Catalog
                         {
                             listEthernetDriver.Add(drvr);
                             string strModels = "";
-                            // For a newly created descriptor this list may be empty, which gives
-                            // the "Number of Models: 0" trace line.
+                            // For a newly created descriptor this list holds the model added
+                            // above; an empty list gives the "Number of Models: 0" trace line.
                             foreach (Model m in drvr.DriverDescriptor.Models)
                             {
                                 strModels += m.ModelName + ", ";
@@ -698,12 +699,12 @@ namespace Lanterex.Drivers.Catalog
                     {
                         dtInt = System.Convert.ToInt32(dtStr);
                         int mf_index = FindItemIndex(listHIDUSBManufacturer, mfInt);
-                        if (mf_index > 0)
+                        if (mf_index >= 0)
                         {
                             listHIDUSBManufacturer[mf_index].AddDevicetypeID(dtInt);
                         }
                         int dt_index = FindItemIndex(listHIDUSBDeviceType, dtInt);
-                        if (dt_index > 0)
+                        if (dt_index >= 0)
                         {
                             listHIDUSBDeviceType[dt_index].AddManufacturerID(mfInt);
                         }
