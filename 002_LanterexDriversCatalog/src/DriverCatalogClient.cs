@@ -65,7 +65,13 @@ namespace Lanterex.Drivers.Catalog
                     if (!Directory.Exists(defaultDriverPath))
                     {
                         DirectoryInfo di = null;
-                        di = Directory.CreateDirectory(defaultDriverPath);
+                        try
+                        {
+                            di = Directory.CreateDirectory(defaultDriverPath);
+                        }
+                        catch
+                        {
+                        }
                         if (di == null)
                         {
                             String errMsg = "The Lanterex Driver Package has not yet been installed.       \r\n" +
