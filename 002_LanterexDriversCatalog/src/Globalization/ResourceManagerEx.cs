@@ -234,14 +234,22 @@ namespace Lanterex.Drivers.Catalog.Globalization
 #endregion Get resource functions
 
         /// <summary>
-        /// Takes the first segment of the first manifest resource name; throws if the assembly
+        /// Takes the leading segments of the first manifest resource name that match this type's
+        /// namespace (at least the first segment); throws if the assembly
         /// embeds no resources.
         /// </summary>
         public static string GetNamespaceString()
         {
             string[] names = Assembly.GetExecutingAssembly().GetManifestResourceNames();
             string[] tempArrString = names[0].Split('.');
-            return tempArrString[0];
+            string[] nsParts = typeof(ResourceManagerEx).Namespace.Split('.');
+            int count = 1;
+            while (count < tempArrString.Length - 2 && count < nsParts.Length
+                && tempArrString[count] == nsParts[count])
+            {
+                count++;
+            }
+            return string.Join(".", tempArrString, 0, count);
         }
     }
 }
