@@ -75,6 +75,10 @@ namespace Lanterex.Drivers.Catalog
                 String szDateTimeStart = "<date_timestamp>";
                 Int32 nStart = szContent.IndexOf(szDateTimeStart);
                 Int32 nEnd = szContent.IndexOf("</date_timestamp>");
+                if (nStart < 0 || nEnd < nStart + szDateTimeStart.Length)
+                {
+                    return false;
+                }
                 String szLastTimeStatmp = szContent.Substring(nStart + szDateTimeStart.Length, nEnd - (nStart + szDateTimeStart.Length));
                 String szDriverXMLFilePath = Utility.GetDriverInstallationFolderPath();
                 szDriverXMLFilePath += "\\driverstamp.xml";
@@ -171,6 +175,10 @@ namespace Lanterex.Drivers.Catalog
                 String szDateTimeStart = "<date_timestamp>";
                 Int32 nStart = szContent.IndexOf(szDateTimeStart);
                 Int32 nEnd = szContent.IndexOf("</date_timestamp>");
+                if (nStart < 0 || nEnd < nStart + szDateTimeStart.Length)
+                {
+                    return false;
+                }
                 String szLastTimeStatmp = szContent.Substring(nStart + szDateTimeStart.Length, nEnd - (nStart + szDateTimeStart.Length));
                 String szDriverXMLFilePath = Utility.GetDriverInstallationFolderPath();
                 szDriverXMLFilePath += "\\hiddriverstamp.xml";
@@ -316,10 +324,16 @@ namespace Lanterex.Drivers.Catalog
                                 {
                                     mutex.ReleaseMutex();
                                 }
+                                DiscardStamp("hiddriverstamp.xml");
                                 return;
                             }
                         }
                     }
+                }
+
+                if (bNeedToDownFile && mutex == null)
+                {
+                    DiscardStamp("hiddriverstamp.xml");
                 }
 
                 //read the file to form the model maps
@@ -568,10 +582,16 @@ namespace Lanterex.Drivers.Catalog
                                 {
                                     mutex.ReleaseMutex();
                                 }
+                                DiscardStamp("driverstamp.xml");
                                 return;
                             }
                         }
                     }
+                }
+
+                if (bNeedToDownFile && mutex == null)
+                {
+                    DiscardStamp("driverstamp.xml");
                 }
 
                 //read the file to form the model maps
@@ -1001,6 +1021,29 @@ namespace Lanterex.Drivers.Catalog
             byte[] ret = new byte[read];
             Array.Copy(buffer, ret, read);
             return ret;
+        }
+
+        private static void DiscardStamp(String szStampName)
+        {
+            using (Mutex mutex = new Mutex(false, szStampName))
+            {
+                bool bLocked = false;
+                try
+                {
+                    bLocked = mutex.WaitOne();
+                    File.Delete(Utility.GetDriverInstallationFolderPath() + "\\" + szStampName);
+                }
+                catch (System.Exception)
+                {
+                }
+                finally
+                {
+                    if (bLocked)
+                    {
+                        mutex.ReleaseMutex();
+                    }
+                }
+            }
         }
 
         private static byte[] ReadAllBytes(Stream stream)
