@@ -63,7 +63,10 @@ namespace Lanterex.Drivers.Catalog
             {
                 // Still updates the accumulator, so a following encrypted read chains from this
                 // byte.
-                accumulator = (byte)filestream.ReadByte();
+                int b = filestream.ReadByte();
+                if (b < 0)
+                    return -1;
+                accumulator = (byte)b;
                 z = accumulator;
             }
             return z;
@@ -78,7 +81,10 @@ namespace Lanterex.Drivers.Catalog
             int z = -1;
             if (filestream != null)
             {
-                byte x = (byte)filestream.ReadByte();
+                int b = filestream.ReadByte();
+                if (b < 0)
+                    return -1;
+                byte x = (byte)b;
                 int y = accumulator + (x & 0xff);
                 y = y ^ 0x4d;
                 accumulator = (byte)y;
