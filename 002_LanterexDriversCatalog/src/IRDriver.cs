@@ -373,12 +373,18 @@ namespace Lanterex.Drivers.Catalog
             this.driverType = driverTypes.DRIVERTYPE_IR;
 
             IPLIrLoadStream stream = new IPLIrLoadStream(memorystream);
+            int ret = 0;
 
             if (stream.Open() != 0)
             {
-                Unmarshall(stream);
+                ret = Unmarshall(stream);
 
                 stream.Close();
+            }
+
+            if (ret == 0)
+            {
+                return false;
             }
 
             this.LoadModel();
