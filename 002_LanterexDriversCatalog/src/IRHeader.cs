@@ -104,6 +104,7 @@ namespace Lanterex.Drivers.Catalog
             // Reads one 2-byte offset per function plus one for the misc tag area, e.g. 3
             // functions read 8 bytes.
             stream.Read(startBuffer, (functionCount + 1) * 2);
+            System.Buffer.BlockCopy(startBuffer, 0, offsetBuffer, 0, startBuffer.Length);
 
             int i;
             int offset0, offset1, tempNameLength, tempBuffSize;
@@ -176,6 +177,7 @@ namespace Lanterex.Drivers.Catalog
             }
             int pos = (int)stream.QueryPosition();
             stream.Read(startBuffer, (functionCount + 1) * 2);
+            System.Buffer.BlockCopy(startBuffer, 0, offsetBuffer, 0, startBuffer.Length);
 
             int i;
             int offset0, offset1, tempNameLength, tempBuffSize;
