@@ -54,7 +54,7 @@ namespace Lanterex.Drivers.Catalog
         public String queryData()
         {
             // Decodes the data as ASCII, including any trailing zero byte.
-            return System.Text.Encoding.ASCII.GetString(mpStr);
+            return mpStr == null ? String.Empty : System.Text.Encoding.ASCII.GetString(mpStr);
         }
 
         public int QueryId()
