@@ -86,14 +86,19 @@ namespace Lanterex.Drivers.Catalog
                 {
                     char[] pChars = new char[selectorCount];
                     // This stream format stores each selector as two bytes, so twice as many bytes
-                    // are read and all of them are stored as selectors.
+                    // are read and each pair is narrowed to one selector.
                     byte[] pSelectors = new byte[selectorCount * 2];
                     if (pChars != null)
                     {
                         stream.Read(pSelectors, selectorCount * 2);
                         System.Buffer.BlockCopy(pSelectors, 0, pChars, 0, pSelectors.Length);
                         SetTimeValues(pvalues, timeCount);
-                        SetTimeSelectors(pSelectors, pSelectors.Length);
+                        byte[] selectors = new byte[selectorCount];
+                        for (int i = 0; i < selectorCount; i++)
+                        {
+                            selectors[i] = (byte)pChars[i];
+                        }
+                        SetTimeSelectors(selectors, selectorCount);
                     }
                 }
             }
