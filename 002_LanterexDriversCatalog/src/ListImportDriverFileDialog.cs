@@ -261,6 +261,7 @@ namespace Lanterex.Drivers.Catalog
 			{
 				btViewLog.Enabled = true;
 				btAbort.Enabled = false;
+				btClose.Enabled = true;
 			};
 
 			// Completion may be raised on a worker thread. Afterwards the log can be viewed and
@@ -273,6 +274,7 @@ namespace Lanterex.Drivers.Catalog
 			{
 				btViewLog.Enabled = true;
 				btAbort.Enabled = false;
+				btClose.Enabled = true;
 			}
 		}
 #endregion
@@ -403,11 +405,11 @@ namespace Lanterex.Drivers.Catalog
 			{
 				try
 				{
-					// FindItemWithText returns the first row whose text begins with the given
-					// name. SubItems[3] is the status column. Tagging the row "Exist" makes a
+					// FindDriverFileItem returns the row with the given name. SubItems[3] is
+					// the status column. Tagging the row "Exist" makes a
 					// later Begin skip it.
-					listViewDriverFiles.FindItemWithText(transferItem.File.SourceFileName).SubItems[3].Text = "Completed";	
-					listViewDriverFiles.FindItemWithText(transferItem.File.SourceFileName).Tag = "Exist";
+					FindDriverFileItem(transferItem.File.SourceFileName).SubItems[3].Text = "Completed";	
+					FindDriverFileItem(transferItem.File.SourceFileName).Tag = "Exist";
 					
 				}
 				catch (Exception err)
@@ -435,7 +437,7 @@ namespace Lanterex.Drivers.Catalog
 					// gives "a.drv". With no backslash, LastIndexOf returns -1, so nothing is
 					// removed. A missing row throws here and is ignored.
 					fileName = fileName.Remove(0, fileName.LastIndexOf('\\') + 1);					
-					listViewDriverFiles.FindItemWithText(fileName).SubItems[3].Text = "Downloading...";
+					FindDriverFileItem(fileName).SubItems[3].Text = "Downloading...";
 				}
 				catch (Exception)
 				{	
@@ -475,9 +477,9 @@ namespace Lanterex.Drivers.Catalog
 
 			for (int i=0; i<this.pkeFiles.GetLength(0);i++)
 			{
-				ListViewItem check = listViewDriverFiles.FindItemWithText(pkeFiles[i].Name);
+				ListViewItem check = FindDriverFileItem(pkeFiles[i].Name);
 				// Only rows that are checked and not tagged "Exist" are queued. check is null when
-				// no row name begins with the file name.
+				// no row has the file name.
 				if (check != null && check.Checked && check.Tag.ToString() != "Exist")
 				{
 					if (!exportAny) {exportAny = true;}
@@ -501,7 +503,7 @@ namespace Lanterex.Drivers.Catalog
 
 			for (int i=0; i<this.pknFiles.GetLength(0);i++)
 			{
-				ListViewItem check = listViewDriverFiles.FindItemWithText(pknFiles[i].Name);
+				ListViewItem check = FindDriverFileItem(pknFiles[i].Name);
 
 				if (check != null && check.Checked && check.Tag.ToString() != "Exist")
 				{
@@ -558,6 +560,18 @@ namespace Lanterex.Drivers.Catalog
 
 				downloadSession.DownloadAsync();
 			}
+		}
+
+		private ListViewItem FindDriverFileItem(string name)
+		{
+			foreach (ListViewItem item in listViewDriverFiles.Items)
+			{
+				if (string.Compare(item.Text, name, true, CultureInfo.InvariantCulture) == 0)
+				{
+					return item;
+				}
+			}
+			return null;
 		}
 
 		private void checkBoxSelectall_CheckedChanged(object sender, EventArgs e)
