@@ -91,8 +91,15 @@ namespace Lanterex.Drivers.Catalog
 						ZipArchive za = new ZipArchive();
 						((BaseArchiver)za).FileName = fi.FullName;
 						((BaseArchiver)za).OpenArchive(System.IO.FileMode.Open,System.IO.FileAccess.ReadWrite);
-						((BaseArchiver)za).BaseDir = strDirZIP;
-						((BaseArchiver)za).ExtractFiles("drivers\\*.*");
+						try
+						{
+							((BaseArchiver)za).BaseDir = strDirZIP;
+							((BaseArchiver)za).ExtractFiles("drivers\\*.*");
+						}
+						finally
+						{
+							((BaseArchiver)za).CloseArchive();
+						}
 
 						// unzip folder
 						bIsLooseZipFile = true;

@@ -80,6 +80,15 @@ namespace Lanterex.IO.Compression
             }
         }
 
+        public override void CloseArchive()
+        {
+            if (zipFile != null)
+            {
+                zipFile.Close();
+                zipFile = null;
+            }
+        }
+
         private ZipEntry FindEntry(string entryName)
         {
             if (zipFile == null)

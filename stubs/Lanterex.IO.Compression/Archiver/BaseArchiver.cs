@@ -46,5 +46,10 @@ namespace Lanterex.IO.Compression.Archiver
         /// Extracts every entry whose name matches the mask (e.g. "drivers\*.*") below BaseDir.
         /// </summary>
         public abstract void ExtractFiles(string mask);
+
+        /// <summary>
+        /// Closes the archive and, when it owns it, its stream.
+        /// </summary>
+        public abstract void CloseArchive();
     }
 }
