@@ -232,9 +232,10 @@ namespace Lanterex.Drivers.Catalog
                 // The lock is held across parsing so a concurrent save cannot interleave.
                 waitOk = mutex.WaitOne();
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(ls_drvrs));
-                XmlReader reader = XmlReader.Create(filename);
-                retObj = (ls_drvrs)Serializer2.Deserialize(reader);
-                reader.Close();
+                using (XmlReader reader = XmlReader.Create(filename))
+                {
+                    retObj = (ls_drvrs)Serializer2.Deserialize(reader);
+                }
 
                 if (waitOk)
                     mutex.ReleaseMutex();
@@ -279,9 +280,10 @@ namespace Lanterex.Drivers.Catalog
 
                 waitOk = mutex.WaitOne();
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(subscription_manufacturers));
-                XmlReader reader = XmlReader.Create(filename);
-                retObj = (subscription_manufacturers)Serializer2.Deserialize(reader);
-                reader.Close();
+                using (XmlReader reader = XmlReader.Create(filename))
+                {
+                    retObj = (subscription_manufacturers)Serializer2.Deserialize(reader);
+                }
 
                 if (waitOk)
                     mutex.ReleaseMutex();
