@@ -560,7 +560,8 @@ namespace DeviceCtrlLibrary
                 // So multiple events may occur and dequeue and enqueue may occur simultaneously.
                 lock (mTxCommandQueue.SyncRoot)
                 {
-                    popObj = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
+                    if (mTxCommandQueue.Count > 0)
+                        popObj = (CtrlCmdEventArgs)mTxCommandQueue.Peek();
                 }
             }
             return popObj;
@@ -575,16 +576,16 @@ namespace DeviceCtrlLibrary
         public CtrlCmdEventArgs DequeueCommand()
         {
             CtrlCmdEventArgs popObj = null;
-            // The count is checked before taking the lock, so two threads racing for the last item
-            // can both pass the check, and the second Dequeue then throws
-            // InvalidOperationException.
+            // The count is checked again under the lock, so of two threads racing for the last
+            // item the second gets null.
             if (mTxCommandQueue != null && mTxCommandQueue.Count > 0)
             {
                 // Sync access on queue instance for thread safety as COM event is asynchronous.
                 // So multiple events may occur and dequeue and enqueue may occur simultaneously.
                 lock (mTxCommandQueue.SyncRoot)
                 {
-                    popObj = (CtrlCmdEventArgs)mTxCommandQueue.Dequeue();
+                    if (mTxCommandQueue.Count > 0)
+                        popObj = (CtrlCmdEventArgs)mTxCommandQueue.Dequeue();
                 }
             }            
             return popObj;
