@@ -740,7 +740,7 @@ namespace DeviceCtrlLibrary
             }
             catch (Exception e)
             {
-                LogException(e.Message, System.Reflection.MethodBase.GetCurrentMethod().Name);
+                Console.WriteLine(e.Message);
             }
         }
 
