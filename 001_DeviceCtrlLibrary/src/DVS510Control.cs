@@ -729,6 +729,10 @@ namespace DeviceCtrlLibrary
                 // mode.
                 LogException(eX.Message, MethodBase.GetCurrentMethod().Name);
                 mStartUp = false;
+
+                OnStartWaitDialogTimerEvent(this, new EventArgs());
+                OnStartCheckConnectAliveEvent(this, new EventArgs());
+                KillWaitDialog();
             }
 
         }
