@@ -541,6 +541,8 @@ namespace DeviceCtrlLibrary
             catch (Exception ex)
             {
                 this.LogException(ex.Message, MethodBase.GetCurrentMethod().Name);
+                this.OnStartCheckConnectAliveEvent(this, new EventArgs());
+                KillWaitDialog();
             }
         }
 
