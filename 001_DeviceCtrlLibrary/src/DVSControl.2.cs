@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -144,7 +145,7 @@ namespace DeviceCtrlLibrary
             try
             {
                 var result = 0.0;
-                if (Double.TryParse(firmwareVersion, out result))
+                if (Double.TryParse(firmwareVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
                 {
                     firmVersion = result;
                 }                
