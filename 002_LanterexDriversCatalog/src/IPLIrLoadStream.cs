@@ -68,7 +68,10 @@ namespace Lanterex.Drivers.Catalog
             {
                 // Still updates the accumulator, so a following encrypted read chains from this
                 // byte.
-                accumulator = (byte)memorystream.ReadByte();
+                int b = memorystream.ReadByte();
+                if (b < 0)
+                    return -1;
+                accumulator = (byte)b;
                 z = accumulator;
             }
             return z;
@@ -82,7 +85,10 @@ namespace Lanterex.Drivers.Catalog
             int z = -1;
             if (memorystream != null)
             {
-                byte x = (byte)memorystream.ReadByte();
+                int b = memorystream.ReadByte();
+                if (b < 0)
+                    return -1;
+                byte x = (byte)b;
                 int y = accumulator + (x & 0xff);
                 y = y ^ 0x4d;
                 accumulator = (byte)y;
