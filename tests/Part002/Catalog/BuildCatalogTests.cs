@@ -56,6 +56,8 @@ namespace Tests.Part002.Catalog
                 Assert.NotNull(second.GetModel((int)driverTypes.DRIVERTYPE_SERIAL, "acme_pj.pke", "PJ-100"));
                 Assert.NotNull(second.GetModel((int)driverTypes.DRIVERTYPE_IR, "sonex_tv9.eir", "TV-9"));
                 Assert.NotNull(second.GetModel((int)driverTypes.DRIVERTYPE_ETHERNET, "zeta_sw.pkn", "SW-8"));
+                // read back from the Ethernet cache, the list's first manufacturer keeps its device type
+                Assert.Contains(second.GetManufacturers(new[] { driverTypes.DRIVERTYPE_ETHERNET }, new[] { 5 }), m => m.ManufacturerName == "Zeta");
             }
         }
 
