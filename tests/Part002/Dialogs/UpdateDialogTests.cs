@@ -149,6 +149,12 @@ namespace Tests.Part002.Dialogs
                 site.Stamp("driverstamp.xml", "2");
                 Assert.True(http.NeedGetDriverStampXMLFile());
                 Assert.False(http.NeedGetHIDDriverStampXMLFile());
+
+                // a page without a timestamp, such as the server's error page, keeps the local catalog
+                File.WriteAllText(Path.Combine(site.Path, "driverstamp.xml"), "<html>Service unavailable</html>");
+                File.WriteAllText(Path.Combine(site.Path, "hiddriverstamp.xml"), "<html>Service unavailable</html>");
+                Assert.False(http.NeedGetDriverStampXMLFile());
+                Assert.False(http.NeedGetHIDDriverStampXMLFile());
             }
         }
 
