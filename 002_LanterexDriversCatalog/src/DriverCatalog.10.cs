@@ -61,7 +61,7 @@ namespace Lanterex.Drivers.Catalog
 			{
 				// WaitOne blocks with no timeout; flag2 records whether the mutex is held so it is
 				// released only when acquired.
-				flag2 = mutex1.WaitOne();
+				flag2 = Utility.WaitForMutex(mutex1);
 				reader1 = new XmlTextReader(strXMLFile);
 				if (reader1 == null)
 				{

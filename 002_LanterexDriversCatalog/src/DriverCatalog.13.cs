@@ -397,7 +397,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    mllApplicationLock = mllMutex.WaitOne();
+                    mllApplicationLock = Utility.WaitForMutex(mllMutex);
 
                     if (System.IO.File.Exists(filePath))
                         System.IO.File.Delete(filePath);
@@ -433,7 +433,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    irApplicationLock = irMutex.WaitOne();
+                    irApplicationLock = Utility.WaitForMutex(irMutex);
 
                     if (System.IO.File.Exists(filePath))
                         System.IO.File.Delete(filePath);
@@ -470,7 +470,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    ethernetApplicationLock = ethernetMutex.WaitOne();
+                    ethernetApplicationLock = Utility.WaitForMutex(ethernetMutex);
 
                     if (System.IO.File.Exists(filePath))
                         System.IO.File.Delete(filePath);
@@ -845,7 +845,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock (lockThis)
                 {
@@ -894,7 +894,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock(lockThis)
                 {
@@ -944,7 +944,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock(lockThis)
                 {
@@ -993,7 +993,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock(lockThis)
                 {
@@ -1041,7 +1041,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock(lockThis)
                 {
@@ -1090,7 +1090,7 @@ namespace Lanterex.Drivers.Catalog
             bool applicationLock = false;
             try
             {
-                applicationLock = myMutex.WaitOne();
+                applicationLock = Utility.WaitForMutex(myMutex);
 
                 lock(lockThis)
                 {

@@ -380,7 +380,7 @@ namespace Lanterex.Drivers.Catalog
                 mutex = new Mutex(false, loosedriverlist);
             }
 
-            bool hasLocked = mutex.WaitOne();
+            bool hasLocked = Utility.WaitForMutex(mutex);
             try
             {
                 xmlDocLooseDriverList.Load(strXMLFile);
@@ -505,7 +505,7 @@ namespace Lanterex.Drivers.Catalog
             try
             {
                 XmlDocument doc = new XmlDocument();
-                hasLocked = mutex.WaitOne();
+                hasLocked = Utility.WaitForMutex(mutex);
                 try
                 {
                     XmlTextReader reader = new XmlTextReader(strXMLFile);

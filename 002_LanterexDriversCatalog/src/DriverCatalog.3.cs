@@ -822,7 +822,7 @@ namespace Lanterex.Drivers.Catalog
                             } // catch
                             // The mutex is released in both the normal path and the catch, so it
                             // is never held after this block.
-                            acquiredMutex = mutexPkg.WaitOne( );
+                            acquiredMutex = Utility.WaitForMutex(mutexPkg);
                             try
                             {
                                 xmlDocLooseDriverList.Save(driverxmlfilepath);
@@ -910,7 +910,7 @@ namespace Lanterex.Drivers.Catalog
                     {
                         mutexPkg = new Mutex( false, loosedriverlist );
                     } // catch
-                    acquiredMutex = mutexPkg.WaitOne( );
+                    acquiredMutex = Utility.WaitForMutex(mutexPkg);
                     try
                     {
                         xmlDocLooseDriverList.Save(driverxmlfilepath);

@@ -342,7 +342,7 @@ namespace Lanterex.Drivers.Catalog
 									mutex = new Mutex(false, this.loosedriverlist);
 								}
 
-								hasHandle = mutex.WaitOne();
+								hasHandle = Utility.WaitForMutex(mutex);
 
 								try {
 									// The mutex is released whether or not the save succeeds, so a
@@ -407,7 +407,7 @@ namespace Lanterex.Drivers.Catalog
 						mutex = new Mutex(false, this.loosedriverlist);
 					}
 
-					hasHandle = mutex.WaitOne();
+					hasHandle = Utility.WaitForMutex(mutex);
 
 					try {
 						this.xmlDocLooseDriverList.Save(sFile);
@@ -520,7 +520,7 @@ namespace Lanterex.Drivers.Catalog
 								mutex = new Mutex(false, this.loosedriverlist);
 							}
 
-							hasHandle = mutex.WaitOne();
+							hasHandle = Utility.WaitForMutex(mutex);
 
 							try {
 								this.xmlDocLooseDriverList.Save(sFile);
@@ -674,7 +674,7 @@ namespace Lanterex.Drivers.Catalog
 						mutex = new Mutex(false, this.loosedriverlist);
 					}
 
-					hasHandle = mutex.WaitOne();
+					hasHandle = Utility.WaitForMutex(mutex);
 
 					try {
 						this.xmlDocLooseDriverList.Save(sFile);
@@ -986,7 +986,7 @@ namespace Lanterex.Drivers.Catalog
 						mutex = new Mutex(false, this.loosedriverlist);
 					}
 
-					hasHandle = mutex.WaitOne();
+					hasHandle = Utility.WaitForMutex(mutex);
 
 					try {
 						this.xmlDocLooseDriverList.Save(sFile);

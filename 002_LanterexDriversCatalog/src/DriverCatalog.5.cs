@@ -478,7 +478,7 @@ namespace Lanterex.Drivers.Catalog
 
                             // WaitOne has no timeout, so the save waits for any other holder of
                             // the list-file mutex, in this process or another.
-                            isLocked2 = xmlFileMutex.WaitOne();
+                            isLocked2 = Utility.WaitForMutex(xmlFileMutex);
 
 
                             try
@@ -578,7 +578,7 @@ namespace Lanterex.Drivers.Catalog
                     xmlFileMutex = new Mutex(false, loosedriverlist);
                 }
 
-                isLocked4 = xmlFileMutex.WaitOne();
+                isLocked4 = Utility.WaitForMutex(xmlFileMutex);
 
                 try
                 {

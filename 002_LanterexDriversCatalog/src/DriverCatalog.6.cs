@@ -340,9 +340,9 @@ namespace Lanterex.Drivers.Catalog
                         // ownership. WaitOne below takes ownership in both cases.
                         SafeXMLDriverChangeMutex = new Mutex(false, loosedriverlist);
                     }
-                    // WaitOne without a timeout blocks until the mutex is free. A mutex abandoned
-                    // by another thread raises AbandonedMutexException here instead of returning.
-                    isMutexLocked = SafeXMLDriverChangeMutex.WaitOne();
+                    // The wait has no timeout and blocks until the mutex is free. A mutex abandoned
+                    // by another thread is taken all the same.
+                    isMutexLocked = Utility.WaitForMutex(SafeXMLDriverChangeMutex);
                     try
                     {
                         xmlDocLooseDriverList.Save(filepath);

@@ -50,7 +50,7 @@ namespace Lanterex.Drivers.Catalog
                 // WaitOne has no timeout, so this thread blocks until any other holder releases
                 // the mutex. The lock is held only while the file is read into memory. It is
                 // released before the parsed document is walked.
-                hasLocked = mutex.WaitOne();
+                hasLocked = Utility.WaitForMutex(mutex);
                 reader = new XmlTextReader(strXMLFile);
                 if (reader == null)
                 {
@@ -531,7 +531,7 @@ namespace Lanterex.Drivers.Catalog
             {
                 // The wait is unbounded, and the mutex is held only for the time it takes to load
                 // the file.
-                hasLocked = mutex.WaitOne();
+                hasLocked = Utility.WaitForMutex(mutex);
                 reader = new XmlTextReader(strXMLFile);
                 if (reader == null)
                 {

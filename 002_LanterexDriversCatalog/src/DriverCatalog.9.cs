@@ -61,7 +61,7 @@ namespace Lanterex.Drivers.Catalog
       {
         // WaitOne blocks with no timeout. The mutex is released only where mutexRelease is true,
         // so a failed wait never calls ReleaseMutex.
-        mutexRelease = mutexCatXMLFiles.WaitOne();
+        mutexRelease = Utility.WaitForMutex(mutexCatXMLFiles);
 
         xmlReader = new XmlTextReader(strXMLFile);
         if (xmlReader == null)

@@ -667,7 +667,7 @@ namespace Lanterex.Drivers.Catalog
                 // WaitOne with no timeout blocks until the named mutex is free. The release
                 // happens on both the success path and the error path, so a failed save does not
                 // leave the mutex held.
-                bool bMutextHold = mutexLooserDriverList.WaitOne();
+                bool bMutextHold = Utility.WaitForMutex(mutexLooserDriverList);
                 try
                 {
                     xmlDocLooseDriverList.Save(looseDriverListPath);

@@ -102,7 +102,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    bLocked = mutex.WaitOne();
+                    bLocked = Utility.WaitForMutex(mutex);
 
                     if (File.Exists(szDriverXMLFilePath))
                     {
@@ -203,7 +203,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    bLocked = mutex.WaitOne();
+                    bLocked = Utility.WaitForMutex(mutex);
                     if (File.Exists(szDriverXMLFilePath))
                     {
                         FileStream readingfs = File.OpenRead(szDriverXMLFilePath);
@@ -312,7 +312,7 @@ namespace Lanterex.Drivers.Catalog
                             // save file if locked
                             try
                             {
-                                bLocked = mutex.WaitOne();
+                                bLocked = Utility.WaitForMutex(mutex);
                                 FileStream fs = File.Create(szDriverXMLFilePath);
                                 fs.Write(bUncompressedData, 0, bUncompressedData.Length);
                                 fs.Close();
@@ -357,7 +357,7 @@ namespace Lanterex.Drivers.Catalog
                             return;
                         }
 
-                        bLocked = mutex.WaitOne();
+                        bLocked = Utility.WaitForMutex(mutex);
                     }
                     xDoc.Load(szDriverXMLFilePath);
                     if (bLocked)
@@ -570,7 +570,7 @@ namespace Lanterex.Drivers.Catalog
                             // save file if locked
                             try
                             {
-                                bLocked = mutex.WaitOne();
+                                bLocked = Utility.WaitForMutex(mutex);
                                 FileStream fs = File.Create(szDriverXMLFilePath);
                                 fs.Write(bUncompressedData, 0, bUncompressedData.Length);
                                 fs.Close();
@@ -614,7 +614,7 @@ namespace Lanterex.Drivers.Catalog
                         {
                             return;
                         }
-                        bLocked = mutex.WaitOne();
+                        bLocked = Utility.WaitForMutex(mutex);
                     }
                     xDoc.Load(szDriverXMLFilePath);
                     if (bLocked)
@@ -1030,7 +1030,7 @@ namespace Lanterex.Drivers.Catalog
                 bool bLocked = false;
                 try
                 {
-                    bLocked = mutex.WaitOne();
+                    bLocked = Utility.WaitForMutex(mutex);
                     File.Delete(Utility.GetDriverInstallationFolderPath() + "\\" + szStampName);
                 }
                 catch (System.Exception)

@@ -109,7 +109,7 @@ namespace Lanterex.Drivers.Catalog
                    return;
 
                 // The mutex is released only if this wait succeeded.
-                bool waitOk = mutex.WaitOne();
+                bool waitOk = Utility.WaitForMutex(mutex);
                 try
                 {
                     d.Save(fileName);
@@ -167,7 +167,7 @@ namespace Lanterex.Drivers.Catalog
                 if (mutex == null)
                     return;
 
-                bool waitOk = mutex.WaitOne();
+                bool waitOk = Utility.WaitForMutex(mutex);
                 try
                 {
                     d.Save(fileName);
@@ -230,7 +230,7 @@ namespace Lanterex.Drivers.Catalog
             {
 
                 // The lock is held across parsing so a concurrent save cannot interleave.
-                waitOk = mutex.WaitOne();
+                waitOk = Utility.WaitForMutex(mutex);
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(ls_drvrs));
                 using (XmlReader reader = XmlReader.Create(filename))
                 {
@@ -278,7 +278,7 @@ namespace Lanterex.Drivers.Catalog
             try
             {
 
-                waitOk = mutex.WaitOne();
+                waitOk = Utility.WaitForMutex(mutex);
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(subscription_manufacturers));
                 using (XmlReader reader = XmlReader.Create(filename))
                 {
