@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -144,7 +145,7 @@ namespace DeviceCtrlLibrary
             try
             {
                 var result = 0.0;
-                if (Double.TryParse(firmwareVersion, out result))
+                if (Double.TryParse(firmwareVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
                 {
                     firmVersion = result;
                 }                
@@ -675,8 +676,17 @@ namespace DeviceCtrlLibrary
             {
                 LogException(ex.Message, MethodBase.GetCurrentMethod().Name);
                 // startUp is cleared on failure so IsQueryRequired can become true again.
-                // QueryDeviceStatus is not reset on this path.
+                // QueryDeviceStatus is reset and the wait dialog is closed on this path too.
                 startUp = false;
+
+                OnStartWaitDialogTimerEvent(this, new EventArgs());
+                OnStartCheckConnectAliveEvent(this, new EventArgs());
+
+                if (mDVS304Data != null)
+                {
+                    mDVS304Data.QueryDeviceStatus = QueryStatus.QueryDone;
+                }
+                KillWaitDialog();
             }
         }
 

@@ -75,6 +75,10 @@ namespace Lanterex.Drivers.Catalog
                 String szDateTimeStart = "<date_timestamp>";
                 Int32 nStart = szContent.IndexOf(szDateTimeStart);
                 Int32 nEnd = szContent.IndexOf("</date_timestamp>");
+                if (nStart < 0 || nEnd < nStart + szDateTimeStart.Length)
+                {
+                    return false;
+                }
                 String szLastTimeStatmp = szContent.Substring(nStart + szDateTimeStart.Length, nEnd - (nStart + szDateTimeStart.Length));
                 String szDriverXMLFilePath = Utility.GetDriverInstallationFolderPath();
                 szDriverXMLFilePath += "\\driverstamp.xml";
@@ -98,7 +102,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    bLocked = mutex.WaitOne();
+                    bLocked = Utility.WaitForMutex(mutex);
 
                     if (File.Exists(szDriverXMLFilePath))
                     {
@@ -171,6 +175,10 @@ namespace Lanterex.Drivers.Catalog
                 String szDateTimeStart = "<date_timestamp>";
                 Int32 nStart = szContent.IndexOf(szDateTimeStart);
                 Int32 nEnd = szContent.IndexOf("</date_timestamp>");
+                if (nStart < 0 || nEnd < nStart + szDateTimeStart.Length)
+                {
+                    return false;
+                }
                 String szLastTimeStatmp = szContent.Substring(nStart + szDateTimeStart.Length, nEnd - (nStart + szDateTimeStart.Length));
                 String szDriverXMLFilePath = Utility.GetDriverInstallationFolderPath();
                 szDriverXMLFilePath += "\\hiddriverstamp.xml";
@@ -195,7 +203,7 @@ namespace Lanterex.Drivers.Catalog
 
                 try
                 {
-                    bLocked = mutex.WaitOne();
+                    bLocked = Utility.WaitForMutex(mutex);
                     if (File.Exists(szDriverXMLFilePath))
                     {
                         FileStream readingfs = File.OpenRead(szDriverXMLFilePath);
@@ -304,7 +312,7 @@ namespace Lanterex.Drivers.Catalog
                             // save file if locked
                             try
                             {
-                                bLocked = mutex.WaitOne();
+                                bLocked = Utility.WaitForMutex(mutex);
                                 FileStream fs = File.Create(szDriverXMLFilePath);
                                 fs.Write(bUncompressedData, 0, bUncompressedData.Length);
                                 fs.Close();
@@ -316,10 +324,16 @@ namespace Lanterex.Drivers.Catalog
                                 {
                                     mutex.ReleaseMutex();
                                 }
+                                DiscardStamp("hiddriverstamp.xml");
                                 return;
                             }
                         }
                     }
+                }
+
+                if (bNeedToDownFile && mutex == null)
+                {
+                    DiscardStamp("hiddriverstamp.xml");
                 }
 
                 //read the file to form the model maps
@@ -343,7 +357,7 @@ namespace Lanterex.Drivers.Catalog
                             return;
                         }
 
-                        bLocked = mutex.WaitOne();
+                        bLocked = Utility.WaitForMutex(mutex);
                     }
                     xDoc.Load(szDriverXMLFilePath);
                     if (bLocked)
@@ -556,7 +570,7 @@ namespace Lanterex.Drivers.Catalog
                             // save file if locked
                             try
                             {
-                                bLocked = mutex.WaitOne();
+                                bLocked = Utility.WaitForMutex(mutex);
                                 FileStream fs = File.Create(szDriverXMLFilePath);
                                 fs.Write(bUncompressedData, 0, bUncompressedData.Length);
                                 fs.Close();
@@ -568,10 +582,16 @@ namespace Lanterex.Drivers.Catalog
                                 {
                                     mutex.ReleaseMutex();
                                 }
+                                DiscardStamp("driverstamp.xml");
                                 return;
                             }
                         }
                     }
+                }
+
+                if (bNeedToDownFile && mutex == null)
+                {
+                    DiscardStamp("driverstamp.xml");
                 }
 
                 //read the file to form the model maps
@@ -594,7 +614,7 @@ namespace Lanterex.Drivers.Catalog
                         {
                             return;
                         }
-                        bLocked = mutex.WaitOne();
+                        bLocked = Utility.WaitForMutex(mutex);
                     }
                     xDoc.Load(szDriverXMLFilePath);
                     if (bLocked)
@@ -1001,6 +1021,29 @@ namespace Lanterex.Drivers.Catalog
             byte[] ret = new byte[read];
             Array.Copy(buffer, ret, read);
             return ret;
+        }
+
+        private static void DiscardStamp(String szStampName)
+        {
+            using (Mutex mutex = new Mutex(false, szStampName))
+            {
+                bool bLocked = false;
+                try
+                {
+                    bLocked = Utility.WaitForMutex(mutex);
+                    File.Delete(Utility.GetDriverInstallationFolderPath() + "\\" + szStampName);
+                }
+                catch (System.Exception)
+                {
+                }
+                finally
+                {
+                    if (bLocked)
+                    {
+                        mutex.ReleaseMutex();
+                    }
+                }
+            }
         }
 
         private static byte[] ReadAllBytes(Stream stream)

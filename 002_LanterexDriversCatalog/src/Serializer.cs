@@ -109,7 +109,7 @@ namespace Lanterex.Drivers.Catalog
                    return;
 
                 // The mutex is released only if this wait succeeded.
-                bool waitOk = mutex.WaitOne();
+                bool waitOk = Utility.WaitForMutex(mutex);
                 try
                 {
                     d.Save(fileName);
@@ -167,7 +167,7 @@ namespace Lanterex.Drivers.Catalog
                 if (mutex == null)
                     return;
 
-                bool waitOk = mutex.WaitOne();
+                bool waitOk = Utility.WaitForMutex(mutex);
                 try
                 {
                     d.Save(fileName);
@@ -230,11 +230,12 @@ namespace Lanterex.Drivers.Catalog
             {
 
                 // The lock is held across parsing so a concurrent save cannot interleave.
-                waitOk = mutex.WaitOne();
+                waitOk = Utility.WaitForMutex(mutex);
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(ls_drvrs));
-                XmlReader reader = XmlReader.Create(filename);
-                retObj = (ls_drvrs)Serializer2.Deserialize(reader);
-                reader.Close();
+                using (XmlReader reader = XmlReader.Create(filename))
+                {
+                    retObj = (ls_drvrs)Serializer2.Deserialize(reader);
+                }
 
                 if (waitOk)
                     mutex.ReleaseMutex();
@@ -277,11 +278,12 @@ namespace Lanterex.Drivers.Catalog
             try
             {
 
-                waitOk = mutex.WaitOne();
+                waitOk = Utility.WaitForMutex(mutex);
                 XmlSerializer Serializer2 = new XmlSerializer(typeof(subscription_manufacturers));
-                XmlReader reader = XmlReader.Create(filename);
-                retObj = (subscription_manufacturers)Serializer2.Deserialize(reader);
-                reader.Close();
+                using (XmlReader reader = XmlReader.Create(filename))
+                {
+                    retObj = (subscription_manufacturers)Serializer2.Deserialize(reader);
+                }
 
                 if (waitOk)
                     mutex.ReleaseMutex();
