@@ -59,7 +59,7 @@ namespace Lanterex.Drivers.Catalog
 
                   Drvr xe = new Drvr();
                   xe.nm = driverFileName.ToLower();
-                  xe.loc = 0x0002;
+                  xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                   xe.sz = driverReadState.mSize;
                   xe.ts = driverReadState.TimeStamp;
 
@@ -137,7 +137,7 @@ namespace Lanterex.Drivers.Catalog
 
                                     Drvr xe = new Drvr();
                                     xe.nm = driverFileName.ToLower();
-                                    xe.loc = 0x0002;
+                                    xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                     xe.sz = driverReadState.mSize;
                                     xe.ts = driverReadState.TimeStamp;
 
@@ -152,7 +152,7 @@ namespace Lanterex.Drivers.Catalog
 
                                 Drvr xe = new Drvr();
                                 xe.nm = driverFileName.ToLower();
-                                xe.loc = 0x0002;
+                                xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                 xe.sz = driverReadState.mSize;
                                 xe.ts = driverReadState.TimeStamp;
 
@@ -166,7 +166,7 @@ namespace Lanterex.Drivers.Catalog
 
                                 Drvr xe = new Drvr();
                                 xe.nm = driverFileName.ToLower();
-                                xe.loc = 0x0002;
+                                xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                                 xe.sz = driverReadState.mSize;
                                 xe.ts = driverReadState.TimeStamp;
 
@@ -190,7 +190,7 @@ namespace Lanterex.Drivers.Catalog
 
                     Drvr xe = new Drvr();
                     xe.nm = driverFileName.ToLower();
-                    xe.loc = 0x0002;
+                    xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     xe.sz = driverReadState.mSize;
                     xe.ts = driverReadState.TimeStamp;
 
@@ -209,7 +209,7 @@ namespace Lanterex.Drivers.Catalog
 
                     Drvr xe = new Drvr();
                     xe.nm = driverFileName.ToLower();
-                    xe.loc = 0x0002;
+                    xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                     xe.sz = driverReadState.mSize;
                     xe.ts = driverReadState.TimeStamp;
 
@@ -248,7 +248,7 @@ namespace Lanterex.Drivers.Catalog
                             Drvr xe = new Drvr();
                             Debug.WriteLine(e.Message + " (" + driverFileName + ")", "AddMLLDriverToStore");
                             xe.nm = driverFileName.ToLower();
-                            xe.loc = 0x0002;
+                            xe.loc = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;
                             xe.sz = driverReadState.mSize;
                             xe.ts = driverReadState.TimeStamp;
 
@@ -282,9 +282,9 @@ namespace Lanterex.Drivers.Catalog
                             gc2MLLDriver.DriverFileName = fileName;
                             gc2MLLDriver.DriverVersion = descriptor.DriverVersion;
                             gc2MLLDriver.DriverStatus = descriptor.DriverStatus;
-                            // 0x0002 is the same location value written on bad-driver records for
-                            // loose files.
-                            gc2MLLDriver.DriverLocation = 0x0002;					//Just loose driver
+                            // The same location value is written on bad-driver records for loose
+                            // files.
+                            gc2MLLDriver.DriverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;					//Just loose driver
                             gc2MLLDriver.DriverMinorVersion = 0;
                             gc2MLLDriver.HelpAvailable = bHelpFile;
                             gc2MLLDriver.DriverDescriptor = descriptor;
@@ -991,7 +991,7 @@ namespace Lanterex.Drivers.Catalog
                             gc2MLLDriver.DriverFileName = driverFileName;
                             gc2MLLDriver.DriverVersion = descriptor.DriverVersion;
                             gc2MLLDriver.DriverStatus = descriptor.DriverStatus;
-                            gc2MLLDriver.DriverLocation = 0x0002;					//Just loose driver
+                            gc2MLLDriver.DriverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR;					//Just loose driver
                             gc2MLLDriver.DriverMinorVersion = 0;
                             gc2MLLDriver.DriverDescriptor = descriptor;
                             gc2MLLDriver.DriverPdfDataFile = driverInfoMemoryStream;

@@ -732,7 +732,7 @@ namespace Lanterex.Drivers.Catalog
 						int i = Utility.TryParseInt(navigator.Value);
 						// convert negative to "N/A".
 						if (i < 0)
-							i = 31;		// N/A
+							i = DriverCatalog.DEVICETYPE_OTHER;		// N/A
 
 						if (isEthernetModel)
 						{

@@ -407,7 +407,7 @@ namespace Lanterex.Drivers.Catalog
 
                     if (nDeviceId < 0)
                     {
-                        nDeviceId = 31;
+                        nDeviceId = DriverCatalog.DEVICETYPE_OTHER;
                     }
                     XmlNodeList drivers = modelNodeElement.GetElementsByTagName("driver");
                     foreach (XmlElement driverElement in drivers)
@@ -664,7 +664,7 @@ namespace Lanterex.Drivers.Catalog
 
                     if (nDeviceId < 0)
                     {
-                        nDeviceId = 31;
+                        nDeviceId = DriverCatalog.DEVICETYPE_OTHER;
                     }
                     XmlNodeList drivers = modelNodeElement.GetElementsByTagName("driver");
                     foreach (XmlElement driverElement in drivers)

@@ -310,7 +310,7 @@ namespace Lanterex.Drivers.Catalog
                 this.irModel.DeviceTypeId = DriverCatalog.LookDeviceTypeID(txt);
                 if (this.irModel.DeviceTypeId < 0)
                 {
-                    this.irModel.DeviceTypeId = 31;
+                    this.irModel.DeviceTypeId = DriverCatalog.DEVICETYPE_OTHER;
                 }
             }
 
