@@ -103,7 +103,6 @@ namespace DeviceCtrlLibrary
             get { return this.firmwareVersion; }
         }
 
-        //CR 238146
         //fimrmware is returned as a string (as sent by the device). This method converts it to a number.
         //the number is returned as a double.
         public double GetFirmwareVersionAsDouble()
@@ -522,7 +521,6 @@ namespace DeviceCtrlLibrary
                         mIN1508Data.QueryDeviceStatus = QueryStatus.QueryDone;
                     }
 
-                    //CR 238146
                     UpdateGroupEDIDEmulation();
                     
                     // Closing order matters. processDone releases the wait dialog, the control is
@@ -580,7 +578,7 @@ namespace DeviceCtrlLibrary
                         case CmdName.Unknown:
                             submit = false;
                             break;
-                        case CmdName.TestPattern:       // added per CR 236352  2014.03.18
+                        case CmdName.TestPattern:
                             // Sent for version 0 or 2.29 and later. A NaN version fails both
                             // tests, so the command is skipped until a version is parsed.
                             if (mFirmwareVersionAsDouble == 0 || mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
@@ -612,7 +610,7 @@ namespace DeviceCtrlLibrary
                                 submit = false;
                             }
                             break;
-                        case CmdName.PixelPhase:    // modified per CR 236985 on 2014.04.09
+                        case CmdName.PixelPhase:
                             if (this.IsValidTotalAndPhasePixels())
                             {
                                 // do nothing ... cmd will get submitted below
@@ -623,7 +621,7 @@ namespace DeviceCtrlLibrary
                                 this.UpdateLsvInpSamplingItem(CmdName.PixelPhase, -5000);
                             }
                             break;
-                        case CmdName.TotalPixel:    // modified per CR 236985 on 2014.04.09
+                        case CmdName.TotalPixel:
                             if (this.IsValidTotalAndPhasePixels())
                             {
                                 //if valid just let slide on queue
@@ -634,7 +632,7 @@ namespace DeviceCtrlLibrary
                                 this.UpdateLsvInpSamplingItem(CmdName.TotalPixel, -5000);
                             }
                             break;
-                        case CmdName.HorzStart:     // modified per CR 236985 on 2014.04.09
+                        case CmdName.HorzStart:
                             // Fails only when input 8 is selected with DVI auto-detect set to 1.
                             if (this.IsValidHorizAndVertStart())
                             {
@@ -643,10 +641,10 @@ namespace DeviceCtrlLibrary
                             else
                             {
                                 submit = false;
-                                this.UpdateLsvInpSamplingItem(CmdName.HorzStart, -5000);        // cmd is not entirely valid (need size and double-click on pos val per CR 229542, comment 33)
+                                this.UpdateLsvInpSamplingItem(CmdName.HorzStart, -5000);        // cmd is not entirely valid (need size and double-click on pos val)
                             }
                             break;
-                        case CmdName.VertStart:     // modified per CR 236985 on 2014.04.09
+                        case CmdName.VertStart:
                             if (this.IsValidHorizAndVertStart())
                             {
                                 //if valid just let slide on queue
@@ -654,7 +652,7 @@ namespace DeviceCtrlLibrary
                             else
                             {
                                 submit = false;
-                                this.UpdateLsvInpSamplingItem(CmdName.VertStart, -5000);       // cmd is not entirely valid (need size and double-click on pos val per CR 229542, comment 33)
+                                this.UpdateLsvInpSamplingItem(CmdName.VertStart, -5000);       // cmd is not entirely valid (need size and double-click on pos val)
                             }
                             break;
                         default:
@@ -1057,7 +1055,6 @@ namespace DeviceCtrlLibrary
                             case CmdName.ResetIN1508:               // added Oct.5.2013
                                 this.UpdateSystemReset(respData);
                                 break;
-                                //CR238146 code changes ...Just added a case to check when firmware version is received.
                             case CmdName.ListFilesInDirectory:
                                 this.UpdateDirectoryList(respData);            
                                 break;
@@ -1166,7 +1163,7 @@ namespace DeviceCtrlLibrary
                          // fails the test and omits it.
                          if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
-                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz",  64, 1.15));	// added 'R04' per CR 236356
+                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz",  64, 1.15));
                          }
                         break;
                     case IN1508Resolution._1440x900:
@@ -1176,7 +1173,7 @@ namespace DeviceCtrlLibrary
                     case IN1508Resolution._480p:
                          if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
-                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));	// added 'R04' per CR 236356
+                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));
                          }
                          refreshCodes.Add(new OutputRefreshRate(2, "60 Hz", 64, 1.15));
                         break;
@@ -1187,9 +1184,9 @@ namespace DeviceCtrlLibrary
                          refreshCodes.Add(new OutputRefreshRate(1, "50 Hz", 64, 1.15));
                          if (mFirmwareVersionAsDouble >= IN1508FirmwareVersions.VERSION_2_29)
                          {
-                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));	// added 'R04' per CR 236356
+                             refreshCodes.Add(new OutputRefreshRate(4, "59.94 Hz", 64, 1.15));
                          }
-                         refreshCodes.Add(new OutputRefreshRate(2, "60 Hz", 64, 1.15));				// changed refresh time from 2.29 to 1.15 per CR 236356). before the change: 128, 2.29
+                         refreshCodes.Add(new OutputRefreshRate(2, "60 Hz", 64, 1.15));
                         break;
                     case IN1508Resolution._1280x768:
                     case IN1508Resolution._1680x1050:
