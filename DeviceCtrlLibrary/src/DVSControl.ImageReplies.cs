@@ -291,7 +291,7 @@ namespace DeviceCtrlLibrary
 
                         if (mDVS304Data.AudInputSelect <= dataGridViewInputConfig.Rows.Count)
                         {
-                            DataGridViewNumericUpDownCell numbUpDnCell = (DataGridViewNumericUpDownCell)(object)dataGridViewInputConfig.Rows[mDVS304Data.AudInputSelect - 1].Cells["ColumnAudioLevel"];
+                            DataGridViewNumericUpDownCell numbUpDnCell = (DataGridViewNumericUpDownCell)dataGridViewInputConfig.Rows[mDVS304Data.AudInputSelect - 1].Cells["ColumnAudioLevel"];
                             if (numbUpDnCell != null)
                             {
                                 numbUpDnCell.Value = nAudioGain;
