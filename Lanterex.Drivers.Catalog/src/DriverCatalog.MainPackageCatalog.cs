@@ -147,9 +147,9 @@ namespace Lanterex.Drivers.Catalog
 
                 BaudRateCollection baudRateCollection = new BaudRateCollection();
 
-                foreach (XmlElement element2 in nodelistBitRate)
+                foreach (XmlElement bitRateElement in nodelistBitRate)
                 {
-                    string baud = element2.GetAttribute("bitrate");
+                    string baud = bitRateElement.GetAttribute("bitrate");
 
                     if (baud.Length == 0)
                     {
@@ -173,7 +173,7 @@ namespace Lanterex.Drivers.Catalog
                         baudRate.BitRate = Baud.Baud9600;
                     }
 
-                    string isDefault = element2.GetAttribute("default");
+                    string isDefault = bitRateElement.GetAttribute("default");
 
                     try
                     {
@@ -193,7 +193,7 @@ namespace Lanterex.Drivers.Catalog
 
                 var passThruSettings = new PassThruSettings();
 
-                foreach (XmlElement element3 in nodelistPortConfig)
+                foreach (XmlElement portConfigElement in nodelistPortConfig)
                 {
                     SerialPortSettings portSettings = new SerialPortSettings();
 
@@ -203,22 +203,22 @@ namespace Lanterex.Drivers.Catalog
                      * stop_bits="1" flow_ctrl="N/A" passthru_delim_value="0" passthru_timeout="1" passthru_delim_type="none" />
                     */
 
-                    string protocol = element3.GetAttribute("protocol");
+                    string protocol = portConfigElement.GetAttribute("protocol");
 
-                    string dataBits = element3.GetAttribute("data_bits");
+                    string dataBits = portConfigElement.GetAttribute("data_bits");
 
-                    string stopBits = element3.GetAttribute("stop_bits");
+                    string stopBits = portConfigElement.GetAttribute("stop_bits");
 
-                    string parity = element3.GetAttribute("parity");
+                    string parity = portConfigElement.GetAttribute("parity");
 
-                    string flowCtrl = element3.GetAttribute("flow_ctrl");
+                    string flowCtrl = portConfigElement.GetAttribute("flow_ctrl");
 
-                    string isDefault = element3.GetAttribute("is_default");
+                    string isDefault = portConfigElement.GetAttribute("is_default");
 
                     //Get properties for passThru.
-                    string passThruTimeout = element3.GetAttribute("passthru_timeout");
-                    string passThruDelimiterType = element3.GetAttribute("passthru_delim_type");
-                    string passThruDelimiterValue = element3.GetAttribute("passthru_delim_value");
+                    string passThruTimeout = portConfigElement.GetAttribute("passthru_timeout");
+                    string passThruDelimiterType = portConfigElement.GetAttribute("passthru_delim_type");
+                    string passThruDelimiterValue = portConfigElement.GetAttribute("passthru_delim_value");
 
                     passThruSettings.Timeout = Utility.TryParseInt(passThruTimeout);
 
@@ -341,9 +341,9 @@ namespace Lanterex.Drivers.Catalog
 
                 XmlNodeList nodelistDriver = element.GetElementsByTagName("driver");
 
-                foreach (XmlElement element4 in nodelistDriver)
+                foreach (XmlElement driverElement in nodelistDriver)
                 {
-                    string driverName = element4.GetAttribute(this.m_driver_name);
+                    string driverName = driverElement.GetAttribute(this.m_driver_name);
 
                     // Driver names are trimmed and lowercased here, so mDriverFileInfoMap keys
                     // must be lowercase for the lookup to match.
@@ -354,19 +354,19 @@ namespace Lanterex.Drivers.Catalog
                     int driverMinorVersion = -1;
                     int driverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_PKG;
 
-                    string tempAttr = element4.GetAttribute(this.m_driver_version);
+                    string tempAttr = driverElement.GetAttribute(this.m_driver_version);
                     if (tempAttr.Length > 0)
                     {
                         driverVersion = Convert.ToInt32(tempAttr);
                     }
 
-                    tempAttr = element4.GetAttribute(this.m_driver_minor_version);
+                    tempAttr = driverElement.GetAttribute(this.m_driver_minor_version);
                     if (tempAttr.Length > 0)
                     {
                         driverMinorVersion = Convert.ToInt32(tempAttr);
                     }
 
-                    tempAttr = element4.GetAttribute(this.m_driver_location);
+                    tempAttr = driverElement.GetAttribute(this.m_driver_location);
                     if (tempAttr.Length > 0)
                     {
                         driverLocation = Convert.ToInt32(tempAttr);
@@ -662,12 +662,12 @@ namespace Lanterex.Drivers.Catalog
 
                 string isDefault;
 
-                foreach (XmlElement element2 in nodelistBitRate)
+                foreach (XmlElement bitRateElement in nodelistBitRate)
                 {
                     var baudRate = new BaudRate();
                     // Only the "baud" and "default" attributes are read. Any attribute that is not
                     // present leaves its BaudRate property at the object's default.
-                    foreach (XmlAttribute item in element2.Attributes)
+                    foreach (XmlAttribute item in bitRateElement.Attributes)
                     {
                         switch (item.Name)
                         {
@@ -720,7 +720,7 @@ namespace Lanterex.Drivers.Catalog
 
                 var portSettingsCollection = new SerialPortSettingsCollection();
                 var passThruSettings = new PassThruSettings();
-                foreach (XmlElement element3 in nodelistPortConfig)
+                foreach (XmlElement portConfigElement in nodelistPortConfig)
                 {
                     SerialPortSettings portSettings = new SerialPortSettings();
 
@@ -730,20 +730,20 @@ namespace Lanterex.Drivers.Catalog
                      * stop_bits="1" flow_ctrl="N/A" passthru_delim_value="0" passthru_timeout="1" passthru_delim_type="none" />
                     */
 
-                    string protocol = element3.GetAttribute("protocol");
+                    string protocol = portConfigElement.GetAttribute("protocol");
 
-                    string dataBits = element3.GetAttribute("data_bits");
+                    string dataBits = portConfigElement.GetAttribute("data_bits");
 
-                    string stopBits = element3.GetAttribute("stop_bits");
+                    string stopBits = portConfigElement.GetAttribute("stop_bits");
 
-                    string parity = element3.GetAttribute("parity");
+                    string parity = portConfigElement.GetAttribute("parity");
 
-                    string flowCtrl = element3.GetAttribute("flow_ctrl");
+                    string flowCtrl = portConfigElement.GetAttribute("flow_ctrl");
 
                     //Get properties for passThru.
-                    string passThruTimeout = element3.GetAttribute("passthru_timeout");
-                    string passThruDelimiterType = element3.GetAttribute("passthru_delim_type");
-                    string passThruDelimiterValue = element3.GetAttribute("passthru_delim_value");
+                    string passThruTimeout = portConfigElement.GetAttribute("passthru_timeout");
+                    string passThruDelimiterType = portConfigElement.GetAttribute("passthru_delim_type");
+                    string passThruDelimiterValue = portConfigElement.GetAttribute("passthru_delim_value");
 
                     passThruSettings.Timeout = Utility.TryParseInt(passThruTimeout);
 
@@ -842,7 +842,7 @@ namespace Lanterex.Drivers.Catalog
                     }
                     // The is_default value follows the same rule as the baud flag: 0 gives false
                     // and any other integer gives true.
-                    isDefault = element3.GetAttribute("is_default");
+                    isDefault = portConfigElement.GetAttribute("is_default");
                     portSettings.IsDefault = Convert.ToBoolean(Utility.TryParseInt(isDefault));
                     
                     if (baudRateCollection != null )
@@ -854,9 +854,9 @@ namespace Lanterex.Drivers.Catalog
 
                 XmlNodeList nodelistDriver = element.GetElementsByTagName("driver");
 
-                foreach (XmlElement element4 in nodelistDriver)
+                foreach (XmlElement driverElement in nodelistDriver)
                 {
-                    string driverName = element4.GetAttribute(this.m_driver_name);
+                    string driverName = driverElement.GetAttribute(this.m_driver_name);
 
                     driverName = driverName.Trim();
                     driverName = driverName.ToLower();
@@ -865,19 +865,19 @@ namespace Lanterex.Drivers.Catalog
                     int driverMinorVersion = -1;
                     int driverLocation = (int)DriverFileLocation.DRIVERFILELOCATION_PKG;
 
-                    string tempAttr = element4.GetAttribute(this.m_driver_version);
+                    string tempAttr = driverElement.GetAttribute(this.m_driver_version);
                     if (tempAttr.Length > 0)
                     {
                         driverVersion = Convert.ToInt32(tempAttr);
                     }
 
-                    tempAttr = element4.GetAttribute(this.m_driver_minor_version);
+                    tempAttr = driverElement.GetAttribute(this.m_driver_minor_version);
                     if (tempAttr.Length > 0)
                     {
                         driverMinorVersion = Convert.ToInt32(tempAttr);
                     }
 
-                    tempAttr = element4.GetAttribute(this.m_driver_location);
+                    tempAttr = driverElement.GetAttribute(this.m_driver_location);
                     if (tempAttr.Length > 0)
                     {
                         driverLocation = Convert.ToInt32(tempAttr);
@@ -908,42 +908,42 @@ namespace Lanterex.Drivers.Catalog
                     Version tempVer = null;
                     // Each version is stored only when the attribute exists and parses as a
                     // Version. Otherwise the descriptor keeps its own value.
-                    if (element4.HasAttribute(schema_version))
+                    if (driverElement.HasAttribute(schema_version))
                     {
-                        if (Version.TryParse(element4.GetAttribute(schema_version), out tempVer))
+                        if (Version.TryParse(driverElement.GetAttribute(schema_version), out tempVer))
                         {
                             driverDescriptor.SchemaVersion = tempVer;
                         }
                     }
-                    if (element4.HasAttribute(min_library_version))
+                    if (driverElement.HasAttribute(min_library_version))
                     {
-                        if (Version.TryParse(element4.GetAttribute(min_library_version), out tempVer))
+                        if (Version.TryParse(driverElement.GetAttribute(min_library_version), out tempVer))
                         {
                             driverDescriptor.MinLibraryVersion = tempVer;
                         }
                     }
                     tempVer = null;
-                    if (element4.HasAttribute(min_compiler_version))
+                    if (driverElement.HasAttribute(min_compiler_version))
                     {
-                        if (Version.TryParse(element4.GetAttribute(min_compiler_version), out tempVer))
+                        if (Version.TryParse(driverElement.GetAttribute(min_compiler_version), out tempVer))
                         {
                             driverDescriptor.MinCompilerVersion = tempVer;
                         }
                     }
                     tempVer = null;
-                    if (element4.HasAttribute(min_gcpro_version))
+                    if (driverElement.HasAttribute(min_gcpro_version))
                     {
-                        if (Version.TryParse(element4.GetAttribute(min_gcpro_version), out tempVer))
+                        if (Version.TryParse(driverElement.GetAttribute(min_gcpro_version), out tempVer))
                         {
                             driverDescriptor.MinGCProVersion = tempVer;
                         }
                     }
-                    if (element4.HasAttribute(is_userdriver))
+                    if (driverElement.HasAttribute(is_userdriver))
                     {
                         bool tempBoolVal = false;
                         // Boolean.TryParse accepts only "true" or "false", ignoring case. "1" or
                         // any other text leaves the flag false.
-                        Boolean.TryParse(element4.GetAttribute(is_userdriver), out tempBoolVal);
+                        Boolean.TryParse(driverElement.GetAttribute(is_userdriver), out tempBoolVal);
                         driverDescriptor.IsUserDriver = tempBoolVal;
                     }
 

@@ -506,17 +506,17 @@ namespace Lanterex.Drivers.Catalog
                 // A fresh package object replaces the field on every call, and it is closed again
                 // at the end of the method.
                 this.package = new LzssDriverPackage();
-                bool flag2 = false;
+                bool packageOpened = false;
                 try
                 {
-                    // A failure to open is logged and leaves flag2 false, so no entries are read.
-                    flag2 = this.package.Open(packageName);
+                    // A failure to open is logged and leaves packageOpened false, so no entries are read.
+                    packageOpened = this.package.Open(packageName);
                 }
                 catch (Exception exception)
                 {
                     this.dataTracerForm.ShowTraceData(" " + exception.Message, "CopyDriverFromPackageToFile", LogLevel.Error);
                 }
-                if (flag2)
+                if (packageOpened)
                 {
                     LzssDriverPackage.Files archiveFiles = this.package.ArchiveFiles;
                     int count = archiveFiles.Count;
@@ -527,8 +527,8 @@ namespace Lanterex.Drivers.Catalog
                         // The match is a case-insensitive suffix test, so "a.pke" matches
                         // "sub\a.pke" and also "xa.pke". Every entry that matches is written to
                         // the same newFileName, and the last one wins.
-                        bool flag3 = filename.EndsWith(driverName, StringComparison.InvariantCultureIgnoreCase);
-                        if (flag3)
+                        bool isMatch = filename.EndsWith(driverName, StringComparison.InvariantCultureIgnoreCase);
+                        if (isMatch)
                         {
                             byte[] data = archiveFiles.Extract(i);
                             FileStream output = File.Create(newFileName);
@@ -569,16 +569,16 @@ namespace Lanterex.Drivers.Catalog
             {
                 string packageName = this.mSearchDirectory + @"\LanterexMain.pkg";
                 this.package = new LzssDriverPackage();
-                bool flag2 = false;
+                bool packageOpened = false;
                 try
                 {
-                    flag2 = this.package.Open(packageName);
+                    packageOpened = this.package.Open(packageName);
                 }
                 catch (Exception exception)
                 {
                     this.dataTracerForm.ShowTraceData(" " + exception.Message, "CopyDriverFromPackageToStream", LogLevel.Error);
                 }
-                if (flag2)
+                if (packageOpened)
                 {
                     LzssDriverPackage.Files archiveFiles = this.package.ArchiveFiles;
                     int count = archiveFiles.Count;
@@ -588,8 +588,8 @@ namespace Lanterex.Drivers.Catalog
                         string filename = file.Filename;
                         // The same suffix match as the file copy. If several entries match, the
                         // stream holds the last one.
-                        bool flag3 = filename.EndsWith(driverName, StringComparison.InvariantCultureIgnoreCase);
-                        if (flag3)
+                        bool isMatch = filename.EndsWith(driverName, StringComparison.InvariantCultureIgnoreCase);
+                        if (isMatch)
                         {
                             byte[] buffer = archiveFiles.Extract(i);
 

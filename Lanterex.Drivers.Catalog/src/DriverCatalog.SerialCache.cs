@@ -38,456 +38,456 @@ namespace Lanterex.Drivers.Catalog
         /// </summary>
         private bool ReadSerialXMLFile(string strXMLFile)
 		{
-			Mutex mutex1;
-			XmlTextReader reader1 = null;
+			Mutex serialXmlMutex;
+			XmlTextReader xmlTextReaderSerialXML = null;
 			try
 			{
 				// Reuses the mutex if another process already created it; otherwise creates it
 				// below without taking ownership.
-				mutex1 = Mutex.OpenExisting(this.serialxml);
+				serialXmlMutex = Mutex.OpenExisting(this.serialxml);
 			}
-			catch (WaitHandleCannotBeOpenedException exception1)
+			catch (WaitHandleCannotBeOpenedException exc)
 			{
-				mutex1 = new Mutex(false, this.serialxml);
-				this.dataTracerForm.ShowTraceData(" " + exception1.Message, "ReadSerialXMLFile", LogLevel.Error);
+				serialXmlMutex = new Mutex(false, this.serialxml);
+				this.dataTracerForm.ShowTraceData(" " + exc.Message, "ReadSerialXMLFile", LogLevel.Error);
 			}
-			if (mutex1 == null)
+			if (serialXmlMutex == null)
 			{
 				return false;
 			}
-			bool flag1 = false;
-			bool flag2 = false;
+			bool retVal = false;
+			bool mutexAcquired = false;
 			try
 			{
-				// WaitOne blocks with no timeout; flag2 records whether the mutex is held so it is
+				// WaitOne blocks with no timeout; mutexAcquired records whether the mutex is held so it is
 				// released only when acquired.
-				flag2 = Utility.WaitForMutex(mutex1);
-				reader1 = new XmlTextReader(strXMLFile);
-				if (reader1 == null)
+				mutexAcquired = Utility.WaitForMutex(serialXmlMutex);
+				xmlTextReaderSerialXML = new XmlTextReader(strXMLFile);
+				if (xmlTextReaderSerialXML == null)
 				{
-					if (flag2)
+					if (mutexAcquired)
 					{
-						mutex1.ReleaseMutex();
+						serialXmlMutex.ReleaseMutex();
 					}
-					return flag1;
+					return retVal;
 				}
 				// A null resolver stops the reader from fetching external DTDs or entities while
 				// loading.
-				reader1.XmlResolver = null;
+				xmlTextReaderSerialXML.XmlResolver = null;
 				try
 				{
-					this.xmlDocSerialXML.Load(reader1);
-					reader1.Close();
+					this.xmlDocSerialXML.Load(xmlTextReaderSerialXML);
+					xmlTextReaderSerialXML.Close();
 					// The mutex guards only the file read; parsing the loaded document continues
 					// after release.
-					if (flag2)
+					if (mutexAcquired)
 					{
-						mutex1.ReleaseMutex();
+						serialXmlMutex.ReleaseMutex();
 					}
 				}
-				catch (Exception exception2)
+				catch (Exception exc)
 				{
-					this.dataTracerForm.ShowTraceData(exception2.Message, "ReadSerialXMLFile", LogLevel.Error);
-					reader1.Close();
-					if (flag2)
+					this.dataTracerForm.ShowTraceData(exc.Message, "ReadSerialXMLFile", LogLevel.Error);
+					xmlTextReaderSerialXML.Close();
+					if (mutexAcquired)
 					{
-						mutex1.ReleaseMutex();
+						serialXmlMutex.ReleaseMutex();
 					}
-					return flag1;
+					return retVal;
 				}
-				XmlNodeList list1 = this.xmlDocSerialXML.GetElementsByTagName("model");
-				XmlNodeList list2 = this.xmlDocSerialXML.GetElementsByTagName("mfg");
-				XmlNodeList list3 = this.xmlDocSerialXML.GetElementsByTagName("dev_type");
+				XmlNodeList xmlNodeListModel = this.xmlDocSerialXML.GetElementsByTagName("model");
+				XmlNodeList xmlNodeListManufacturer = this.xmlDocSerialXML.GetElementsByTagName("mfg");
+				XmlNodeList xmlNodeListDeviceType = this.xmlDocSerialXML.GetElementsByTagName("dev_type");
 				// First pass: register manufacturers. Names are compared case-insensitively, so
 				// "Sony" and "SONY" produce one entry; the first id seen for a name wins.
-				if (list2 != null)
+				if (xmlNodeListManufacturer != null)
 				{
-					foreach (XmlElement element1 in list2)
+					foreach (XmlElement manufacturerElement in xmlNodeListManufacturer)
 					{
-						string text2 = element1.GetAttribute(this.m_mfg_id);
-						int num1 = -1;
-						if (text2.Length > 0)
+						string manufacturerIdString = manufacturerElement.GetAttribute(this.m_mfg_id);
+						int manufacturerId = -1;
+						if (manufacturerIdString.Length > 0)
 						{
 							// Convert.ToInt32 throws on non-numeric text, which drops to the outer
 							// catch and aborts the whole load.
-							num1 = Convert.ToInt32(text2);
+							manufacturerId = Convert.ToInt32(manufacturerIdString);
 						}
-						string text3 = element1.GetAttribute(this.m_mfg_name);
-						Data_Objects.Manufacturer manufacturer1 = new Data_Objects.Manufacturer();
-						manufacturer1.ManufacturerID = num1;
-						manufacturer1.ManufacturerName = text3;
+						string manufacturerName = manufacturerElement.GetAttribute(this.m_mfg_name);
+						Data_Objects.Manufacturer manufacturer = new Data_Objects.Manufacturer();
+						manufacturer.ManufacturerID = manufacturerId;
+						manufacturer.ManufacturerName = manufacturerName;
 						// Manufacturers with a missing id (-1) or any negative id are skipped in
 						// both lists.
-						if (num1 >= 0)
+						if (manufacturerId >= 0)
 						{
-							bool flag3 = false;
-							foreach (Data_Objects.Manufacturer manufacturer3 in this.listSerialManufacturer)
+							bool manufacturerExists = false;
+							foreach (Data_Objects.Manufacturer existingSerialManufacturer in this.listSerialManufacturer)
 							{
-								if (manufacturer3.ManufacturerName.ToLower() == text3.ToLower())
+								if (existingSerialManufacturer.ManufacturerName.ToLower() == manufacturerName.ToLower())
 								{
-									flag3 = true;
+									manufacturerExists = true;
 									break;
 								}
 							}
-							if (!flag3)
+							if (!manufacturerExists)
 							{
 								// The same Manufacturer object is added to both the serial list
 								// and the shared static list.
-								this.listSerialManufacturer.Add(manufacturer1);
+								this.listSerialManufacturer.Add(manufacturer);
 							}
-							flag3 = false;
-							foreach (Data_Objects.Manufacturer manufacturer4 in DriverCatalog.listManufacturer)
+							manufacturerExists = false;
+							foreach (Data_Objects.Manufacturer existingManufacturer in DriverCatalog.listManufacturer)
 							{
-								if (manufacturer4.ManufacturerName.ToLower() == text3.ToLower())
+								if (existingManufacturer.ManufacturerName.ToLower() == manufacturerName.ToLower())
 								{
-									flag3 = true;
+									manufacturerExists = true;
 									break;
 								}
 							}
-							if (!flag3)
+							if (!manufacturerExists)
 							{
-								DriverCatalog.listManufacturer.Add(manufacturer1);
+								DriverCatalog.listManufacturer.Add(manufacturer);
 							}
 						}
 					}
 				}
 				// Second pass: register device types, deduplicated by id.
-				if (list3 != null)
+				if (xmlNodeListDeviceType != null)
 				{
-					foreach (XmlElement element2 in list3)
+					foreach (XmlElement deviceTypeElement in xmlNodeListDeviceType)
 					{
-						string text4 = element2.GetAttribute(this.m_dev_type_id);
-						int num2 = -1;
-						if (text4.Length > 0)
+						string devicetypeIdString = deviceTypeElement.GetAttribute(this.m_dev_type_id);
+						int devicetypeId = -1;
+						if (devicetypeIdString.Length > 0)
 						{
-							num2 = Convert.ToInt32(text4);
+							devicetypeId = Convert.ToInt32(devicetypeIdString);
 						}
-						string text5 = element2.GetAttribute(this.m_dev_type_name);
-						Data_Objects.DeviceType deviceType1 = new Data_Objects.DeviceType();
+						string devicetypeName = deviceTypeElement.GetAttribute(this.m_dev_type_name);
+						Data_Objects.DeviceType deviceType = new Data_Objects.DeviceType();
 						// The object keeps the raw id, but the duplicate check below uses the
 						// substituted id. Example: id 0 is stored as 0 yet checked as 31, so a
 						// missing or zero id is added only if no type 31 exists yet.
-						deviceType1.DeviceTypeID = num2;
-						if (num2 <= 0)
+						deviceType.DeviceTypeID = devicetypeId;
+						if (devicetypeId <= 0)
 						{
-							num2 = DriverCatalog.DEVICETYPE_OTHER;
+							devicetypeId = DriverCatalog.DEVICETYPE_OTHER;
 						}
-						deviceType1.DeviceTypeName = text5;
-						if ((num2 >= 0) && (this.FindItemIndex(this.listSerialDeviceType, num2) < 0))
+						deviceType.DeviceTypeName = devicetypeName;
+						if ((devicetypeId >= 0) && (this.FindItemIndex(this.listSerialDeviceType, devicetypeId) < 0))
 						{
-							this.listSerialDeviceType.Add(deviceType1);
+							this.listSerialDeviceType.Add(deviceType);
 						}
 					}
 				}
-				if (list1 == null)
+				if (xmlNodeListModel == null)
 				{
-					return flag1;
+					return retVal;
 				}
 				// Third pass: each model element yields one model per listed driver, with shared
 				// baud rates, port settings and pass-through settings.
-				foreach (XmlElement element3 in list1)
+				foreach (XmlElement modelElement in xmlNodeListModel)
 				{
-					XmlNodeList list4 = element3.GetElementsByTagName("port_config");
-					XmlNodeList list5 = element3.GetElementsByTagName("bitrate");
-					string text6 = element3.GetAttribute(this.m_model_name);
-					string text7 = element3.GetAttribute(this.m_mfg_name);
-					string text8 = element3.GetAttribute(this.m_dev_type_name);
-					string text9 = element3.GetAttribute(this.m_model_id);
-					int num3 = -1;
-					if (text9.Length > 0)
+					XmlNodeList nodelistPortConfig = modelElement.GetElementsByTagName("port_config");
+					XmlNodeList nodelistBitRate = modelElement.GetElementsByTagName("bitrate");
+					string modelName = modelElement.GetAttribute(this.m_model_name);
+					string manufacturerName = modelElement.GetAttribute(this.m_mfg_name);
+					string devicetypeName = modelElement.GetAttribute(this.m_dev_type_name);
+					string modelIdString = modelElement.GetAttribute(this.m_model_id);
+					int modelId = -1;
+					if (modelIdString.Length > 0)
 					{
-						num3 = Convert.ToInt32(text9);
+						modelId = Convert.ToInt32(modelIdString);
 					}
 					// The raw model id is replaced by whatever GetValidModelId returns for this
 					// manufacturer and model name.
-					num3 = this.GetValidModelId(text7, text6, num3);
-					string text10 = element3.GetAttribute(this.m_mfg_id);
-					int num4 = -1;
-					if (text10.Length > 0)
+					modelId = this.GetValidModelId(manufacturerName, modelName, modelId);
+					string manufacturerIdString = modelElement.GetAttribute(this.m_mfg_id);
+					int manufacturerId = -1;
+					if (manufacturerIdString.Length > 0)
 					{
-						num4 = Convert.ToInt32(text10);
+						manufacturerId = Convert.ToInt32(manufacturerIdString);
 					}
-					num4 = this.GetValidManufacturerId(text7, num4);
-					string text11 = element3.GetAttribute(this.m_dev_type_id);
-					int num5 = -1;
-					if (text11.Length > 0)
+					manufacturerId = this.GetValidManufacturerId(manufacturerName, manufacturerId);
+					string devicetypeIdString = modelElement.GetAttribute(this.m_dev_type_id);
+					int devicetypeId = -1;
+					if (devicetypeIdString.Length > 0)
 					{
-						num5 = Convert.ToInt32(text11);
-						int num6 = this.FindItemIndex(this.listSerialManufacturer, num4);
+						devicetypeId = Convert.ToInt32(devicetypeIdString);
+						int index = this.FindItemIndex(this.listSerialManufacturer, manufacturerId);
 						// Index 0 is a valid position for both the manufacturer and the device
 						// type lookup.
-						if (num6 >= 0)
+						if (index >= 0)
 						{
-							this.listSerialManufacturer[num6].AddDevicetypeID(num5);
+							this.listSerialManufacturer[index].AddDevicetypeID(devicetypeId);
 						}
-						num6 = this.FindItemIndex(this.listSerialDeviceType, num5);
-						if (num6 >= 0)
+						index = this.FindItemIndex(this.listSerialDeviceType, devicetypeId);
+						if (index >= 0)
 						{
-							this.listSerialDeviceType[num6].AddManufacturerID(num4);
+							this.listSerialDeviceType[index].AddManufacturerID(manufacturerId);
 						}
 					}
 					// Power-up and power-down values fall back to -1 when absent or not numeric,
 					// without aborting the load.
-					string text12 = element3.GetAttribute(this.m_pwr_up);
-					int num7 = -1;
-					if (text12.Length > 0)
+					string pwrUp = modelElement.GetAttribute(this.m_pwr_up);
+					int powerUpValue = -1;
+					if (pwrUp.Length > 0)
 					{
 						try
 						{
-							num7 = Convert.ToInt32(text12);
+							powerUpValue = Convert.ToInt32(pwrUp);
 						}
-						catch (Exception exception3)
+						catch (Exception exc)
 						{
-							num7 = -1;
+							powerUpValue = -1;
 						}
 					}
-					int num8 = -1;
-					string text13 = element3.GetAttribute(this.m_pwr_down);
-					if (text13.Length > 0)
+					int powerDownValue = -1;
+					string pwrDown = modelElement.GetAttribute(this.m_pwr_down);
+					if (pwrDown.Length > 0)
 					{
 						try
 						{
-							num8 = Convert.ToInt32(text13);
+							powerDownValue = Convert.ToInt32(pwrDown);
 						}
 						catch
 						{
-							num8 = -1;
+							powerDownValue = -1;
 						}
 					}
-					BaudRateCollection datas1 = new BaudRateCollection();
+					BaudRateCollection baudRateCollection = new BaudRateCollection();
 					// Baud rate text is prefixed to match enum member names, e.g. "9600" becomes
 					// "Baud9600"; unknown rates become 9600.
-					foreach (XmlElement element4 in list5)
+					foreach (XmlElement bitRateElement in nodelistBitRate)
 					{
-						string text15 = element4.GetAttribute("bitrate");
-						text15 = "Baud" + text15;
-						BaudRate rate1 = new BaudRate();
+						string baud = bitRateElement.GetAttribute("bitrate");
+						baud = "Baud" + baud;
+						BaudRate baudRate = new BaudRate();
 						try
 						{
-							rate1.BitRate = (Baud) Enum.Parse(typeof(Baud), text15);
+							baudRate.BitRate = (Baud) Enum.Parse(typeof(Baud), baud);
 						}
-						catch (ArgumentException exception4)
+						catch (ArgumentException exc)
 						{
-							rate1.BitRate = Baud.Baud9600;
+							baudRate.BitRate = Baud.Baud9600;
 						}
-						string text16 = element4.GetAttribute("default");
+						string isDefault = bitRateElement.GetAttribute("default");
 						try
 						{
 							// TryParseInt result converted to bool: any non-zero value means
 							// default. A parse failure marks the rate as default.
-							rate1.IsDefault = Convert.ToBoolean(Utility.TryParseInt(text16));
+							baudRate.IsDefault = Convert.ToBoolean(Utility.TryParseInt(isDefault));
 						}
-						catch (Exception exception5)
+						catch (Exception exc)
 						{
-							rate1.IsDefault = true;
+							baudRate.IsDefault = true;
 						}
-						datas1.Add(rate1);
+						baudRateCollection.Add(baudRate);
 					}
-					SerialPortSettingsCollection datas2 = new SerialPortSettingsCollection();
+					SerialPortSettingsCollection portSettingsCollection = new SerialPortSettingsCollection();
 					// A single pass-through object is shared by all port_config elements of a
 					// model, so the last port_config's values win.
-					PassThruSettings settings1 = new PassThruSettings();
-					foreach (XmlElement element5 in list4)
+					PassThruSettings passThruSettings = new PassThruSettings();
+					foreach (XmlElement portConfigElement in nodelistPortConfig)
 					{
-						SerialPortSettings settings2 = new SerialPortSettings();
-						string text17 = element5.GetAttribute("protocol");
-						string text18 = element5.GetAttribute("data_bits");
-						string text19 = element5.GetAttribute("stop_bits");
-						string text20 = element5.GetAttribute("parity");
-						string text21 = element5.GetAttribute("flow_ctrl");
-						string text22 = element5.GetAttribute("is_default");
-						string text23 = element5.GetAttribute("passthru_timeout");
-						string text24 = element5.GetAttribute("passthru_delim_type");
-						string text25 = element5.GetAttribute("passthru_delim_value");
-						settings1.Timeout = Utility.TryParseInt(text23);
+						SerialPortSettings portSettings = new SerialPortSettings();
+						string protocol = portConfigElement.GetAttribute("protocol");
+						string dataBits = portConfigElement.GetAttribute("data_bits");
+						string stopBits = portConfigElement.GetAttribute("stop_bits");
+						string parity = portConfigElement.GetAttribute("parity");
+						string flowCtrl = portConfigElement.GetAttribute("flow_ctrl");
+						string isDefault = portConfigElement.GetAttribute("is_default");
+						string passThruTimeout = portConfigElement.GetAttribute("passthru_timeout");
+						string passThruDelimiterType = portConfigElement.GetAttribute("passthru_delim_type");
+						string passThruDelimiterValue = portConfigElement.GetAttribute("passthru_delim_value");
+						passThruSettings.Timeout = Utility.TryParseInt(passThruTimeout);
 						// Delimiter type accepts words or numeric codes; anything unrecognised,
 						// including an empty attribute, means None.
-						text24 = text24.ToLower();
-						switch (text24)
+						passThruDelimiterType = passThruDelimiterType.ToLower();
+						switch (passThruDelimiterType)
 						{
 							case "char":
 							case "character":
 							case "2":
-								settings1.DelimiterType = PassThruDelimiter.Character;
+								passThruSettings.DelimiterType = PassThruDelimiter.Character;
 								break;
 
 							case "length":
 							case "1":
-								settings1.DelimiterType = PassThruDelimiter.Length;
+								passThruSettings.DelimiterType = PassThruDelimiter.Length;
 								break;
 
 							case "none":
 							case "n/a":
 							case "0":
-								settings1.DelimiterType = PassThruDelimiter.None;
+								passThruSettings.DelimiterType = PassThruDelimiter.None;
 								break;
 							default:
-								settings1.DelimiterType = PassThruDelimiter.None;
+								passThruSettings.DelimiterType = PassThruDelimiter.None;
 								break;
 						}
-						text25 = text25.ToLower();
+						passThruDelimiterValue = passThruDelimiterValue.ToLower();
 						// "n/a" in either slash direction means no delimiter byte; other text that
 						// is not a byte 0-255 also ends up 0 through TryParse.
-						if (text25 == "n/a" || text25 == "n\\a")
+						if (passThruDelimiterValue == "n/a" || passThruDelimiterValue == "n\\a")
 						{
-							settings1.DelimiterValue = 0;
+							passThruSettings.DelimiterValue = 0;
 						}
 						else
 						{
-							byte num9;
-							byte.TryParse(text25, out num9);
-							settings1.DelimiterValue = num9;
+							byte delimiterValue;
+							byte.TryParse(passThruDelimiterValue, out delimiterValue);
+							passThruSettings.DelimiterValue = delimiterValue;
 						}
 						// Dashes are removed and case is ignored, so "RS-232" parses as the RS232
 						// member; unknown protocols default to RS232.
-						text17 = text17.Replace("-", "");
-						text17 = text17.ToLower();
+						protocol = protocol.Replace("-", "");
+						protocol = protocol.ToLower();
 						try
 						{
-							settings2.SerialPortType = (SerialInterfaceType) Enum.Parse(typeof(SerialInterfaceType), text17, true);
+							portSettings.SerialPortType = (SerialInterfaceType) Enum.Parse(typeof(SerialInterfaceType), protocol, true);
 						}
-						catch (ArgumentException exception6)
+						catch (ArgumentException exc)
 						{
-							settings2.SerialPortType = SerialInterfaceType.RS232;
+							portSettings.SerialPortType = SerialInterfaceType.RS232;
 						}
-						int num10 = Utility.TryParseInt(text18);
+						int dataBitsValue = Utility.TryParseInt(dataBits);
 						// The catch implies the DataBits setter range-checks; out-of-range values
 						// fall back to 8.
 						try
 						{
-							settings2.DataBits = num10;
+							portSettings.DataBits = dataBitsValue;
 						}
-						catch (ArgumentOutOfRangeException exception7)
+						catch (ArgumentOutOfRangeException exc)
 						{
-							settings2.DataBits = 8;
+							portSettings.DataBits = 8;
 						}
-						int num11 = Utility.TryParseInt(text19);
+						int stopBitsValue = Utility.TryParseInt(stopBits);
 						try
 						{
 							// Same pattern for stop bits, falling back to 1.
-							settings2.StopBits = num11;
+							portSettings.StopBits = stopBitsValue;
 						}
-						catch (ArgumentOutOfRangeException exception8)
+						catch (ArgumentOutOfRangeException exc)
 						{
-							settings2.StopBits = 1;
+							portSettings.StopBits = 1;
 						}
 						try
 						{
-							settings2.Parity = (Parity) Enum.Parse(typeof(Parity), text20, true);
+							portSettings.Parity = (Parity) Enum.Parse(typeof(Parity), parity, true);
 						}
-						catch (Exception exception9)
+						catch (Exception exc)
 						{
-							settings2.Parity = Parity.None;
+							portSettings.Parity = Parity.None;
 						}
 						try
 						{
 							// "N/A" is mapped explicitly because it is not a FlowControlSetting
 							// name; other unparsable text also yields None.
-							if (text21.Equals("N/A", StringComparison.InvariantCultureIgnoreCase))
+							if (flowCtrl.Equals("N/A", StringComparison.InvariantCultureIgnoreCase))
 							{
-								settings2.FlowControl = FlowControlSetting.None;
+								portSettings.FlowControl = FlowControlSetting.None;
 							}
 							else
 							{
-								settings2.FlowControl = (FlowControlSetting) Enum.Parse(typeof(FlowControlSetting), text21, true);
+								portSettings.FlowControl = (FlowControlSetting) Enum.Parse(typeof(FlowControlSetting), flowCtrl, true);
 							}
 						}
 						catch
 						{
-							settings2.FlowControl = FlowControlSetting.None;
+							portSettings.FlowControl = FlowControlSetting.None;
 						}
-						settings2.IsDefault = Convert.ToBoolean(Utility.TryParseInt(text22));
+						portSettings.IsDefault = Convert.ToBoolean(Utility.TryParseInt(isDefault));
 						// Every port setting of this model shares the same baud rate collection
 						// instance.
-						settings2.BaudRates = datas1;
-						datas2.Add(settings2);
+						portSettings.BaudRates = baudRateCollection;
+						portSettingsCollection.Add(portSettings);
 					}
-					XmlNodeList list6 = element3.GetElementsByTagName("driver");
-					foreach (XmlElement element7 in list6)
+					XmlNodeList nodelistDriver = modelElement.GetElementsByTagName("driver");
+					foreach (XmlElement driverElement in nodelistDriver)
 					{
-						string text26 = element7.GetAttribute(this.m_driver_name);
+						string driverName = driverElement.GetAttribute(this.m_driver_name);
 						// Driver names are trimmed and lower-cased so lookups in the file-info and
 						// name maps are case-insensitive.
-						text26 = text26.Trim();
-						text26 = text26.ToLower();
-						int num12 = -1;
-						int num13 = -1;
+						driverName = driverName.Trim();
+						driverName = driverName.ToLower();
+						int driverVersion = -1;
+						int driverMinorVersion = -1;
 						// Location codes are used below: 2 means skip when the file is not known,
 						// 0 means skip when the main package file is also absent.
-						int num14 = 0; //DriverLocation 
-						string text27 = element7.GetAttribute(this.m_driver_version);
-						if (text27.Length > 0)
+						int driverLocation = 0; //DriverLocation 
+						string attributeValue = driverElement.GetAttribute(this.m_driver_version);
+						if (attributeValue.Length > 0)
 						{
-							num12 = Convert.ToInt32(text27);
+							driverVersion = Convert.ToInt32(attributeValue);
 						}
-						text27 = element7.GetAttribute(this.m_driver_minor_version);
-						if (text27.Length > 0)
+						attributeValue = driverElement.GetAttribute(this.m_driver_minor_version);
+						if (attributeValue.Length > 0)
 						{
-							num13 = Convert.ToInt32(text27);
+							driverMinorVersion = Convert.ToInt32(attributeValue);
 						}
-						text27 = element7.GetAttribute(this.m_driver_location);
-						if (text27.Length > 0)
+						attributeValue = driverElement.GetAttribute(this.m_driver_location);
+						if (attributeValue.Length > 0)
 						{
-							num14 = Convert.ToInt32(text27);
+							driverLocation = Convert.ToInt32(attributeValue);
 						}
-						bool flag4 = false;
-						long num15 = -1L;
-						long num16 = 0L;
-						DriverFileInfo info1 = null;
-						Drvr drvr1 = new Drvr();
+						bool helpAvailable = false;
+						long driverFileTimeStamp = -1L;
+						long driverFileSize = 0L;
+						DriverFileInfo driverFileInfo = null;
+						Drvr drvrToCheck = new Drvr();
 						// A known driver file supplies its timestamp and size; a driver matching
 						// the bad list by those values is dropped.
-						this.mDriverFileInfoMap.TryGetValue(text26, out info1);
-						if (info1 != null)
+						this.mDriverFileInfoMap.TryGetValue(driverName, out driverFileInfo);
+						if (driverFileInfo != null)
 						{
-							num15 = info1.TimeStamp;
-							num16 = info1.FileSize;
-							drvr1.loc = num14;
-							drvr1.nm = text26;
-							drvr1.sz = num16;
-							drvr1.ts = num15;
-							if (this.IsDriverBad(drvr1))
+							driverFileTimeStamp = driverFileInfo.TimeStamp;
+							driverFileSize = driverFileInfo.FileSize;
+							drvrToCheck.loc = driverLocation;
+							drvrToCheck.nm = driverName;
+							drvrToCheck.sz = driverFileSize;
+							drvrToCheck.ts = driverFileTimeStamp;
+							if (this.IsDriverBad(drvrToCheck))
 							{
 								continue;
 							}
 						}
 						else
 						{
-							DirectoryInfo info2 = new DirectoryInfo(this.mSearchDirectory);
-							FileInfo[] infoArray1 = info2.GetFiles("LanterexMain.pkg");
+							DirectoryInfo searchDirectoryInfo = new DirectoryInfo(this.mSearchDirectory);
+							FileInfo[] mainPackageFiles = searchDirectoryInfo.GetFiles("LanterexMain.pkg");
 							// Without a known file the driver is kept only if its location is
 							// neither 2 nor (0 with no LanterexMain.pkg in the search directory).
-							if (((num14 == 2) || ((num14 == 0) && (infoArray1.Length == 0))))
+							if (((driverLocation == 2) || ((driverLocation == 0) && (mainPackageFiles.Length == 0))))
 							{
 								continue;
 							}
 						}
-						SerialDriverDescriptor descriptor1 = new SerialDriverDescriptor();
-						SerialModel model1 = new SerialModel(num3, text6, num4, text7, num5, text8, num7, num8, text26, num12);
-						Version version1 = null;
+						SerialDriverDescriptor driverDescriptor = new SerialDriverDescriptor();
+						SerialModel serialModel = new SerialModel(modelId, modelName, manufacturerId, manufacturerName, devicetypeId, devicetypeName, powerUpValue, powerDownValue, driverName, driverVersion);
+						Version parsedVersion = null;
 						// Each version attribute is optional; an unparsable value leaves that
 						// descriptor field unset rather than failing.
-						if (element7.HasAttribute(schema_version) && Version.TryParse(element7.GetAttribute(schema_version), out version1))
-							descriptor1.SchemaVersion = version1;
-						version1 = null;
-						if (element7.HasAttribute(min_library_version) && Version.TryParse(element7.GetAttribute(min_library_version), out version1))
-							descriptor1.MinLibraryVersion = version1;
-						version1 = null;
-						if (element7.HasAttribute(min_compiler_version) && Version.TryParse(element7.GetAttribute(min_compiler_version), out version1))
-							descriptor1.MinCompilerVersion = version1;
-						version1 = null;
-						if (element7.HasAttribute(min_gcpro_version) && Version.TryParse(element7.GetAttribute(min_gcpro_version), out version1))
-							descriptor1.MinGCProVersion = version1;
-						if (element7.HasAttribute(is_userdriver))
+						if (driverElement.HasAttribute(schema_version) && Version.TryParse(driverElement.GetAttribute(schema_version), out parsedVersion))
+							driverDescriptor.SchemaVersion = parsedVersion;
+						parsedVersion = null;
+						if (driverElement.HasAttribute(min_library_version) && Version.TryParse(driverElement.GetAttribute(min_library_version), out parsedVersion))
+							driverDescriptor.MinLibraryVersion = parsedVersion;
+						parsedVersion = null;
+						if (driverElement.HasAttribute(min_compiler_version) && Version.TryParse(driverElement.GetAttribute(min_compiler_version), out parsedVersion))
+							driverDescriptor.MinCompilerVersion = parsedVersion;
+						parsedVersion = null;
+						if (driverElement.HasAttribute(min_gcpro_version) && Version.TryParse(driverElement.GetAttribute(min_gcpro_version), out parsedVersion))
+							driverDescriptor.MinGCProVersion = parsedVersion;
+						if (driverElement.HasAttribute(is_userdriver))
 						{
 							bool isUserDriver = false;
-							bool.TryParse(element7.GetAttribute(is_userdriver), out isUserDriver);
-							descriptor1.IsUserDriver = isUserDriver;
+							bool.TryParse(driverElement.GetAttribute(is_userdriver), out isUserDriver);
+							driverDescriptor.IsUserDriver = isUserDriver;
 						}
-						model1.PortSettings = datas2;
-						model1.PassThruSettings = settings1;
-						descriptor1.Models.Add(model1);
-						SerialDriver serialDriver = new SerialDriver(driverTypes.DRIVERTYPE_SERIAL, text26, num12, num13, num14, descriptor1.DriverStatus, flag4, "", descriptor1, "", null, num15, num16);
+						serialModel.PortSettings = portSettingsCollection;
+						serialModel.PassThruSettings = passThruSettings;
+						driverDescriptor.Models.Add(serialModel);
+						SerialDriver serialDriver = new SerialDriver(driverTypes.DRIVERTYPE_SERIAL, driverName, driverVersion, driverMinorVersion, driverLocation, driverDescriptor.DriverStatus, helpAvailable, "", driverDescriptor, "", null, driverFileTimeStamp, driverFileSize);
 						bool lockTaken = false;
 						try
 						{
@@ -495,16 +495,16 @@ namespace Lanterex.Drivers.Catalog
 							// Contains returns an index here, -1 when absent. If the driver
 							// already exists, the new model is merged into its descriptor and this
 							// new SerialDriver object is not stored in the list.
-							int num17 = this.listSerialDriver.Contains(serialDriver);
-							if (num17 < 0)
+							int driverIndex = this.listSerialDriver.Contains(serialDriver);
+							if (driverIndex < 0)
 							{
 								this.listSerialDriver.Add(serialDriver);
-								string text28 = "";
-								foreach (Model model2 in serialDriver.DriverDescriptor.Models)
+								string modelList = "";
+								foreach (Model driverModel in serialDriver.DriverDescriptor.Models)
 								{
-									text28 = text28 + model2.ModelName + ", ";
+									modelList = modelList + driverModel.ModelName + ", ";
 								}
-								if (text28.Length == 0)
+								if (modelList.Length == 0)
 								{
 									this.dataTracerForm.ShowTraceData(" Add Serial Driver: " + serialDriver.DriverFileName + " Number of Models: 0", "ReadSerialXMLFile", LogLevel.Debug);
 								}
@@ -512,23 +512,23 @@ namespace Lanterex.Drivers.Catalog
 								{
 									// Removes the trailing ", " separator from the model name
 									// list.
-									text28 = text28.Remove(text28.Length - 2);
-									this.dataTracerForm.ShowTraceData(" Add Serial Driver: " + serialDriver.DriverFileName + " Driver Models: " + text28, "ReadSerialXMLFile", LogLevel.Debug);
+									modelList = modelList.Remove(modelList.Length - 2);
+									this.dataTracerForm.ShowTraceData(" Add Serial Driver: " + serialDriver.DriverFileName + " Driver Models: " + modelList, "ReadSerialXMLFile", LogLevel.Debug);
 								}
 							}
-							else if (!this.listSerialDriver[num17].DriverDescriptor.Models.Contains(model1))
+							else if (!this.listSerialDriver[driverIndex].DriverDescriptor.Models.Contains(serialModel))
 							{
-								this.listSerialDriver[num17].DriverDescriptor.Models.Add(model1);
-								this.dataTracerForm.ShowTraceData("\tAdd model: " + model1.ModelName + ", to Existing Serial Driver: " + this.listSerialDriver[num17].DriverFileName + " Number of Models: " + this.listSerialDriver[num17].DriverDescriptor.Models.Count.ToString(), "ReadSerialXMLFile", LogLevel.Debug);
+								this.listSerialDriver[driverIndex].DriverDescriptor.Models.Add(serialModel);
+								this.dataTracerForm.ShowTraceData("\tAdd model: " + serialModel.ModelName + ", to Existing Serial Driver: " + this.listSerialDriver[driverIndex].DriverFileName + " Number of Models: " + this.listSerialDriver[driverIndex].DriverDescriptor.Models.Count.ToString(), "ReadSerialXMLFile", LogLevel.Debug);
 							}
 							else
 							{
-								this.dataTracerForm.ShowTraceData("\tModel: " + model1.ModelName + ", is already exist in Serial Driver: " + this.listSerialDriver[num17].DriverFileName + " Number of Models: " + this.listSerialDriver[num17].DriverDescriptor.Models.Count.ToString(), "ReadSerialXMLFile", LogLevel.Debug);
+								this.dataTracerForm.ShowTraceData("\tModel: " + serialModel.ModelName + ", is already exist in Serial Driver: " + this.listSerialDriver[driverIndex].DriverFileName + " Number of Models: " + this.listSerialDriver[driverIndex].DriverDescriptor.Models.Count.ToString(), "ReadSerialXMLFile", LogLevel.Debug);
 							}
-							SerialDriver serialDriver2 = serialDriver;
+							SerialDriver existingSerialDriver = serialDriver;
 							// The name map keeps the first driver registered under each
 							// lower-cased name.
-							if (!this.mDrivernameToSerialDriverMap.TryGetValue(serialDriver2.DriverFileName.ToLower(), out serialDriver2))
+							if (!this.mDrivernameToSerialDriverMap.TryGetValue(existingSerialDriver.DriverFileName.ToLower(), out existingSerialDriver))
 							{
 								this.mDrivernameToSerialDriverMap.Add(serialDriver.DriverFileName.ToLower(), serialDriver);
 							}
@@ -542,53 +542,53 @@ namespace Lanterex.Drivers.Catalog
 						}
 						// The following indexes are updated outside the driver lock; each uses
 						// Contains so repeated models are not added twice.
-						bool flag5 = this.listSerialModel.Contains(model1);
-						if (!flag5)
+						bool modelExists = this.listSerialModel.Contains(serialModel);
+						if (!modelExists)
 						{
-							this.listSerialModel.Add(model1);
-							this.dataTracerForm.ShowTraceData("\tAdd model: " + model1.ModelName + " of serial driver: " + model1.DriverFileName + " to ListSerialModel", "ReadSerialXMLFile", LogLevel.Debug);
+							this.listSerialModel.Add(serialModel);
+							this.dataTracerForm.ShowTraceData("\tAdd model: " + serialModel.ModelName + " of serial driver: " + serialModel.DriverFileName + " to ListSerialModel", "ReadSerialXMLFile", LogLevel.Debug);
 						}
 						Collection<SerialModel> models;
-						if (!this.mDevTypeToSerialModelsMap.TryGetValue(model1.DeviceTypeId, out models))
+						if (!this.mDevTypeToSerialModelsMap.TryGetValue(serialModel.DeviceTypeId, out models))
 						{
 							models = new Collection<SerialModel>();
-							this.mDevTypeToSerialModelsMap.Add(model1.DeviceTypeId, models);
+							this.mDevTypeToSerialModelsMap.Add(serialModel.DeviceTypeId, models);
 						}
-						if (!models.Contains(model1))
+						if (!models.Contains(serialModel))
 						{
-							models.Add(model1);
+							models.Add(serialModel);
 						}
-						if (!this.mManfIdToSerialModelsMap.TryGetValue(model1.ManufacturerId, out models))
+						if (!this.mManfIdToSerialModelsMap.TryGetValue(serialModel.ManufacturerId, out models))
 						{
 							models = new Collection<SerialModel>();
-							this.mManfIdToSerialModelsMap.Add(model1.ManufacturerId, models);
+							this.mManfIdToSerialModelsMap.Add(serialModel.ManufacturerId, models);
 						}
-						if (!models.Contains(model1))
+						if (!models.Contains(serialModel))
 						{
-							models.Add(model1);
+							models.Add(serialModel);
 						}
 						// Two-level index: manufacturer id, then device type id, to the models of
 						// that pair.
-						Dictionary<int, Collection<SerialModel>> dictionary1;
-						if (!this.mManfAndTypeSerialModelMapMap.TryGetValue(model1.ManufacturerId, out dictionary1))
+						Dictionary<int, Collection<SerialModel>> modelsByDeviceType;
+						if (!this.mManfAndTypeSerialModelMapMap.TryGetValue(serialModel.ManufacturerId, out modelsByDeviceType))
 						{
-							dictionary1 = new Dictionary<int, Collection<SerialModel>>();
-							this.mManfAndTypeSerialModelMapMap.Add(model1.ManufacturerId, dictionary1);
+							modelsByDeviceType = new Dictionary<int, Collection<SerialModel>>();
+							this.mManfAndTypeSerialModelMapMap.Add(serialModel.ManufacturerId, modelsByDeviceType);
 						}
-						if (!dictionary1.TryGetValue(model1.DeviceTypeId, out models))
+						if (!modelsByDeviceType.TryGetValue(serialModel.DeviceTypeId, out models))
 						{
 							models = new Collection<SerialModel>();
-							dictionary1.Add(model1.DeviceTypeId, models);
+							modelsByDeviceType.Add(serialModel.DeviceTypeId, models);
 						}
-						if (!models.Contains(model1))
+						if (!models.Contains(serialModel))
 						{
-							models.Add(model1);
+							models.Add(serialModel);
 						}
 						Collection<SerialDriver> drivers;
-						if (!this.mModelIdAndSerialDriverMap.TryGetValue(model1.ModelId, out drivers))
+						if (!this.mModelIdAndSerialDriverMap.TryGetValue(serialModel.ModelId, out drivers))
 						{
 							drivers = new Collection<SerialDriver>();
-							this.mModelIdAndSerialDriverMap.Add(model1.ModelId, drivers);
+							this.mModelIdAndSerialDriverMap.Add(serialModel.ModelId, drivers);
 						}
 						// The model-to-driver map stores this iteration's driver object, which may
 						// differ from the instance kept in listSerialDriver when the name was
@@ -600,13 +600,13 @@ namespace Lanterex.Drivers.Catalog
 					}
 					// Set per model element, so the result is true even if every driver of the
 					// model was skipped.
-					flag1 = true;
+					retVal = true;
 				}
-				return flag1;
+				return retVal;
 			}
-			catch (Exception exception10)
+			catch (Exception exc)
 			{
-				this.dataTracerForm.ShowTraceData(" " + exception10.Message, "ReadSerialXMLFile", LogLevel.Error);
+				this.dataTracerForm.ShowTraceData(" " + exc.Message, "ReadSerialXMLFile", LogLevel.Error);
 				return false;
 			}
 		}
@@ -619,209 +619,209 @@ namespace Lanterex.Drivers.Catalog
         private bool ReadEthernetXMLFileFromLanterexMainPackage(Stream input)
         {
             bool lockTaken;
-            bool flag1 = false;
+            bool retVal = false;
             // Resolver cleared below so no external entities are fetched.
-            XmlTextReader reader1 = new XmlTextReader(input);
-            if (reader1 == null)
+            XmlTextReader xmlTextReaderEthernetXML = new XmlTextReader(input);
+            if (xmlTextReaderEthernetXML == null)
             {
-                return flag1;
+                return retVal;
             }
-            reader1.XmlResolver = null;
-            XmlDocument document1 = new XmlDocument();
+            xmlTextReaderEthernetXML.XmlResolver = null;
+            XmlDocument ethernetXmlDocument = new XmlDocument();
             try
             {
-                document1.Load(reader1);
+                ethernetXmlDocument.Load(xmlTextReaderEthernetXML);
             }
-            catch (Exception exception1)
+            catch (Exception exc)
             {
-                reader1.Close();
-                this.dataTracerForm.ShowTraceData(" " + exception1.Message, "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Error);
-                return flag1;
+                xmlTextReaderEthernetXML.Close();
+                this.dataTracerForm.ShowTraceData(" " + exc.Message, "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Error);
+                return retVal;
             }
-            XmlNodeList list1 = document1.GetElementsByTagName("model");
-            if (list1 == null)
+            XmlNodeList xmlNodeListModel = ethernetXmlDocument.GetElementsByTagName("model");
+            if (xmlNodeListModel == null)
             {
-                reader1.Close();
-                return flag1;
+                xmlTextReaderEthernetXML.Close();
+                return retVal;
             }
-            foreach (XmlElement element1 in list1)
+            foreach (XmlElement modelElement in xmlNodeListModel)
             {
-                string text1 = element1.GetAttribute(this.m_model_name);
-                string text2 = element1.GetAttribute(this.m_mfg_name);
-                string text3 = element1.GetAttribute(this.m_dev_type_name);
-                string text4 = element1.GetAttribute(this.m_model_id);
-                int num1 = -1;
-                if (text4.Length > 0)
+                string modelName = modelElement.GetAttribute(this.m_model_name);
+                string manufacturerName = modelElement.GetAttribute(this.m_mfg_name);
+                string devicetypeName = modelElement.GetAttribute(this.m_dev_type_name);
+                string modelIdString = modelElement.GetAttribute(this.m_model_id);
+                int modelId = -1;
+                if (modelIdString.Length > 0)
                 {
-                    num1 = Convert.ToInt32(text4);
+                    modelId = Convert.ToInt32(modelIdString);
                 }
-                num1 = this.GetValidModelId(text2, text1, num1);
-                string text5 = element1.GetAttribute(this.m_mfg_id);
-                int num2 = -1;
-                if (text5.Length > 0)
+                modelId = this.GetValidModelId(manufacturerName, modelName, modelId);
+                string manufacturerIdString = modelElement.GetAttribute(this.m_mfg_id);
+                int manufacturerId = -1;
+                if (manufacturerIdString.Length > 0)
                 {
-                    num2 = Convert.ToInt32(text5);
+                    manufacturerId = Convert.ToInt32(manufacturerIdString);
                 }
-                num2 = this.GetValidManufacturerId(text2, num2);
-                string text6 = element1.GetAttribute(this.m_dev_type_id);
-                int num3 = -1;
-                if (text6.Length > 0)
+                manufacturerId = this.GetValidManufacturerId(manufacturerName, manufacturerId);
+                string devicetypeIdString = modelElement.GetAttribute(this.m_dev_type_id);
+                int devicetypeId = -1;
+                if (devicetypeIdString.Length > 0)
                 {
-                    num3 = Convert.ToInt32(text6);
+                    devicetypeId = Convert.ToInt32(devicetypeIdString);
                     // Unlike the serial reader, 0 is kept here; only negative ids become
                     // DEVICETYPE_OTHER.
-                    if (num3 < 0)
+                    if (devicetypeId < 0)
                     {
-                        num3 = DriverCatalog.DEVICETYPE_OTHER;
+                        devicetypeId = DriverCatalog.DEVICETYPE_OTHER;
                     }
-                    int num4 = this.FindItemIndex(this.listEthernetManufacturer, num2);
+                    int index = this.FindItemIndex(this.listEthernetManufacturer, manufacturerId);
                     // Both lookups accept index 0, so the first manufacturer and first device type
                     // in the Ethernet lists are cross-linked as well.
-                    if (num4 >= 0)
+                    if (index >= 0)
                     {
-                        this.listEthernetManufacturer[num4].AddDevicetypeID(num3);
+                        this.listEthernetManufacturer[index].AddDevicetypeID(devicetypeId);
                     }
-                    num4 = this.FindItemIndex(this.listEthernetDeviceType, num3);
-                    if (num4 >= 0)
+                    index = this.FindItemIndex(this.listEthernetDeviceType, devicetypeId);
+                    if (index >= 0)
                     {
-                        this.listEthernetDeviceType[num4].AddManufacturerID(num2);
+                        this.listEthernetDeviceType[index].AddManufacturerID(manufacturerId);
                     }
                 }
-                XmlNodeList list3 = element1.GetElementsByTagName("driver");
-                string text7 = element1.GetAttribute(this.m_pwr_up);
-                int num5 = -1;
+                XmlNodeList nodelistDriver = modelElement.GetElementsByTagName("driver");
+                string pwrUp = modelElement.GetAttribute(this.m_pwr_up);
+                int powerUpValue = -1;
                 // Values starting with a non-digit, including a minus sign, are treated as absent
                 // and stay -1.
-                if ((text7.Length > 0) && char.IsDigit(text7[0]))
+                if ((pwrUp.Length > 0) && char.IsDigit(pwrUp[0]))
                 {
                     try
                     {
-                        num5 = Convert.ToInt32(text7);
+                        powerUpValue = Convert.ToInt32(pwrUp);
                     }
-                    catch (Exception exception2)
+                    catch (Exception exc)
                     {
-                        num5 = -1;
+                        powerUpValue = -1;
                     }
                 }
-                int num6 = -1;
-                string text8 = element1.GetAttribute(this.m_pwr_down);
-                if ((text8.Length > 0) && char.IsDigit(text8[0]))
+                int powerDownValue = -1;
+                string pwrDown = modelElement.GetAttribute(this.m_pwr_down);
+                if ((pwrDown.Length > 0) && char.IsDigit(pwrDown[0]))
                 {
                     try
                     {
-                        num6 = Convert.ToInt32(text8);
+                        powerDownValue = Convert.ToInt32(pwrDown);
                     }
                     catch
                     {
-                        num6 = -1;
+                        powerDownValue = -1;
                     }
                 }
-                bool flag2 = false;
-                foreach (XmlElement element2 in list3)
+                bool helpAvailable = false;
+                foreach (XmlElement driverElement in nodelistDriver)
                 {
-                    string text9 = element2.GetAttribute(this.m_driver_name);
-                    text9 = text9.Trim();
-                    text9 = text9.ToLower();
-                    int num7 = -1;
-                    int num8 = 0;   // driver_location
-                    int num9 = -1;
-                    string text10 = element2.GetAttribute(this.m_driver_version);
-                    if (text10.Length > 0)
+                    string driverName = driverElement.GetAttribute(this.m_driver_name);
+                    driverName = driverName.Trim();
+                    driverName = driverName.ToLower();
+                    int driverVersion = -1;
+                    int driverLocation = 0;   // driver_location
+                    int driverMinorVersion = -1;
+                    string attributeValue = driverElement.GetAttribute(this.m_driver_version);
+                    if (attributeValue.Length > 0)
                     {
-                        num7 = Convert.ToInt32(text10);
+                        driverVersion = Convert.ToInt32(attributeValue);
                     }
-                    text10 = element2.GetAttribute(this.m_driver_minor_version);
-                    if (text10.Length > 0)
+                    attributeValue = driverElement.GetAttribute(this.m_driver_minor_version);
+                    if (attributeValue.Length > 0)
                     {
-                        num9 = Convert.ToInt32(text10);
+                        driverMinorVersion = Convert.ToInt32(attributeValue);
                     }
-                    text10 = element2.GetAttribute(this.m_driver_location);
-                    if (text10.Length > 0)
+                    attributeValue = driverElement.GetAttribute(this.m_driver_location);
+                    if (attributeValue.Length > 0)
                     {
-                        num8 = Convert.ToInt32(text10);
+                        driverLocation = Convert.ToInt32(attributeValue);
                     }
-                    long num10 = -1L;
-                    long num11 = 0L;
-                    DriverFileInfo info1 = null;
+                    long driverFileTimeStamp = -1L;
+                    long driverFileSize = 0L;
+                    DriverFileInfo driverFileInfo = null;
                     // Unlike the serial reader, known Ethernet driver files are not checked
                     // against the bad-driver list.
-                    this.mDriverFileInfoMap.TryGetValue(text9, out info1);
-                    if (info1 != null)
+                    this.mDriverFileInfoMap.TryGetValue(driverName, out driverFileInfo);
+                    if (driverFileInfo != null)
                     {
-                        num10 = info1.TimeStamp;
-                        num11 = info1.FileSize;
+                        driverFileTimeStamp = driverFileInfo.TimeStamp;
+                        driverFileSize = driverFileInfo.FileSize;
                     }
                     else
                     {
-                        DirectoryInfo info2 = new DirectoryInfo(this.mSearchDirectory);
-                        FileInfo[] infoArray1 = info2.GetFiles("LanterexMain.pkg");
-                        if ((num8 == 2) || ((num8 == 0) && (infoArray1.Length == 0)))
+                        DirectoryInfo searchDirectoryInfo = new DirectoryInfo(this.mSearchDirectory);
+                        FileInfo[] mainPackageFiles = searchDirectoryInfo.GetFiles("LanterexMain.pkg");
+                        if ((driverLocation == 2) || ((driverLocation == 0) && (mainPackageFiles.Length == 0)))
                         {
                             continue;
                         }
                     }
-                    EthernetDriverDescriptor descriptor1 = new EthernetDriverDescriptor();
-                    EthernetModel model1 = new EthernetModel(num1, text1, num2, text2, num3, text3, num5, num6, text9, num7);
-                    Version version1 = null;
-                    // version1 is not reset before the library version check, but TryParse
+                    EthernetDriverDescriptor driverDescriptor = new EthernetDriverDescriptor();
+                    EthernetModel ethernetModel = new EthernetModel(modelId, modelName, manufacturerId, manufacturerName, devicetypeId, devicetypeName, powerUpValue, powerDownValue, driverName, driverVersion);
+                    Version parsedVersion = null;
+                    // parsedVersion is not reset before the library version check, but TryParse
                     // overwrites it regardless.
-                    if (element2.HasAttribute(schema_version) && Version.TryParse(element2.GetAttribute(schema_version), out version1))
-                        descriptor1.SchemaVersion = version1;
-                    if (element2.HasAttribute(min_library_version) && Version.TryParse(element2.GetAttribute(min_library_version), out version1))
-                        descriptor1.MinLibraryVersion = version1;
-                    version1 = null;
-                    if (element2.HasAttribute(min_compiler_version) && Version.TryParse(element2.GetAttribute(min_compiler_version), out version1))
-                        descriptor1.MinCompilerVersion = version1;
-                    version1 = null;
-                    if (element2.HasAttribute(min_gcpro_version) && Version.TryParse(element2.GetAttribute(min_gcpro_version), out version1))
-                        descriptor1.MinGCProVersion = version1;
-                    if (element2.HasAttribute(is_userdriver))
+                    if (driverElement.HasAttribute(schema_version) && Version.TryParse(driverElement.GetAttribute(schema_version), out parsedVersion))
+                        driverDescriptor.SchemaVersion = parsedVersion;
+                    if (driverElement.HasAttribute(min_library_version) && Version.TryParse(driverElement.GetAttribute(min_library_version), out parsedVersion))
+                        driverDescriptor.MinLibraryVersion = parsedVersion;
+                    parsedVersion = null;
+                    if (driverElement.HasAttribute(min_compiler_version) && Version.TryParse(driverElement.GetAttribute(min_compiler_version), out parsedVersion))
+                        driverDescriptor.MinCompilerVersion = parsedVersion;
+                    parsedVersion = null;
+                    if (driverElement.HasAttribute(min_gcpro_version) && Version.TryParse(driverElement.GetAttribute(min_gcpro_version), out parsedVersion))
+                        driverDescriptor.MinGCProVersion = parsedVersion;
+                    if (driverElement.HasAttribute(is_userdriver))
                     {
                         bool isUserDriver = false;
-                        bool.TryParse(element2.GetAttribute(is_userdriver), out isUserDriver);
-                        descriptor1.IsUserDriver = isUserDriver;
+                        bool.TryParse(driverElement.GetAttribute(is_userdriver), out isUserDriver);
+                        driverDescriptor.IsUserDriver = isUserDriver;
                     }
-                    descriptor1.Models.Add(model1);
-                    EthernetDriver driver1 = new EthernetDriver(driverTypes.DRIVERTYPE_ETHERNET, text9, num7, num9, num8, descriptor1.DriverStatus, flag2, "", descriptor1, "", null, num10, num11);
+                    driverDescriptor.Models.Add(ethernetModel);
+                    EthernetDriver ethernetDriver = new EthernetDriver(driverTypes.DRIVERTYPE_ETHERNET, driverName, driverVersion, driverMinorVersion, driverLocation, driverDescriptor.DriverStatus, helpAvailable, "", driverDescriptor, "", null, driverFileTimeStamp, driverFileSize);
                     lockTaken = false;
                     try
                     {
                         // Takes the serial lock so Ethernet updates never interleave with serial
                         // list changes.
                         Monitor.Enter(this.listSerialDriverLock, ref lockTaken);
-                        string text11 = "";
-                        foreach (Model model2 in driver1.DriverDescriptor.Models)
+                        string modelList = "";
+                        foreach (Model driverModel in ethernetDriver.DriverDescriptor.Models)
                         {
-                            text11 = text11 + model2.ModelName + ", ";
+                            modelList = modelList + driverModel.ModelName + ", ";
                         }
                         // For a duplicate Ethernet driver, its new model is merged into the
                         // existing descriptor as in the serial reader.
-                        int num12 = this.listEthernetDriver.Contains(driver1);
-                        if (num12 < 0)
+                        int driverIndex = this.listEthernetDriver.Contains(ethernetDriver);
+                        if (driverIndex < 0)
                         {
-                            this.listEthernetDriver.Add(driver1);
-                            if (text11.Length == 0)
+                            this.listEthernetDriver.Add(ethernetDriver);
+                            if (modelList.Length == 0)
                             {
-                                this.dataTracerForm.ShowTraceData(" Add Ethernet Driver: " + driver1.DriverFileName + " Number of Models: 0", "ReadEtherenetXMLFileFromLanterexMainPackage", LogLevel.Debug);
+                                this.dataTracerForm.ShowTraceData(" Add Ethernet Driver: " + ethernetDriver.DriverFileName + " Number of Models: 0", "ReadEtherenetXMLFileFromLanterexMainPackage", LogLevel.Debug);
                             }
                             else
                             {
-                                text11 = text11.Remove(text11.Length - 2);
-                                this.dataTracerForm.ShowTraceData(" Add Ethernet Driver: " + driver1.DriverFileName + " Driver Models: " + text11, "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
+                                modelList = modelList.Remove(modelList.Length - 2);
+                                this.dataTracerForm.ShowTraceData(" Add Ethernet Driver: " + ethernetDriver.DriverFileName + " Driver Models: " + modelList, "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
                             }
                         }
-                        else if (!this.listEthernetDriver[num12].DriverDescriptor.Models.Contains(model1))
+                        else if (!this.listEthernetDriver[driverIndex].DriverDescriptor.Models.Contains(ethernetModel))
                         {
-                            this.listEthernetDriver[num12].DriverDescriptor.Models.Add(model1);
+                            this.listEthernetDriver[driverIndex].DriverDescriptor.Models.Add(ethernetModel);
                         }
                         else
                         {
-                            this.dataTracerForm.ShowTraceData(" Ethernet Driver: " + driver1.DriverFileName + " Driver Models: " + text11 + ", is already exist in listSerialDriver", "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
+                            this.dataTracerForm.ShowTraceData(" Ethernet Driver: " + ethernetDriver.DriverFileName + " Driver Models: " + modelList + ", is already exist in listSerialDriver", "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
                         }
-                        EthernetDriver driver2 = driver1;
-                        if (!this.mDrivernameToEthernetDriverMap.TryGetValue(driver2.DriverFileName.ToLower(), out driver2))
+                        EthernetDriver existingEthernetDriver = ethernetDriver;
+                        if (!this.mDrivernameToEthernetDriverMap.TryGetValue(existingEthernetDriver.DriverFileName.ToLower(), out existingEthernetDriver))
                         {
-                            this.mDrivernameToEthernetDriverMap.Add(driver1.DriverFileName.ToLower(), driver1);
+                            this.mDrivernameToEthernetDriverMap.Add(ethernetDriver.DriverFileName.ToLower(), ethernetDriver);
                         }
                     }
                     finally
@@ -831,63 +831,63 @@ namespace Lanterex.Drivers.Catalog
                             Monitor.Exit(this.listSerialDriverLock);
                         }
                     }
-                    bool flag3 = this.listEthernetModel.Contains(model1);
-                    if (!flag3)
+                    bool modelExists = this.listEthernetModel.Contains(ethernetModel);
+                    if (!modelExists)
                     {
-                        this.listEthernetModel.Add(model1);
-                        this.dataTracerForm.ShowTraceData("\tAdd model: " + model1.ModelName + " of Ethernet driver: " + model1.DriverFileName + " to ListEthernetModel", "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
+                        this.listEthernetModel.Add(ethernetModel);
+                        this.dataTracerForm.ShowTraceData("\tAdd model: " + ethernetModel.ModelName + " of Ethernet driver: " + ethernetModel.DriverFileName + " to ListEthernetModel", "ReadEthernetXMLFileFromLanterexMainPackage", LogLevel.Debug);
                     }
                     Collection<EthernetModel> models;
-                    if (!this.mDevTypeToEthernetModelsMap.TryGetValue(model1.DeviceTypeId, out models))
+                    if (!this.mDevTypeToEthernetModelsMap.TryGetValue(ethernetModel.DeviceTypeId, out models))
                     {
                         models = new Collection<EthernetModel>();
-                        this.mDevTypeToEthernetModelsMap.Add(model1.DeviceTypeId, models);
+                        this.mDevTypeToEthernetModelsMap.Add(ethernetModel.DeviceTypeId, models);
                     }
-                    if (!models.Contains(model1))
+                    if (!models.Contains(ethernetModel))
                     {
-                        models.Add(model1);
+                        models.Add(ethernetModel);
                     }
-                    if (!this.mManfIdToEthernetModelsMap.TryGetValue(model1.ManufacturerId, out models))
-                    {
-                        models = new Collection<EthernetModel>();
-                        this.mManfIdToEthernetModelsMap.Add(model1.ManufacturerId, models);
-                    }
-                    if (!models.Contains(model1))
-                    {
-                        models.Add(model1);
-                    }
-                    Dictionary<int, Collection<EthernetModel>> dictionary1;
-                    if (!this.mManfAndTypeEthernetModelMapMap.TryGetValue(model1.ManufacturerId, out dictionary1))
-                    {
-                        dictionary1 = new Dictionary<int, Collection<EthernetModel>>();
-                        this.mManfAndTypeEthernetModelMapMap.Add(model1.ManufacturerId, dictionary1);
-                    }
-                    if (!dictionary1.TryGetValue(model1.DeviceTypeId, out models))
+                    if (!this.mManfIdToEthernetModelsMap.TryGetValue(ethernetModel.ManufacturerId, out models))
                     {
                         models = new Collection<EthernetModel>();
-                        dictionary1.Add(model1.DeviceTypeId, models);
+                        this.mManfIdToEthernetModelsMap.Add(ethernetModel.ManufacturerId, models);
                     }
-                    if (!models.Contains(model1))
+                    if (!models.Contains(ethernetModel))
                     {
-                        models.Add(model1);
+                        models.Add(ethernetModel);
+                    }
+                    Dictionary<int, Collection<EthernetModel>> modelsByDeviceType;
+                    if (!this.mManfAndTypeEthernetModelMapMap.TryGetValue(ethernetModel.ManufacturerId, out modelsByDeviceType))
+                    {
+                        modelsByDeviceType = new Dictionary<int, Collection<EthernetModel>>();
+                        this.mManfAndTypeEthernetModelMapMap.Add(ethernetModel.ManufacturerId, modelsByDeviceType);
+                    }
+                    if (!modelsByDeviceType.TryGetValue(ethernetModel.DeviceTypeId, out models))
+                    {
+                        models = new Collection<EthernetModel>();
+                        modelsByDeviceType.Add(ethernetModel.DeviceTypeId, models);
+                    }
+                    if (!models.Contains(ethernetModel))
+                    {
+                        models.Add(ethernetModel);
                     }
                     Collection<EthernetDriver> drivers;
-                    if (!this.mModelIdAndEthernetDriverMap.TryGetValue(model1.ModelId, out drivers))
+                    if (!this.mModelIdAndEthernetDriverMap.TryGetValue(ethernetModel.ModelId, out drivers))
                     {
                         drivers = new Collection<EthernetDriver>();
-                        this.mModelIdAndEthernetDriverMap.Add(model1.ModelId, drivers);
+                        this.mModelIdAndEthernetDriverMap.Add(ethernetModel.ModelId, drivers);
                     }
-                    if (!drivers.Contains(driver1))
+                    if (!drivers.Contains(ethernetDriver))
                     {
-                        drivers.Add(driver1);
+                        drivers.Add(ethernetDriver);
                     }
                 }
                 // True once any model element has been processed, even if all its drivers were
                 // skipped.
-                flag1 = true;
+                retVal = true;
             }
-            reader1.Close();
-            return flag1;
+            xmlTextReaderEthernetXML.Close();
+            return retVal;
         }
     }
 }

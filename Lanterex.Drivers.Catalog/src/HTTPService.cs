@@ -1067,17 +1067,17 @@ namespace Lanterex.Drivers.Catalog
                     return new byte[0];
                 }
 
-                int num2 = (int)total;
-                result = new byte[num2];
-                while (num2 > 0)
+                int remaining = (int)total;
+                result = new byte[remaining];
+                while (remaining > 0)
                 {
-                    int num3 = stream.Read(result, index, num2);
-                    if (num3 == 0)
+                    int bytesRead = stream.Read(result, index, remaining);
+                    if (bytesRead == 0)
                     {
                         break;
                     }
-                    index += num3;
-                    num2 -= num3;
+                    index += bytesRead;
+                    remaining -= bytesRead;
                 }
 
                 stream.Seek(0, SeekOrigin.Begin);
