@@ -536,6 +536,7 @@ namespace Lanterex.Drivers.Catalog
                             try
                             {
                                 writer.Write(data, 0, data.Length);
+                                flag = true;
                             }
                             catch (Exception)
                             {
@@ -615,6 +616,7 @@ namespace Lanterex.Drivers.Catalog
         public bool CopyDriverToFile(string driverName, string destinationPath)
         {
             driverTypes driverType = driverTypes.DRIVERTYPE_ALL;
+            bool copied = false;
             // ".pkep" needs its own test because a name ending in ".pkep" does not end in ".pke".
             // The same holds for ".pknp" and ".pkn".
             bool bSerialDriver = driverName.EndsWith(".pke", StringComparison.InvariantCultureIgnoreCase);
@@ -626,7 +628,7 @@ namespace Lanterex.Drivers.Catalog
             bool bHidSerialDriver = driverName.EndsWith(".pks", StringComparison.InvariantCultureIgnoreCase);
 
             // A name with any other extension leaves the type at DRIVERTYPE_ALL, so nothing is
-            // copied and the method still returns true.
+            // copied and the method returns false.
             if (bSerialDriver || bCompPortDriver)
             {
                 driverType = driverTypes.DRIVERTYPE_SERIAL;
@@ -653,7 +655,8 @@ namespace Lanterex.Drivers.Catalog
             if (driverType == driverTypes.DRIVERTYPE_SERIAL)
             {
                 SerialDriver serialDriver = null;
-                this.GetSerialDriver(driverName, ref serialDriver);
+                if (!this.GetSerialDriver(driverName, ref serialDriver))
+                    return false;
 
                 if (serialDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {
@@ -666,9 +669,7 @@ namespace Lanterex.Drivers.Catalog
                     Directory.CreateDirectory(destinationPath);
                     string destPathName = destinationPath + "\\" + serialDriver.DriverFileName;
 
-                    // The result of the copy is not passed on, because the method returns true in
-                    // every case.
-                    this._CopyDriverToFile(sourcePathName, destPathName);
+                    copied = this._CopyDriverToFile(sourcePathName, destPathName);
 
                 }
                 else if (serialDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
@@ -680,13 +681,14 @@ namespace Lanterex.Drivers.Catalog
                     Directory.CreateDirectory(destinationPath);
                     string destPathName = destinationPath + "\\" + serialDriver.DriverFileName;
 
-                    this.CopyDriverFromPackageToFile(serialDriver.DriverFileName, destPathName);
+                    copied = this.CopyDriverFromPackageToFile(serialDriver.DriverFileName, destPathName);
                 }
             }
             else if (driverType == driverTypes.DRIVERTYPE_IR)
             {
                 IRDriver irDriver = null;
-                this.GetIrDriver(driverName, ref irDriver);
+                if (!this.GetIrDriver(driverName, ref irDriver))
+                    return false;
 
                 if (irDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {
@@ -697,7 +699,7 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + irDriver.DriverFileName;
 
-                    this._CopyDriverToFile(sourcePathName, destPathName);
+                    copied = this._CopyDriverToFile(sourcePathName, destPathName);
 
                 }
                 else if (irDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
@@ -706,13 +708,14 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + irDriver.DriverFileName;
 
-                    this.CopyDriverFromPackageToFile(irDriver.DriverFileName, destPathName);
+                    copied = this.CopyDriverFromPackageToFile(irDriver.DriverFileName, destPathName);
                 }
             }
             else if (driverType == driverTypes.DRIVERTYPE_ETHERNET)
             {
                 EthernetDriver ethernetDriver = null;
-                this.GetEthernetDriver(driverName, ref ethernetDriver);
+                if (!this.GetEthernetDriver(driverName, ref ethernetDriver))
+                    return false;
 
                 if (ethernetDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {
@@ -722,7 +725,7 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + ethernetDriver.DriverFileName;
 
-                    this._CopyDriverToFile(sourcePathName, destPathName);
+                    copied = this._CopyDriverToFile(sourcePathName, destPathName);
 
                 }
                 else if (ethernetDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
@@ -732,13 +735,14 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + ethernetDriver.DriverFileName;
 
-                    this.CopyDriverFromPackageToFile(ethernetDriver.DriverFileName, destPathName);
+                    copied = this.CopyDriverFromPackageToFile(ethernetDriver.DriverFileName, destPathName);
                 }
             }
             else if (driverType == driverTypes.DRIVERTYPE_HID_USB)
             {
                 HIDUSBDriver usbDriver = null;
-                this.GetHIDUSBDriver(driverName, ref usbDriver);
+                if (!this.GetHIDUSBDriver(driverName, ref usbDriver))
+                    return false;
 
                 if (usbDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {
@@ -747,14 +751,15 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + usbDriver.DriverFileName;
 
-                    this._CopyDriverToFile(sourcePathName, destPathName);
+                    copied = this._CopyDriverToFile(sourcePathName, destPathName);
 
                 }
             }
             else if (driverType == driverTypes.DRIVERTYPE_HID_SERIAL)
             {
                 HIDSerialDriver usbDriver = null;
-                this.GetHIDSerialDriver(driverName, ref usbDriver);
+                if (!this.GetHIDSerialDriver(driverName, ref usbDriver))
+                    return false;
 
                 if (usbDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_LOCAL_DIR)
                 {
@@ -763,13 +768,12 @@ namespace Lanterex.Drivers.Catalog
                     destinationPath = destinationPath.TrimEnd('\\');
                     string destPathName = destinationPath + "\\" + usbDriver.DriverFileName;
 
-                    this._CopyDriverToFile(sourcePathName, destPathName);
+                    copied = this._CopyDriverToFile(sourcePathName, destPathName);
 
                 }
             }
 
-            // This returns true whether or not anything was copied.
-            return true;
+            return copied;
         }
 
         public Stream CopyDriverToStream(string driverName)
@@ -799,7 +803,8 @@ namespace Lanterex.Drivers.Catalog
             if (driverType == driverTypes.DRIVERTYPE_SERIAL)
             {
                 SerialDriver serialDriver = null;
-                this.GetSerialDriver(driverName, ref serialDriver);
+                if (!this.GetSerialDriver(driverName, ref serialDriver))
+                    return null;
 
                 // A stream is produced only for drivers stored in the package. A driver that lives
                 // as a loose file yields null.
@@ -811,7 +816,8 @@ namespace Lanterex.Drivers.Catalog
             else if (driverType == driverTypes.DRIVERTYPE_IR)
             {
                 IRDriver irDriver = null;
-                this.GetIrDriver(driverName, ref irDriver);
+                if (!this.GetIrDriver(driverName, ref irDriver))
+                    return null;
 
                 if (irDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
                 {
@@ -821,7 +827,8 @@ namespace Lanterex.Drivers.Catalog
             else if (driverType == driverTypes.DRIVERTYPE_ETHERNET)
             {
                 EthernetDriver ethernetDriver = null;
-                this.GetEthernetDriver(driverName, ref ethernetDriver);
+                if (!this.GetEthernetDriver(driverName, ref ethernetDriver))
+                    return null;
 
                 if (ethernetDriver.DriverLocation == (int)DriverFileLocation.DRIVERFILELOCATION_PKG)
                 {

@@ -103,6 +103,8 @@ namespace Tests.Part002.Catalog
 
                 Assert.True(client.CopyDriverToFile("acme_pj.pke", dest));
                 Assert.Equal(File.ReadAllBytes(folder.File("acme_pj.pke")), File.ReadAllBytes(Path.Combine(dest, "acme_pj.pke")));
+                // a copy that fails, here onto a file that is there already, says so
+                Assert.False(client.CopyDriverToFile("acme_pj.pke", dest));
                 Assert.True(client.CopyDriverToFile("main_dvd.pke", dest));
                 Assert.True(File.Exists(Path.Combine(dest, "main_dvd.pke")));
                 Assert.True(client.CopyDriverToFile("hid_ser.pks", dest));
