@@ -291,7 +291,7 @@ namespace Lanterex.Drivers.Catalog
             mXmlResult = new XmlDocument();
             mXmlResult.PreserveWhitespace = false;
             mXmlResult.AppendChild(mXmlResult.CreateNode(XmlNodeType.XmlDeclaration, "", ""));
-            mDriverElement = mXmlResult.CreateElement("serial_drivers");
+            mDriverElement = mXmlResult.CreateElement("ethernet_drivers");
             mXmlResult.AppendChild(mDriverElement);
 
 

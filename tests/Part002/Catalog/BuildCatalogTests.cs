@@ -51,6 +51,7 @@ namespace Tests.Part002.Catalog
                 Assert.NotNull(client.GetModel((int)driverTypes.DRIVERTYPE_MLL, "mll_amp.pkep", "AMP-1"));
                 foreach (string cache in new[] { "serial", "ethernet", "ir", "mll", "hidusb", "hidserial", "loosedriverlist" })
                     Assert.True(File.Exists(folder.File("driver_catalog_" + cache + ".xml")), cache);
+                Assert.Contains("<ethernet_drivers>", File.ReadAllText(folder.File("driver_catalog_ethernet.xml")));
 
                 DriverCatalogClient second = Build();
                 Assert.NotNull(second.GetModel((int)driverTypes.DRIVERTYPE_SERIAL, "acme_pj.pke", "PJ-100"));
