@@ -685,7 +685,9 @@ namespace Lanterex.Drivers.Catalog
 
 
 
-                                    if (isOk)
+                                    // Without the enrichment data there is no MLL driver to
+                                    // store, and the method returns false as GetLooseMLLDriver does.
+                                    if (isOk && driverEnrich != null)
                                     {
                                         isOK = true;
                                         bool helpAvailable = true;

@@ -52,6 +52,8 @@ namespace Tests.Part002.Catalog
                 foreach (string cache in new[] { "serial", "ethernet", "ir", "mll", "hidusb", "hidserial", "loosedriverlist" })
                     Assert.True(File.Exists(folder.File("driver_catalog_" + cache + ".xml")), cache);
                 Assert.Contains("<ethernet_drivers>", File.ReadAllText(folder.File("driver_catalog_ethernet.xml")));
+                // the main package's MLL driver has no .str strings, so it is not handed out half loaded
+                Assert.Null(client.GetDriver(driverTypes.DRIVERTYPE_MLL, "mll_main.pkep"));
 
                 DriverCatalogClient second = Build();
                 Assert.NotNull(second.GetModel((int)driverTypes.DRIVERTYPE_SERIAL, "acme_pj.pke", "PJ-100"));

@@ -88,7 +88,8 @@ namespace Tests.Part002.Catalog
 
         /// <summary>
         /// One loose driver of each family (serial with help PDF, Ethernet, HID-USB, HID-serial,
-        /// IR) and LanterexMain.pkg holding the serial driver main_dvd.pke and its catalog entry.
+        /// IR) and LanterexMain.pkg holding the serial driver main_dvd.pke, the MLL driver
+        /// mll_main.pkep (no .str member) and their catalog entries.
         /// </summary>
         public void AddEveryFamily()
         {
@@ -106,7 +107,9 @@ namespace Tests.Part002.Catalog
                 "<drivers><driver driver_name=\"main_dvd.pke\" driver_version=\"5\" driver_minor_version=\"2\" driver_location=\"0\" driver_type=\"serial\"/></drivers></model></supported_models></serial_drivers>";
             Write("LanterexMain.pkg", Package(
                 new KeyValuePair<string, byte[]>("main_dvd.pke", DriverPackage("main_dvd.pke", Descriptor("main_dvd.pke", 5, "Mainco", 10, "DVD-5", 105, "Player", 7), "%PDF main")),
-                Member("driver_catalog_serial.xml", catalog)));
+                Member("driver_catalog_serial.xml", catalog),
+                new KeyValuePair<string, byte[]>("mll_main.pkep", DriverPackage("mll_main.pkep", Descriptor("mll_main.pkep", 1, "Mainco", 10, "MX-1", 107, "Player", 7), "%PDF mll")),
+                Member("driver_catalog_mll.xml", catalog.Replace("main_dvd.pke", "mll_main.pkep").Replace("DVD-5", "MX-1"))));
         }
 
         /// <summary>A zip holding one entry, encrypted with the password (an MLL driver's .str member).</summary>
