@@ -72,9 +72,8 @@ namespace Lanterex.Drivers.Catalog
                     IRHeaderEntry pc = source.mMiscData[i];
                     if (pc != null)
                     {
-                        // The entry is rebuilt from its ASCII text run through Base64 decoding, so
-                        // data that is not valid Base64 throws here.
-                        AddMiscTag(pc.QueryId(), Convert.FromBase64String(pc.queryData()));
+                        // The entry's ID and data bytes are copied as they are.
+                        mMiscData.Add(new IRHeaderEntry(pc));
                     }
                 }
             }

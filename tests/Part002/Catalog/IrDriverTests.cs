@@ -20,6 +20,7 @@ namespace Tests.Part002.Catalog
             Assert.Equal(4, driver.IrModel.Version);
             Assert.Equal("sonex_tv9.eir", driver.DriverFileName);
             Assert.Single(driver.IrFunctions);
+            Assert.Equal(driver.IrHeader.GetMiscTagString(0x82), new IRHeader(driver.IrHeader).GetMiscTagString(0x82));
             File.Delete(path);
         }
 
