@@ -752,12 +752,16 @@ namespace Lanterex.Drivers.Catalog
                 }
             }
 
-            // This path does not raise numberOfDriversLeft before reading, so the wait below
-            // depends on other reads already being in flight.
+            // numberOfDriversLeft is raised before reading, so the wait below lasts until the
+            // callback has stored the driver.
             if (driverFound == false)
             {
                 FileStream streamRead = new FileStream(DriverName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 readState.mStream = streamRead;
+                lock (totalLeftMutex)
+                {
+                    numberOfDriversLeft++;
+                }
                 streamRead.BeginRead(readState.mFileBytes, 0, (int)fileInfo.Length, pkeCallback, readState);
                 bDriverAdded = true;
             }
@@ -775,7 +779,8 @@ namespace Lanterex.Drivers.Catalog
             if (bWait)
             {
                 Monitor.Enter(waitObject);
-                Monitor.Wait(waitObject);
+                while (numberOfDriversLeft > 0)
+                    Monitor.Wait(waitObject, 100);
                 Monitor.Exit(waitObject);
             }
 
@@ -814,6 +819,10 @@ namespace Lanterex.Drivers.Catalog
             {
                 FileStream streamRead = new FileStream(DriverName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 readState.mStream = streamRead;
+                lock (totalLeftMutex)
+                {
+                    numberOfDriversLeft++;
+                }
                 streamRead.BeginRead(readState.mFileBytes, 0, (int)fileInfo.Length, callback, readState);
             }
 
@@ -829,7 +838,8 @@ namespace Lanterex.Drivers.Catalog
             if (bWait)
             {
                 Monitor.Enter(waitObject);
-                Monitor.Wait(waitObject);
+                while (numberOfDriversLeft > 0)
+                    Monitor.Wait(waitObject, 100);
                 Monitor.Exit(waitObject);
             }
 
