@@ -378,9 +378,9 @@ namespace ObdaLia {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface _IExProjectCompilerEvents {
         /// <summary>
-        /// No DispId is given, so this member takes the default the runtime assigns. Adding a
-        /// member ahead of it or reordering could change which incoming dispatch call reaches it.
+        /// The server's dispatch call reaches this member by its DispId, 1.
         /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
         void OnCompilerMessage([System.Runtime.InteropServices.InAttribute()] int ModuleID, [System.Runtime.InteropServices.InAttribute()] int LineNum, [System.Runtime.InteropServices.InAttribute()] int ErrorID, [System.Runtime.InteropServices.InAttribute()] int MessageProp, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string ModuleName, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string CompilerMessage);
     }
     
